@@ -1,0 +1,22 @@
+namespace Common
+{
+	public static class CONST
+	{
+		public const decimal MAX_ACVOLT = 305.0m;
+		public const decimal MIN_ACVOLT = 0.0m;
+		public const double MAX_ACVOLT_DBL = 305;
+		public const double MIN_ACVOLT_DBL = 0;
+		/// <summary>
+		/// Half the AC full scale, 305 / 2 = 152.5; this literal must follow MAX_ACVOLT_DBL.
+		/// </summary>
+		public const double VOLT_RENGE_L = 305.0 / 2.0; // max 305
+
+		// # of peaks
+		public const int _PEAKCLIP = 4;
+		// # of harmonics
+		public const int _HARMONIC = 5;
+
+		public const int _ANY = 7;
+		public const int MAXCOUNT = 1024; // 2^3 * 2^7
+	}
+}

@@ -27,9 +27,8 @@ namespace PCR.Interface
         //初期化
         public int KIVisa_Initalise()
         {
-            // Creates the VISA COM resource manager by its class ID; every other method uses rm,
-            // so this must run first.
-            rm = (IResourceManager3)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("DB8CBF1C-D6D3-11D4-AA51-00A024EE30BD")));
+            // Creates the VISA resource manager; every other method uses rm, so this must run first.
+            rm = new ResourceManager();
             return 0;
         }
         //リソース検索

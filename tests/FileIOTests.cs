@@ -1,0 +1,10 @@
+using Xunit;
+
+namespace Tests
+{
+	public class FileIOTests
+	{
+		[Fact]
+		public void Placeholder() { }
+	}
+}

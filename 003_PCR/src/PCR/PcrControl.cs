@@ -389,7 +389,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定しているレンジ</param>
         /// <returns></returns>
-        public int IsVoltageRange(out String response)
+        public int IsVoltageRange(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsvoltRange, out response);
             return ret;
@@ -402,7 +402,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定しているモード</param>
         /// <returns></returns>
-        public int IsMode(out String response)
+        public int IsMode(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsMode, out response);
             return ret;
@@ -414,7 +414,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定しているAC電圧の方向</param>
         /// <returns></returns>
-        public int IsAcVoltDir(out String response)
+        public int IsAcVoltDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltDir, out response);
             return ret;
@@ -426,7 +426,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定しているAC電流リミットの方向</param>
         /// <returns></returns>
-        public int IsAcLimCurrDir(out String response)
+        public int IsAcLimCurrDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsCurrLimAcDir, out response);
             return ret;
@@ -439,7 +439,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定しているDC電流リミットの方向</param>
         /// <returns></returns>
-        public int IsDcLimCurrDir(out String response)
+        public int IsDcLimCurrDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsCurrLimDcDir, out response);
             return ret;
@@ -451,7 +451,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定している電流ピークの緯度</param>
         /// <returns></returns>
-        public int IsCurrPeekUppDir(out String response)
+        public int IsCurrPeekUppDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsCurrPeakUppDir, out response);
             return ret;
@@ -463,7 +463,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定している電流トリップの緯度</param>
         /// <returns></returns>
-        public int IsCurrPeekLowDir(out String response)
+        public int IsCurrPeekLowDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsCurrPeakLowDir, out response);
             return ret;
@@ -475,7 +475,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定している電流トリップの方向</param>
         /// <returns></returns>
-        public int IsCurrTripDir(out String response)
+        public int IsCurrTripDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsTrip, out response);
             return ret;
@@ -487,7 +487,7 @@ namespace PCR
         /// </summary>
         /// <param name="response"> サンプルデータの指定している電流トリップ時間</param>
         /// <returns></returns>
-        public int IsCurrTripTimeDir(out String response)
+        public int IsCurrTripTimeDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsTripTime, out response);
             return ret;
@@ -499,7 +499,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定している周波数の上限リミット</param>
         /// <returns></returns>
-        public int IsFreqLimUppDir(out String response)
+        public int IsFreqLimUppDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsFreqLimUpp, out response);
             return ret;
@@ -511,7 +511,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定している周波数の下限リミット</param>
         /// <returns></returns>
-        public int IsFreqLimLowDir(out String response)
+        public int IsFreqLimLowDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsFreqLimLow, out response);
             return ret;
@@ -523,7 +523,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定しているAC電圧の上限リミット</param>
         /// <returns></returns>
-        public int IsVoltLimAcUppDir(out String response)
+        public int IsVoltLimAcUppDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltLimAcUpp, out response);
             return ret;
@@ -535,7 +535,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定しているAC電圧の下限リミット</param>
         /// <returns></returns>
-        public int IsVoltLimAcLowDir(out String response)
+        public int IsVoltLimAcLowDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltLimAcLow, out response);
             return ret;
@@ -548,7 +548,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定しているDC電圧の上限リミット</param>
         /// <returns></returns>
-        public int IsVoltLimDcUppDir(out String response)
+        public int IsVoltLimDcUppDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltLimDcUpp, out response);
             return ret;
@@ -560,7 +560,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定しているDC電圧の下限リミット</param>
         /// <returns></returns>
-        public int IsVoltLimDcLowDir(out String response)
+        public int IsVoltLimDcLowDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltLimDcLow, out response);
             return ret;
@@ -572,7 +572,7 @@ namespace PCR
         /// </summary>
         /// <param name="response"> サンプルデータの指定しているAC過電圧保護値</param>
         /// <returns></returns>
-        public int IsVoltOvpAc(out String response)
+        public int IsVoltOvpAc(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltOvpAc, out response);
             return ret;
@@ -584,7 +584,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定しているAC不足電圧保護値</param>
         /// <returns></returns>
-        public int IsVoltUvpAc(out String response)
+        public int IsVoltUvpAc(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltUvpAc, out response);
             return ret;
@@ -597,7 +597,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定しているDC過電圧保護値</param>
         /// <returns></returns>
-        public int IsVoltOvpDc(out String response)
+        public int IsVoltOvpDc(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltOvpDc, out response);
             return ret;
@@ -609,7 +609,7 @@ namespace PCR
         /// </summary>
         /// <param name="response"> サンプルデータの指定しているDC不足電圧保護値</param>
         /// <returns></returns>
-        public int IsVoltUvpDc(out String response)
+        public int IsVoltUvpDc(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltUvpDc, out response);
             return ret;
@@ -622,7 +622,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定している電流保護時間</param>
         /// <returns></returns>
-        public int IsCurrOcp2Time(out String response)
+        public int IsCurrOcp2Time(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsCurrOcpTime, out response);
             return ret;
@@ -634,7 +634,7 @@ namespace PCR
         /// </summary>
         /// <param name="response"> サンプルデータの指定しているDC電圧の方向</param>
         /// <returns></returns>	
-        public int IsDcVoltDir(out String response)
+        public int IsDcVoltDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsDcVoltDir, out response);
             return ret;
@@ -646,7 +646,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定している出力周波数の方向</param>
         /// <returns></returns>
-        public int IsFreqDir(out String response)
+        public int IsFreqDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsFreqDir, out response);
             return ret;
@@ -658,7 +658,7 @@ namespace PCR
         /// </summary>
         /// <param name="response"> サンプルデータの指定している相位差</param>
         /// <returns></returns>
-        public int IsUvPhaseDir(out String response)
+        public int IsUvPhaseDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsUvPhaseDir, out response);
             return ret;
@@ -670,7 +670,7 @@ namespace PCR
         /// </summary>
         /// <param name="response"> サンプルデータの指定している相位差</param>
         /// <returns></returns>
-        public int IsUwPhaseDir(out String response)
+        public int IsUwPhaseDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsUwPhaseDir, out response);
             return ret;

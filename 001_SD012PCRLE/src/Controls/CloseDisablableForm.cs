@@ -83,11 +83,19 @@ namespace SD012_PCR_LE.Controls
                 }
 
                 // 値が同じ場合は何もせず戻る
-                // システムメニューへのハンドルを取得
-                IntPtr hMenu = GetSystemMenu(Handle, false);
+                // Where user32 has no such entry points (Mono), the close item is left as it is;
+                // WndProc below still ignores SC_CLOSE while closing is disabled.
+                try
+                {
+                    // システムメニューへのハンドルを取得
+                    IntPtr hMenu = GetSystemMenu(Handle, false);
 
-                // 指定メニューを有効無効の設定
-                EnableMenuItem(hMenu, SC_CLOSE, (value ? MF_ENABLED : MF_DISABLED));
+                    // 指定メニューを有効無効の設定
+                    EnableMenuItem(hMenu, SC_CLOSE, (value ? MF_ENABLED : MF_DISABLED));
+                }
+                catch (EntryPointNotFoundException)
+                {
+                }
 
                 // _closeEnabled値を更新するとともに、_closeEnabledChangeEventイベントを発生させる
                 _closeEnabled = value;

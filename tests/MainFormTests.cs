@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.IO.IsolatedStorage;
+using System.Reflection;
+using System.Windows.Forms;
+using SD012_PCR_LE;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>The main window as it starts from the shipped SD012-PCR-LE.xml, with no saved state and no instrument.</summary>
+	public class MainFormTests
+	{
+		/// <summary>Opens MainForm, runs check on it with every message box answered OK, then disposes of it (no closing questions).</summary>
+		static void WithMainForm(Action<MainForm> check)
+		{
+			var store = IsolatedStorageFile.GetUserStoreForDomain();
+			if (store.FileExists("SavedState.xml"))
+			{
+				store.DeleteFile("SavedState.xml");
+			}
+			Ui.Run(() =>
+			{
+				using (var answer = Ui.Answer(DialogResult.OK, new List<string>()))
+				using (var form = new MainForm())
+				{
+					form.Show();
+					Ui.WaitFor(() => Get<DataGridView>(form, "dataGrid_StepList").RowCount > 0);
+					check(form);
+				}
+			});
+		}
+
+		static T Get<T>(Form form, string name) where T : Control
+		{
+			return (T)form.Controls.Find(name, true)[0];
+		}
+
+		static bool Shown(Form form, string column)
+		{
+			return Get<DataGridView>(form, "dataGrid_StepList").Columns[column].Visible;
+		}
+
+		[Fact]
+		public void OpensWithThePatternsListed()
+		{
+			WithMainForm(form =>
+			{
+				Assert.Equal("Aircraft Electric Power (sample)", Get<ComboBox>(form, "combo_Standard").Text);
+				Assert.Equal("Rev. A", Get<ComboBox>(form, "combo_Revision").Text);
+				Assert.Equal("Normal Operation", Get<ComboBox>(form, "combo_Category1").Text);
+				Assert.Equal("115 V 400 Hz / 28 V DC, single phase", Get<ComboBox>(form, "combo_Category2").Text);
+				var tests = Get<DataGridView>(form, "dataGrid_TestList");
+				Assert.Equal(3, tests.RowCount);
+				Assert.Equal("AC steady state", tests[2, 0].Value);
+				Assert.Equal(3, Get<DataGridView>(form, "dataGrid_StepList").RowCount);
+				Assert.True(Shown(form, "acVoltageDataGridViewTextBoxColumn"));
+				Assert.False(Shown(form, "acVoltageVDataGridViewTextBoxColumn"));
+			});
+		}
+
+		[Fact]
+		public void ThreePhaseShowsTheThreePhaseTestsAndColumns()
+		{
+			WithMainForm(form =>
+			{
+				Get<RadioButton>(form, "radio_ThreePhase").PerformClick();
+				Assert.Equal("115 V 400 Hz, three phase", Get<ComboBox>(form, "combo_Category2").Text);
+				Assert.Equal("AC steady state, three phase", Get<DataGridView>(form, "dataGrid_TestList")[2, 0].Value);
+				Assert.True(Shown(form, "acVoltageVDataGridViewTextBoxColumn"));
+				Assert.True(Shown(form, "WphaseFileName"));
+				Assert.False(Shown(form, "acVoltageDataGridViewTextBoxColumn"));
+			});
+		}
+
+		[Fact]
+		public void TickingATestEnablesStart()
+		{
+			WithMainForm(form =>
+			{
+				var start = Get<Button>(form, "button_Start");
+				var tests = Get<DataGridView>(form, "dataGrid_TestList");
+				var cellClick = typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance);
+				Assert.False(start.Enabled);
+				cellClick.Invoke(tests, new object[] { new DataGridViewCellEventArgs(0, 0) });
+				Assert.True(start.Enabled);
+				cellClick.Invoke(tests, new object[] { new DataGridViewCellEventArgs(0, 0) });
+				Assert.False(start.Enabled);
+			});
+		}
+	}
+}

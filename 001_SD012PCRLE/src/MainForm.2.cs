@@ -15,7 +15,6 @@ namespace SD012_PCR_LE
     public partial class MainForm : CloseDisablableForm
     {
         #region 変数宣言
-        public static WavyExLeLib.WavyFrm _waveFrm;
 
         
         #endregion

@@ -11,13 +11,8 @@ using FileIO;
 using PCR;
 using SD012_PCR_LE.BindingModel;
 using SD012_PCR_LE.BindingModel.LogAndReports;
-using SD012_PCR_LE.BindingModel.ModelSettingsSFC;
-using SD012_PCR_LE.BindingModel.SequenceSettings;
 using SD012_PCR_LE.Controls;
-using SD012_PCR_LE.DAL;
-using SD012_PCR_LE.Helpers;
 using SD012_PCR_LE.Properties;
-using SD012_PCR_LE.SequenceConv;
 using Settings = SD012_PCR_LE.Properties.Settings;
 
 namespace SD012_PCR_LE {
@@ -29,7 +24,7 @@ namespace SD012_PCR_LE {
             if (chb_sim.Checked) {
                 if (Settings.Default.bOutputOn) {
                     DialogResult res =
-                        MessageBox.Show(Resources.OutputOnMsg, Resources.MessageBoxTitle, MessageBoxButtons.OKCancel,
+                        MessageBox.Show(Properties.Resources.OutputOnMsg, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OKCancel,
                                         MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
                     if (res != DialogResult.OK) {
                         return;
@@ -42,21 +37,21 @@ namespace SD012_PCR_LE {
                 // A nonzero dongle result and an exception from the check are reported with
                 // different messages so the operator can tell a missing key from a driver failure.
                 if (wusb.ChkUsbDongle() != 0) {
-                    MessageBox.Show(this, Resources.UsbKeyFail, Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, Properties.Resources.UsbKeyFail, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
             } catch {
-                MessageBox.Show(this, Resources.UsbKeyFail2, Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, Properties.Resources.UsbKeyFail2, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             // An interface must be selected before output can be switched; a null interface is
             // caught here before any call is made on it.
             if (m_Interface == null || string.IsNullOrWhiteSpace(m_Interface.CurrentResourceName)) {
-                MessageBox.Show(this, Resources.RequestToSelectInterface, Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, Properties.Resources.RequestToSelectInterface, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             if (Settings.Default.bOutputOn) {
-                DialogResult res = MessageBox.Show(Resources.OutputOnMsg, Resources.MessageBoxTitle, MessageBoxButtons.OKCancel,
+                DialogResult res = MessageBox.Show(Properties.Resources.OutputOnMsg, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OKCancel,
                                                    MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
                 if (res != DialogResult.OK) {
                     return;
@@ -76,7 +71,7 @@ namespace SD012_PCR_LE {
                     m_PcrControl.ClearInterface();
                     int outWire = m_Interface.GetWirMethod();
                     if (outWire == -1) {
-                        MessageBox.Show(this, Resources.FailedToOpenResource, Resources.MessageBoxTitle, MessageBoxButtons.OK,
+                        MessageBox.Show(this, Properties.Resources.FailedToOpenResource, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         m_Interface.VisaClose();
                         m_Interface.ConnectFalse();
@@ -86,7 +81,7 @@ namespace SD012_PCR_LE {
                     // the single-phase path. Wiring 2 is refused outright.
                     _isOutWire = outWire;
                     if (outWire == 2) {
-                        MessageBox.Show(this, Resources.InvalidWiringMethod, Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(this, Properties.Resources.InvalidWiringMethod, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         m_Interface.VisaClose();
                         m_Interface.ConnectFalse();
                         return;
@@ -94,7 +89,7 @@ namespace SD012_PCR_LE {
                     string ssValue = null;
                     m_PcrControl.IsVoltageRange(ref ssValue);
                     if (ssValue == null) {
-                        MessageBox.Show(this, Resources.FailedToOpenResource, Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(this, Properties.Resources.FailedToOpenResource, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         m_Interface.VisaClose();
                         m_Interface.ConnectFalse();
                         return;
@@ -104,7 +99,7 @@ namespace SD012_PCR_LE {
                     double volt = double.Parse(ssValue, CultureInfo.InvariantCulture);
                     m_PcrControl.IsMode(ref ssValue);
                     if (ssValue == null) {
-                        MessageBox.Show(this, Resources.FailedToOpenResource, Resources.MessageBoxTitle, MessageBoxButtons.OK,
+                        MessageBox.Show(this, Properties.Resources.FailedToOpenResource, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         m_Interface.VisaClose();
                         m_Interface.ConnectFalse();
@@ -118,7 +113,7 @@ namespace SD012_PCR_LE {
                     // With wiring 1 the source cannot be moved into DC by this code, so a DC test
                     // on a source that is not already in DC is refused instead of switched.
                     if (outWire == 1 && ccSettings.OutputMode == "DC" && ssValue != "DC") {
-                        MessageBox.Show(this, Resources.InvalidModeMethod, Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(this, Properties.Resources.InvalidModeMethod, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         m_Interface.VisaClose();
                         m_Interface.ConnectFalse();
                         return;
@@ -127,9 +122,9 @@ namespace SD012_PCR_LE {
                     // changed. The "+" is stripped so that "AC+DC" in the settings compares equal
                     // to the "ACDC" the instrument reports.
                     if (Settings.Default.bOutputMode && ssValue != ccSettings.OutputMode.Replace("+", "")) {
-                        string message = Resources.IsOutputforMode2;
-                        message += "\n" + Resources.Msg1 + ccSettings.OutputMode + Resources.Msg2;
-                        DialogResult res = MessageBox.Show(message, Resources.MessageBoxTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
+                        string message = Properties.Resources.IsOutputforMode2;
+                        message += "\n" + Properties.Resources.Msg1 + ccSettings.OutputMode + Properties.Resources.Msg2;
+                        DialogResult res = MessageBox.Show(message, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                         if (res != DialogResult.OK) {
                             m_Interface.VisaClose();
                             m_Interface.ConnectFalse();
@@ -177,7 +172,7 @@ namespace SD012_PCR_LE {
                         // using its phase index (0 = U, 1 = V, 2 = W) before it is sent. Any field
                         // that does not parse is skipped, so the instrument keeps its previous
                         // value.
-                        toolStripStatusPhase2.Text = Resources.ThreePhase;
+                        toolStripStatusPhase2.Text = Properties.Resources.ThreePhase;
                         m_PcrControl.SetBankClr();
                         if (TryParseToDouble(textBox_OutUVolt.Text)) {
                             // The text is parsed with the current culture, matching what the
@@ -219,7 +214,7 @@ namespace SD012_PCR_LE {
                             lblOutputMode.Text = "AC";
                         }
                     } else {
-                        toolStripStatusPhase2.Text = Resources.SinglePhase;
+                        toolStripStatusPhase2.Text = Properties.Resources.SinglePhase;
                         if (ssValue == "AC") {
                             toolStripStatusMode.Text = "AC";
                             lblOutputMode.Text = "AC";
@@ -258,7 +253,7 @@ namespace SD012_PCR_LE {
 
                     int resultValue = m_PcrControl.OutputOn();
                     if (resultValue == -1) {
-                        MessageBox.Show(this, Resources.FailedToOpenResource, Resources.MessageBoxTitle, MessageBoxButtons.OK,
+                        MessageBox.Show(this, Properties.Resources.FailedToOpenResource, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         m_Interface.VisaClose();
                         m_Interface.ConnectFalse();
@@ -269,13 +264,13 @@ namespace SD012_PCR_LE {
                     // state is trusted. On failure the session is left open here and closed only
                     // by the finally block, without ConnectFalse.
                     if ((resultStr == null) || (!resultStr.StartsWith("+0,"))) {
-                        MessageBox.Show(this, resultStr, Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(this, resultStr, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                     string strValue = null;
                     resultValue = m_PcrControl.IsOutPut(out strValue);
                     if (resultValue == -1) {
-                        MessageBox.Show(this, Resources.FailedToOpenResource, Resources.MessageBoxTitle, MessageBoxButtons.OK,
+                        MessageBox.Show(this, Properties.Resources.FailedToOpenResource, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         m_Interface.VisaClose();
                         m_Interface.ConnectFalse();
@@ -292,7 +287,7 @@ namespace SD012_PCR_LE {
                 } catch (Exception ex) {
                     // After any other failure, the actual output state is read back where possible
                     // so the screen does not show on while the source is off, or the reverse.
-                    MessageBox.Show(this, ex.Message, Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, ex.Message, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     string strValue;
                     int resultValue = m_PcrControl.IsOutPut(out strValue);
                     if (resultValue != -1) {
@@ -311,7 +306,7 @@ namespace SD012_PCR_LE {
                     } catch { }
                 }
             } catch (COMException) {
-                MessageBox.Show(this, Resources.FailedToOpenResource, Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, Properties.Resources.FailedToOpenResource, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 m_Interface.VisaClose();
                 m_Interface.ConnectFalse();
             }
@@ -336,7 +331,7 @@ namespace SD012_PCR_LE {
                     // cut when a session can be opened.
                     int resultValue = m_PcrControl.OutputOff();
                     if (resultValue == -1) {
-                        MessageBox.Show(this, Resources.FailedToOpenResource, Resources.MessageBoxTitle, MessageBoxButtons.OK,
+                        MessageBox.Show(this, Properties.Resources.FailedToOpenResource, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         m_Interface.VisaClose();
                         m_Interface.ConnectFalse();
@@ -345,7 +340,7 @@ namespace SD012_PCR_LE {
                     string strValue = null;
                     resultValue = m_PcrControl.IsOutPut(out strValue);
                     if (resultValue == -1) {
-                        MessageBox.Show(this, Resources.FailedToOpenResource, Resources.MessageBoxTitle, MessageBoxButtons.OK,
+                        MessageBox.Show(this, Properties.Resources.FailedToOpenResource, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         m_Interface.VisaClose();
                         m_Interface.ConnectFalse();
@@ -353,14 +348,14 @@ namespace SD012_PCR_LE {
                     }
                     OutputbottonControl(int.Parse(strValue));
                 } catch {
-                    MessageBox.Show(this, Resources.ErrMsg, Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, Properties.Resources.ErrMsg, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 } finally {
                     try {
                         m_Interface.VisaClose();
                     } catch { }
                 }
             } catch (COMException) {
-                MessageBox.Show(this, Resources.FailedToOpenResource, Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, Properties.Resources.FailedToOpenResource, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 m_Interface.VisaClose();
                 m_Interface.ConnectFalse();
             }
@@ -370,11 +365,11 @@ namespace SD012_PCR_LE {
         private void button_Start_Click(object sender, EventArgs e) {
             try {
                 if (wusb.ChkUsbDongle() != 0) {
-                    MessageBox.Show(this, Resources.UsbKeyFail, Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, Properties.Resources.UsbKeyFail, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
             } catch {
-                MessageBox.Show(this, Resources.UsbKeyFail2, Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, Properties.Resources.UsbKeyFail2, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             /// Phase 1 ///////////////
@@ -400,9 +395,9 @@ namespace SD012_PCR_LE {
                 string logpath = SaveDataType.Current.ResourceSettings.LogName;
                 // A missing log folder stops the start before any run state is changed.
                 if (!Directory.Exists(logpath)) {
-                    string message = Resources.NotFoundDirectory;
+                    string message = Properties.Resources.NotFoundDirectory;
                     message += "\n" + logpath;
-                    MessageBox.Show(this, message, Resources.MessageBoxTitle, MessageBoxButtons.OK,
+                    MessageBox.Show(this, message, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK,
                                     MessageBoxIcon.Error);
                     return;
                 }
@@ -570,10 +565,10 @@ namespace SD012_PCR_LE {
             MinimizeBox = true;
             MaximumSize = Size.Empty;
             MinimumSize = _FromMinSize;
-            textBox_Status.Text = Resources.ErrStatus;
+            textBox_Status.Text = Properties.Resources.ErrStatus;
             _isRestart = false;
             SetTimerChecked(true);
-            MessageBox.Show(this, Resources.FailedConnectError, Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(this, Properties.Resources.FailedConnectError, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         /// <summary>
@@ -592,7 +587,7 @@ namespace SD012_PCR_LE {
             MinimizeBox = true;
             MaximumSize = Size.Empty;
             MinimumSize = _FromMinSize;
-            textBox_Status.Text = Resources.ErrStatus;
+            textBox_Status.Text = Properties.Resources.ErrStatus;
             _isRestart = false;
             SetTimerChecked(true);
         }

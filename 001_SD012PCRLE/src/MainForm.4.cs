@@ -5,15 +5,10 @@ namespace SD012_PCR_LE
     using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
-    using Common.Controls;
-    using Common.Utility;
     using FileIO;
-    using PCR.Calctbl;
-    using PCR.Calctbl.Calctypes;
     using SD012_PCR_LE.BindingModel.LogAndReports;
     using SD012_PCR_LE.Controls;
     using SD012_PCR_LE.Properties;
-    using PCR.SettingInterface;
     using System.Threading;
     #endregion
 
@@ -529,12 +524,12 @@ namespace SD012_PCR_LE
                     break;
                 }
             }
-            using (Setting setting = new Setting(this.m_PcrControl, MainForm._monitoronoff, this))
+            using (Setting setting = new Setting(this.m_PcrControl, this._monitoronoff, this))
             {
 				setting.ShowDialog(this);
 				// The monitor on/off choice is copied back into the static field after the dialog
 				// closes, so it persists to the next time the dialog opens.
-				MainForm._monitoronoff = setting._monitor_onoff;
+				this._monitoronoff = setting._monitor_onoff;
             }
             // The wiring mode is read again because the settings dialog may have changed it.
             this.GetMachineWireMode();
@@ -639,7 +634,7 @@ namespace SD012_PCR_LE
                 _waveFrm.CloseSeqView();
             }
             // "クローズ"(閉じるボタンを押した時)のフラグを上げる
-            this.m_bClosing = true;
+            m_bClosing = true;
             // A pending user file may be offered for saving. It is not cancellable here, because
             // the form is already closed.
             this.SaveBeforeClosing();

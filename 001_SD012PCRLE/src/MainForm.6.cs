@@ -13,8 +13,6 @@ namespace SD012_PCR_LE
     public partial class MainForm : CloseDisablableForm 
     {
         #region "Dclarations for Viewing waveform"
-        public static WavyFrm _waveFrm; //2019.11 波形のデータを図示するフォームのオブジェクト
-        public static bool _isSeqView;  //2019.11 波形のデータを図示するかどう
         #endregion
 
         //--------------------------------------------------------------------

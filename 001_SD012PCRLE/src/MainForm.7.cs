@@ -9,7 +9,6 @@ namespace SD012_PCR_LE
     {
         public static bool m_bClosing;
         public static WavyFrm _waveFrm = new WavyFrm();
-        public static bool _isSeqView;
 
         /// <summary>
         /// Other property names leave both selections unchanged.

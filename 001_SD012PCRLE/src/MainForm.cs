@@ -4,14 +4,11 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using FileIO;
 using System.Windows.Forms;
-using Microsoft.Reporting.WinForms;
 using PCR;
 using PCR.Interface;
 using SD012_PCR_LE.BindingModel;
 using SD012_PCR_LE.BindingModel.LogAndReports;
 using SD012_PCR_LE.Controls;
-using SD012_PCR_LE.Forms.Dialogs;
-using SD012_PCR_LE.FormsUtility;
 using SD012_PCR_LE.Properties;
 using Microsoft.Win32;
 
@@ -72,7 +69,7 @@ namespace SD012_PCR_LE
         private MainFormBindingModel _bindings;
 
         /// <summary>本ソフトケーションウインドウサイズ.</summary>
-        private ApplicationWindowSize swp = new ApplicationWindowSize();
+        private ApplicationWindowSize swp;
 
         /// <summary>インターフェースインスタンス</summary>
         private Interface m_Interface;

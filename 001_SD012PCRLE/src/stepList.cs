@@ -17,7 +17,7 @@ namespace  SD012_PCR_LE
         const int EDIT_NUM = 30;      // 編集項目数を記録
         int EDIT_ROW;         // 編集行数を記録
         bool[,] _bIsEditError; // 編集エラー
-        ApplicationWindowSize swp = ApplicationWindowSize.Normal;
+        ApplicationWindowSize swp;
         Wkusb wusb;
         int[] m_TestRunStep;//テスト中ステップ番号
         int m_EndStep;//テスト中止ステップ番号
@@ -29,6 +29,16 @@ namespace  SD012_PCR_LE
         int _index;
         int _rowindex;
         bool _bChange;
+
+        public StepList()
+        {
+            InitializeComponent();
+            // The row and time limits come back from the settings that StepList_FormClosing writes.
+            EDIT_ROW = Properties.Settings.Default.LIST_ROW_MAX;
+            _timeMax = Properties.Settings.Default.LIST_TIME_MAX;
+            _bIsEditError = new bool[EDIT_ROW, EDIT_NUM];
+            m_TestRunStep = new int[EDIT_ROW];
+        }
 
         public StepList(BindingModel.StepListFormBindingModel bindings)
             : this()

@@ -36,13 +36,13 @@ namespace SD012_PCR_LE.BindingModel {
 		private static readonly Dictionary<PcrControl.StatusQuestionalbeRegister, string> _questionableRegisterStatuses =
 			new Dictionary<PcrControl.StatusQuestionalbeRegister, string>
 			{
-				{ PcrControl.StatusQuestionalbeRegister.OverVoltageProtection, "OVP" },
-				{ PcrControl.StatusQuestionalbeRegister.OverCurrentProtection, "OCP" },
-				{ PcrControl.StatusQuestionalbeRegister.UnitFailProtection, "UNIT FAIL" },
-				{ PcrControl.StatusQuestionalbeRegister.UvpStatus, "UVP" },
-				{ PcrControl.StatusQuestionalbeRegister.OvpStatus, "OHP" },
-				{ PcrControl.StatusQuestionalbeRegister.OptionStatus4, "OCP2" },
-				{ PcrControl.StatusQuestionalbeRegister.OptionStatus9, "OPP" }
+				{ PcrControl.StatusQuestionalbeRegister.Ov, "OVP" },
+				{ PcrControl.StatusQuestionalbeRegister.Oc, "OCP" },
+				{ PcrControl.StatusQuestionalbeRegister.Pu, "UNIT FAIL" },
+				{ PcrControl.StatusQuestionalbeRegister.Uv, "UVP" },
+				{ PcrControl.StatusQuestionalbeRegister.Ohp, "OHP" },
+				{ PcrControl.StatusQuestionalbeRegister.Ocp2, "OCP2" },
+				{ PcrControl.StatusQuestionalbeRegister.Op, "OPP" }
 			};
 
 		private readonly TestsType _data;
@@ -190,7 +190,7 @@ namespace SD012_PCR_LE.BindingModel {
 		private void SetState(SaveDataType oldState) {
 			if (!oldState.IsLoaded) return;
 
-			PhaseMode = oldState.MainSettings.Phase == PhaseType.Single ? FilterType.SinglePhase : FilterType.ThreePhase;
+			PhaseMode = oldState.MainSettings.Phase == PhaseType.SinglePhase ? FilterType.SinglePhase : FilterType.ThreePhase;
 
 			StandardType newStandard = CurrentStandards.FirstOrDefault(s => s.Id == oldState.MainSettings.Standard.Id);
 			if (newStandard == null) return;
@@ -413,8 +413,8 @@ namespace SD012_PCR_LE.BindingModel {
 
 				_phaseFilter = value;
 				SaveDataType.Current.MainSettings.Phase = _phaseFilter == FilterType.SinglePhase
-															? PhaseType.Single
-															: PhaseType.Three;
+															? PhaseType.SinglePhase
+															: PhaseType.ThreePhase;
 				RaisePropertyChanged("IsSinglePhase", "IsThreePhase");
 				this.ResetCurrentStandards();
 			}
@@ -775,7 +775,7 @@ namespace SD012_PCR_LE.BindingModel {
 
 		// 転送実行
 
-		internal void Transfer(Action<string> exceptionCallback, Action completedCallback) {
+		internal void Transfer(Action<string> exceptionCallback, Action completedCallback = null) {
 
 			ExecutingStatus = Properties.Resources.Transferring;
 			ElapsedTime = TimeSpan.Zero;

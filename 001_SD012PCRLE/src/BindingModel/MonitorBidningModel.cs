@@ -10,7 +10,6 @@ using FileIO;
 using SD012_PCR_LE.Resources;
 using PCR;
 using Common;
-using static SD012_PCR_LE.MainPage;
 
 namespace SD012_PCR_LE.BindingModel
 {
@@ -884,13 +883,13 @@ namespace SD012_PCR_LE.BindingModel
         static readonly Dictionary<PcrControl.StatusQuestionalbeRegister, string> _questionableRegisterStatuses
             = new Dictionary<PcrControl.StatusQuestionalbeRegister, string>
             {
-            { PcrControl.StatusQuestionalbeRegister.OVP ,"OVP" },
-            { PcrControl.StatusQuestionalbeRegister.OCP ,"OCP" },
-            {PcrControl.StatusQuestionalbeRegister.SummaryUnitFail ,"UNIT FAIL"},
-            { PcrControl.StatusQuestionalbeRegister.UVP ,"UVP" },
-            { PcrControl.StatusQuestionalbeRegister.OHP , "OHP" },
-            { PcrControl.StatusQuestionalbeRegister.OCP2 ,"OCP2"},
-            { PcrControl.StatusQuestionalbeRegister.OPP ,"OPP" },
+            { PcrControl.StatusQuestionalbeRegister.Ov ,"OVP" },
+            { PcrControl.StatusQuestionalbeRegister.Oc ,"OCP" },
+            {PcrControl.StatusQuestionalbeRegister.Pu ,"UNIT FAIL"},
+            { PcrControl.StatusQuestionalbeRegister.Uv ,"UVP" },
+            { PcrControl.StatusQuestionalbeRegister.Ohp , "OHP" },
+            { PcrControl.StatusQuestionalbeRegister.Ocp2 ,"OCP2"},
+            { PcrControl.StatusQuestionalbeRegister.Op ,"OPP" },
             };
     }
 }

@@ -582,11 +582,11 @@ namespace SD012_PCR_LE.BindingModel
                         int tripMode = int.Parse(tempString);
                         if (tripMode == 1)
                         {
-                            _limitAndProtection.SetLimitMode(LimitModeType.TripOnCurrentLimitMode);
+                            _limitAndProtection.SetLimitMode(LimitModeType.Trip);
                         }
                         else
                         {
-                            _limitAndProtection.SetLimitMode(LimitModeType.CurrentLimitMode);
+                            _limitAndProtection.SetLimitMode(LimitModeType.Limit);
                         }
 
                         // ocp trip ocp delay time

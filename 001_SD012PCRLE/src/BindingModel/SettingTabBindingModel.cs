@@ -785,9 +785,9 @@ namespace SD012_PCR_LE.BindingModel
 
 					if (!_controller.IsIDN()) { return Properties.Resources.FailedToOpenResource; }
 
-					// Analog wiring is refused, and the resource is closed before returning.
+					// 1P3W wiring (GetWirMethod 2) is refused, as everywhere else, and the resource is closed before returning.
 					int io = _controller.BaseInterface.GetWirMethod();
-					if (io == (int)BaseInterface.WirMethod.Analog)
+					if (io == 2)
 					{
 						_controller.BaseInterface.VisaClose();
 						return Properties.Resources.InvalidWiringMethod; //アナログ配線の場合はエラーとする

@@ -72,13 +72,13 @@ namespace SD012_PCR_LE.BindingModel
         private readonly static Dictionary<PcrControl.StatusQuestionalbeRegister, string> _questionableRegisterStatuses =
                      new Dictionary<PcrControl.StatusQuestionalbeRegister, string>()
                      {
-                         { PcrControl.StatusQuestionalbeRegister.OVP, "OVP" },
-                         { PcrControl.StatusQuestionalbeRegister.OCP, "OCP" },
-                         { PcrControl.StatusQuestionalbeRegister.UnitFail, "UNIT FAIL" },
-                         { PcrControl.StatusQuestionalbeRegister.UVP, "UVP" },
-                         { PcrControl.StatusQuestionalbeRegister.OHP, "OHP" },
-                         { PcrControl.StatusQuestionalbeRegister.OCP2, "OCP2" },
-                         { PcrControl.StatusQuestionalbeRegister.OPP, "OPP" }
+                         { PcrControl.StatusQuestionalbeRegister.Ov, "OVP" },
+                         { PcrControl.StatusQuestionalbeRegister.Oc, "OCP" },
+                         { PcrControl.StatusQuestionalbeRegister.Pu, "UNIT FAIL" },
+                         { PcrControl.StatusQuestionalbeRegister.Uv, "UVP" },
+                         { PcrControl.StatusQuestionalbeRegister.Ohp, "OHP" },
+                         { PcrControl.StatusQuestionalbeRegister.Ocp2, "OCP2" },
+                         { PcrControl.StatusQuestionalbeRegister.Op, "OPP" }
                      };
         public bool _executing = false;
 

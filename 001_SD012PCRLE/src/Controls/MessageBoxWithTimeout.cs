@@ -6,6 +6,8 @@ using SD012_PCR_LE.Properties;
 
 namespace SD012_PCR_LE.Controls
 {
+    using Resources = SD012_PCR_LE.Properties.Resources;
+
     /// <summary>
     /// 指定した時間が経過すると結果を返して自動的に閉じるメッセージボックスフォームのクラスです。
     /// </summary>

@@ -417,7 +417,7 @@ namespace SD012_PCR_LE.Properties {
         }
         
         /// <summary>
-        ///   Add the step?を検索するローカライズされた文字列を検索します。
+        ///   Add the step? (Step {0})を検索するローカライズされた文字列を検索します。
         /// </summary>
         public static string IsStepAdd {
             get {
@@ -426,7 +426,7 @@ namespace SD012_PCR_LE.Properties {
         }
         
         /// <summary>
-        ///   Delete the step?を検索するローカライズされた文字列を検索します。
+        ///   Delete the step? (Step {0})を検索するローカライズされた文字列を検索します。
         /// </summary>
         public static string IsStepDel {
             get {
@@ -533,6 +533,33 @@ namespace SD012_PCR_LE.Properties {
         public static string NotRecognizePCR {
             get {
                 return ResourceManager.GetString("NotRecognizePCR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   ACを検索するローカライズされた文字列を検索します。
+        /// </summary>
+        public static string OUTPUTACDC {
+            get {
+                return ResourceManager.GetString("OUTPUTACDC", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   AC+DCを検索するローカライズされた文字列を検索します。
+        /// </summary>
+        public static string OUTPUTACDCASY {
+            get {
+                return ResourceManager.GetString("OUTPUTACDCASY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   DCを検索するローカライズされた文字列を検索します。
+        /// </summary>
+        public static string OUTPUTDC {
+            get {
+                return ResourceManager.GetString("OUTPUTDC", resourceCulture);
             }
         }
         
@@ -665,7 +692,7 @@ namespace SD012_PCR_LE.Properties {
         }
         
         /// <summary>
-        ///   Run statusを検索するローカライズされた文字列を検索します。
+        ///   RUNを検索するローカライズされた文字列を検索します。
         /// </summary>
         public static string RunStatus {
             get {
@@ -738,7 +765,7 @@ namespace SD012_PCR_LE.Properties {
         }
         
         /// <summary>
-        ///   STOP(REMOVE CONFIRMED)を検索するローカライズされた文字列を検索します。
+        ///   STOPを検索するローカライズされた文字列を検索します。
         /// </summary>
         public static string StopStatus {
             get {

@@ -60,7 +60,7 @@ namespace SD012_PCR_LE.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to AC Voltage(Lower/Upper): +-{0} Vac.
+        ///   Looks up a localized string similar to AC Voltage(Lower/Upper): {0}~{1} Vac.
         /// </summary>
         public static string AcVoltageLowerOutOfRange {
             get {
@@ -87,7 +87,7 @@ namespace SD012_PCR_LE.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to AC Voltage(Lower/Upper): +-{0} Vac.
+        ///   Looks up a localized string similar to AC Voltage(Lower/Upper): {0}~{1} Vac.
         /// </summary>
         public static string AcVoltageUpperOutOfRange {
             get {
@@ -105,7 +105,7 @@ namespace SD012_PCR_LE.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Current Limit: -{0}~+{0} A.
+        ///   Looks up a localized string similar to Current Limit{0}: {1}~{2} A.
         /// </summary>
         public static string CurrentLimitOutOfRange {
             get {
@@ -114,7 +114,7 @@ namespace SD012_PCR_LE.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Current Limit: +23524#$%@#%#.
+        ///   Looks up a localized string similar to Current Limit{0}: +23524#$%@#%#.
         /// </summary>
         public static string CurrentLimitValueCannotConvert {
             get {
@@ -123,7 +123,7 @@ namespace SD012_PCR_LE.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Current Peak-: +-{0} A.
+        ///   Looks up a localized string similar to {0}: {1}~{2} A.
         /// </summary>
         public static string CurrentNegativePeakOutOfRange {
             get {
@@ -132,7 +132,7 @@ namespace SD012_PCR_LE.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to current peak -: -2352345345345 .
+        ///   Looks up a localized string similar to {0}: -2352345345345 .
         /// </summary>
         public static string CurrentNegativePeakValueCannotConvert {
             get {
@@ -141,7 +141,7 @@ namespace SD012_PCR_LE.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Current Peak+: +-{0} A.
+        ///   Looks up a localized string similar to {0}: {1}~{2} A.
         /// </summary>
         public static string CurrentPositivePeakOutOfRange {
             get {
@@ -150,7 +150,7 @@ namespace SD012_PCR_LE.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Current Peak+: -13462346234 .
+        ///   Looks up a localized string similar to {0}: -13462346234 .
         /// </summary>
         public static string CurrentPositivePeakValueCannotConvert {
             get {
@@ -168,7 +168,7 @@ namespace SD012_PCR_LE.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to DC Voltage(Lower/Upper): +-{0} Vdc.
+        ///   Looks up a localized string similar to DC Voltage(Lower/Upper): {0}~{1} Vdc.
         /// </summary>
         public static string DcVoltageLowerOutOfRange {
             get {
@@ -195,7 +195,7 @@ namespace SD012_PCR_LE.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to DC Voltage(Lower/Upper): +-{0} Vdc.
+        ///   Looks up a localized string similar to DC Voltage(Lower/Upper): {0}~{1} Vdc.
         /// </summary>
         public static string DcVoltageUpperOutOfRange {
             get {
@@ -222,7 +222,7 @@ namespace SD012_PCR_LE.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Frequency(Lower/Upper): {0}~{1} Hz.
+        ///   Looks up a localized string similar to Frequency(Lower/Upper): 1.00~999.9 Hz.
         /// </summary>
         public static string FrequencyLowerOutOfRange {
             get {
@@ -240,7 +240,7 @@ namespace SD012_PCR_LE.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Frequency(Lower/Upper): {0}~{1} Hz.
+        ///   Looks up a localized string similar to Frequency(Lower/Upper): 1.00~999.9 Hz.
         /// </summary>
         public static string FrequencyUpperOutOfRange {
             get {
@@ -267,7 +267,7 @@ namespace SD012_PCR_LE.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to OCP Range: {0}~{1} A.
+        ///   Looks up a localized string similar to OCP Range: 1~3 s.
         /// </summary>
         public static string OcpOutOfRange {
             get {
@@ -312,7 +312,7 @@ namespace SD012_PCR_LE.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Trip Time: {0}.
+        ///   Looks up a localized string similar to Trip Time: 0~10 s.
         /// </summary>
         public static string TripTimeOutOfRange {
             get {

@@ -49,7 +49,7 @@ namespace SD012_PCR_LE.Resources
         }
         
         /// <summary>
-        ///   編集中の変更が反映されていません。\nこのまま保存してよろしいでしょうか？ を検索するローカライズされた文字列を検索します。
+        ///   {0}\n編集中の変更が反映されていません。\nこのまま保存してよろしいでしょうか？ を検索するローカライズされた文字列を検索します。
         /// </summary>
         public static string ConfirmToSaveChanges {
             get {
@@ -85,7 +85,7 @@ namespace SD012_PCR_LE.Resources
         }
         
         /// <summary>
-        ///   ファイルの読み込みに失敗しました。を検索するローカライズされた文字列を検索します。
+        ///   ファイルの読み込みに失敗しました。\n{0}を検索するローカライズされた文字列を検索します。
         /// </summary>
         public static string LoadFailed {
             get {
@@ -130,7 +130,7 @@ namespace SD012_PCR_LE.Resources
         }
         
         /// <summary>
-        ///   Category名は半角英数字+拡張子（.csv）で入力してください。を検索するローカライズされた文字列を検索します。
+        ///   {0} (User)を検索するローカライズされた文字列を検索します。
         /// </summary>
         public static string UserCategoryNameHolder {
             get {

@@ -49,10 +49,10 @@ namespace SD012_PCR_LE
             //出力レンジ
             if (currentTest.OutputMode == SD012_PCR_LE.Properties.Resources.OUTPUTACDC)
             {
-                //交直混合（3 位相では[直流]のレンジ設定）の時は DC=0 固定
+                //交流（AC）の時は DC=0 固定
                 dDTmp2 = 0m;
             }
-            // Range 0 limits DC to ±21.55 V and any other range to ±43.10 V. In AC+DC mode the
+            // Range 0 limits DC to ±21.55 V and any other range to ±43.10 V. In AC mode the
             // value was already forced to 0 and matches neither mode branch below, so it stays 0.
             if (currentTest.OutputRange == 0)
             {

@@ -13,8 +13,6 @@ namespace SD012_PCR_LE
     public partial class MainForm : CloseDisablableForm 
     {
         #region "Dclarations for Viewing waveform"
-        public static WavyFrm _waveFrm; //2019.11 波形のデータを図示するフォームのオブジェクト
-        public static bool _isSeqView;  //2019.11 波形のデータを図示するかどう
         #endregion
 
         //--------------------------------------------------------------------
@@ -51,10 +49,10 @@ namespace SD012_PCR_LE
             //出力レンジ
             if (currentTest.OutputMode == SD012_PCR_LE.Properties.Resources.OUTPUTACDC)
             {
-                //交直混合（3 位相では[直流]のレンジ設定）の時は DC=0 固定
+                //交流（AC）の時は DC=0 固定
                 dDTmp2 = 0m;
             }
-            // Range 0 limits DC to ±21.55 V and any other range to ±43.10 V. In AC+DC mode the
+            // Range 0 limits DC to ±21.55 V and any other range to ±43.10 V. In AC mode the
             // value was already forced to 0 and matches neither mode branch below, so it stays 0.
             if (currentTest.OutputRange == 0)
             {

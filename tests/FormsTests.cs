@@ -46,7 +46,7 @@ namespace Tests
 			});
 		}
 
-		[Fact(Skip = "BoostSetting.resx is not merged yet (MissingManifestResourceException); remove this Skip when it is")]
+		[Fact]
 		public void OptionHandsBackWhatWasEnteredAndTheTransformerValues()
 		{
 			Ui.Run(() =>

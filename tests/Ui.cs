@@ -16,14 +16,27 @@ namespace Tests
 	/// </summary>
 	public static class Ui
 	{
-		/// <summary>Runs body on a new STA thread and rethrows what it throws.</summary>
+		static readonly System.Collections.Concurrent.BlockingCollection<Action> Bodies = new System.Collections.Concurrent.BlockingCollection<Action>();
+		static Thread _uiThread;
+
+		/// <summary>
+		/// Runs body on the tests' one STA thread and rethrows what it throws. Mono's Windows Forms marshals to the
+		/// first thread that made a control, so all tests' UI runs on that same thread.
+		/// </summary>
 		public static void Run(Action body)
 		{
+			if (_uiThread == null)
+			{
+				_uiThread = new Thread(() => { foreach (var b in Bodies.GetConsumingEnumerable()) b(); }) { IsBackground = true };
+				_uiThread.SetApartmentState(ApartmentState.STA);
+				_uiThread.Start();
+			}
 			Exception error = null;
-			var thread = new Thread(() => { try { body(); } catch (Exception e) { error = e; } });
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			thread.Join();
+			using (var done = new ManualResetEventSlim())
+			{
+				Bodies.Add(() => { try { body(); } catch (Exception e) { error = e; } finally { done.Set(); } });
+				done.Wait();
+			}
 			if (error != null)
 			{
 				throw new Exception("UI thread: " + error.Message, error);

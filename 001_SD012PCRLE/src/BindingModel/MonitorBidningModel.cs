@@ -229,6 +229,9 @@ namespace SD012_PCR_LE.BindingModel
 
         public void Start(Action<string> exceptionCallback)
         {
+            // In simulation nothing is monitored and nothing is left set, so Start may be called again.
+            if (_controller.BaseInterface._isSimratin) return;
+
             lock (_ctsLocker)
             {
                 // Only one monitor run may exist at a time. _cts is cleared either by Stop or by
@@ -237,10 +240,6 @@ namespace SD012_PCR_LE.BindingModel
                 _cts = new CancellationTokenSource();
                 _token = _cts.Token;
             }
-
-            // In simulation the method returns with _cts still set, so a second Start throws until
-            // Stop clears it.
-            if (_controller.BaseInterface._isSimratin) return;
 
             _parent.IsConnecting = true;
             IsMonitoring = true;

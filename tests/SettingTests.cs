@@ -1,0 +1,219 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using FileIO;
+using PCR;
+using SD012_PCR_LE;
+using SD012_PCR_LE.BindingModel;
+using SD012_PCR_LE.Resources;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>The Remote control panel (Setting) and Protection jobs against the simulated instruments.</summary>
+	public class SettingTests
+	{
+		/// <summary>Selects the simulated instrument of this wiring and opens it, as the menu handlers do.</summary>
+		static PcrControl Connect(string wiring, params string[] commands)
+		{
+			var visa = new PCR.Interface.Interface();
+			visa.KIVisa_Initalise();
+			visa.CurrentResource = new ResourceInformation(visa.FindRsrc().Single(r => r.Contains(wiring)));
+			visa.VisaOpen();
+			foreach (var command in commands)
+			{
+				visa.VisaWriteAsync(command);
+			}
+			return new PcrControl(visa);
+		}
+
+		static string Ask(PcrControl pcr, string query)
+		{
+			pcr.BaseInterface.VisaOpen();
+			return pcr.BaseInterface.VisaWriteSync(query);
+		}
+
+		static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true).Single();
+		}
+
+		/// <summary>Types text into a box and leaves it, so that it validates; returns the model's error for it.</summary>
+		static string Enter(Form form, string box, string text, string next)
+		{
+			var textBox = Find<TextBox>(form, box);
+			textBox.Focus();
+			textBox.Text = text;
+			Find<TextBox>(form, next).Focus();
+			var binding = textBox.DataBindings["Text"];
+			var model = (IDataErrorInfo)((BindingSource)binding.DataSource).DataSource;
+			return model[binding.BindingMemberInfo.BindingField];
+		}
+
+		[Fact]
+		public void TheSettingDialogShowsTheInstrumentsSettingsAndOutput()
+		{
+			Ui.Run(() =>
+			{
+				var pcr = Connect("3P3W", "OUTP:COUP AC", "VOLT 100", "VOLT2 99.5", "FREQ 60", "SYST:CONF:PHAS:UV 110", "OUTP ON");
+				using (var setting = new Setting(pcr, false, null))
+				{
+					setting.Show();
+					Assert.Equal(new[] { "100.0", "99.5", "60.00", "110" },
+						new[] { "textBox_ST_U", "textBox_ST_V", "textBox_ST_Freq", "textBox_ST_UVPh" }.Select(b => Find<TextBox>(setting, b).Text));
+					Assert.Equal(Color.Red, Find<Button>(setting, "button_ST_OutPOn").BackColor);
+				}
+				pcr.BaseInterface.VisaOpen();
+				pcr.OutputOff();
+			});
+		}
+
+		[Fact]
+		public void SaveWritesTheSettingsAndRecallReadsThemBackButNotAnotherPhases()
+		{
+			var path = Path.Combine(Path.GetTempPath(), "i6-setting.xml");
+			var other = Path.Combine(Path.GetTempPath(), "i6-setting-3p.xml");
+			File.Delete(path);
+			var file = path;
+			var seen = new List<string>();
+			Ui.Run(() =>
+			{
+				// The file dialog gets the file's name typed in and its OK button pressed; message boxes are answered OK.
+				using (Ui.Answer(DialogResult.OK, seen, form =>
+				{
+					var name = form.Controls.OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+					if (name == null)
+					{
+						return true;
+					}
+					name.Text = file;
+					form.AcceptButton.PerformClick();
+					return false;
+				}))
+				using (var setting = new Setting(Connect("1P2W", "OUTP:COUP AC", "FREQ 55"), false, null))
+				{
+					setting.Show();
+					Find<Button>(setting, "button_ST_Save").PerformClick();
+					Assert.Equal(55m, ApplicationSettingsType.Current.Settings.Frequency);
+
+					Enter(setting, "textBox_ST_Freq", "70", "textBox_ST_U");
+					Find<Button>(setting, "button_ST_Recall").PerformClick();
+					Assert.Equal("55.00", Find<TextBox>(setting, "textBox_ST_Freq").Text);
+
+					File.WriteAllText(other, File.ReadAllText(path).Replace("PhaseMode=\"SinglePhase\"", "PhaseMode=\"ThreePhase\"").Replace("Frequency=\"55.00\"", "Frequency=\"45.00\""));
+					file = other;
+					Enter(setting, "textBox_ST_Freq", "70", "textBox_ST_U");
+					Find<Button>(setting, "button_ST_Recall").PerformClick();
+					Assert.Equal("70.00", Find<TextBox>(setting, "textBox_ST_Freq").Text);
+				}
+			});
+			Assert.Equal(new[] { SD012_PCR_LE.Properties.Resources.MessageBoxTitle + ": " + SettingFormResources.InvalidPhase }, seen);
+		}
+
+		[Fact]
+		public void AFieldRefusesAValueOutOfItsRange()
+		{
+			Ui.Run(() =>
+			{
+				using (var setting = new Setting(Connect("1P2W", "OUTP:COUP AC", "VOLT:RANG MIN"), false, null))
+				{
+					setting.Show();
+					Assert.Equal(string.Format(SettingTabResouces.AcVoltageOutOfRange, "", 152.5m), Enter(setting, "textBox_ST_U", "200", "textBox_ST_Freq"));
+					Assert.False(Find<Button>(setting, "button_ST_Send").Enabled);
+					Assert.Null(Enter(setting, "textBox_ST_U", "150", "textBox_ST_Freq"));
+					Assert.True(Find<Button>(setting, "button_ST_Send").Enabled);
+				}
+			});
+		}
+
+		[Fact]
+		public void SendSetsTheInstrumentToTheBasicSettings()
+		{
+			var pcr = Connect("3P3W", "OUTP:COUP AC", "VOLT:RANG MIN");
+			var messages = new List<string>();
+			Ui.Run(() =>
+			{
+				using (new Form()) // a window, whose thread the model hands its results and changes to
+				{
+					var model = new SettingBindingModel(pcr, null);
+					model.SettingTab.IsOutputModeAcAndDc = true;
+					model.SettingTab.IsVoltageRangeHigh = true;
+					model.SettingTab.AcVoltageV = "200";
+					model.SettingTab.DcVoltageW = "-12.5";
+					model.SettingTab.UwPhase = "200";
+					model.SettingTab.Send(messages.Add);
+					Assert.True(Ui.WaitFor(() => !model.IsConnecting));
+				}
+			});
+			Assert.Empty(messages);
+			Assert.Equal("ACDC", Ask(pcr, "OUTP:COUP?"));
+			Assert.Equal("305.0", Ask(pcr, "VOLT:RANG?"));
+			Assert.Equal("200", Ask(pcr, "SYST:CONF:PHAS:UW?"));
+			Assert.Equal("200.0", Ask(pcr, "VOLT0?").Split(',')[1]);
+			Assert.Equal("-12.5", Ask(pcr, "VOLT0:OFFS?").Split(',')[2]);
+		}
+
+		[Fact]
+		public void SendSetsTheInstrumentsLimitsAndProtections()
+		{
+			var pcr = Connect("1P2W", "OUTP:COUP AC", "CURR:PROT:STAT OFF");
+			var messages = new List<string>();
+			Ui.Run(() =>
+			{
+				using (new Form()) // a window, whose thread the model hands its results and changes to
+				{
+					// As the Protection dialog builds it.
+					var model = new SettingBindingModel(pcr, null, null);
+					var limits = model.LimitAndProtectionTab;
+					limits.CurrentLimitU = "4.5";
+					limits.FrequencyLimitUpper = "450";
+					limits.OverVoltageProtection = "250";
+					limits.IsLimitModeTrip = true;
+					limits.TripTime = "7";
+					limits.OcpTime = "2";
+					limits.Send(messages.Add);
+					Assert.True(Ui.WaitFor(() => !model.IsConnecting));
+				}
+			});
+			Assert.Empty(messages);
+			Assert.Equal(new[] { "4.50", "450.0", "250.0", "1", "7", "2" },
+				new[] { "CURR?", "FREQ:LIM?", "VOLT:PROT:LEV?", "CURR:PROT:STAT?", "CURR:PROT:TRIP:TIME?", "CURR:PROT:OCP2:TIME?" }.Select(q => Ask(pcr, q)));
+		}
+
+		[Fact]
+		public void TheMonitorFillsItsValuesEveryIntervalAfterASimulatedStart()
+		{
+			var pcr = Connect("1P2W", "OUTP:COUP AC", "VOLT 100", "FREQ 60", "OUTP ON");
+			var messages = new List<string>();
+			Ui.Run(() =>
+			{
+				using (new Form()) // a window, whose thread the model hands its results and changes to
+				{
+					var monitor = new SettingBindingModel(pcr, null).MonitorTab;
+					monitor.Interval = "0.5";
+					pcr.BaseInterface.IsSimrationed = true;
+					monitor.Start(messages.Add); // simulated: nothing to measure
+					Assert.False(monitor.IsMonitoring);
+					pcr.BaseInterface.IsSimrationed = false;
+
+					monitor.Start(messages.Add);
+					Assert.True(Ui.WaitFor(() => monitor.VoltageU == "100.000"));
+					Assert.Equal("60.00", monitor.Frequency);
+					lock (monitor._locker)
+					{
+						pcr.BaseInterface.VisaWriteAsync("VOLT 110");
+					}
+					Assert.True(Ui.WaitFor(() => monitor.VoltageU == "110.000"));
+					monitor.Stop();
+					Assert.True(Ui.WaitFor(() => !monitor.IsMonitoring));
+				}
+			});
+			Assert.Empty(messages);
+			pcr.BaseInterface.VisaOpen();
+			pcr.OutputOff();
+		}
+	}
+}

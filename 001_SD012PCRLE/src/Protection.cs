@@ -42,6 +42,9 @@ namespace SD012_PCR_LE
             settingBindingModelBindingSource.DataSource = _model;
             settingTabBindingModelBindingSource.DataSource = _model.SettingTab;
             limitAndProtectionBindingModelBindingSource.DataSource = _model.LimitAndProtectionTab;
+            ModelBinding.Follow(settingBindingModelBindingSource);
+            ModelBinding.Follow(settingTabBindingModelBindingSource);
+            ModelBinding.Follow(limitAndProtectionBindingModelBindingSource, errorProvider2);
             IsOnload = true;
             // This is created before the connection checks so it is never null when Send is
             // clicked, even if one of the early returns below is taken.

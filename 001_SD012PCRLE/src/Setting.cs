@@ -53,6 +53,10 @@ namespace SD012_PCR_LE
       limitAndProtectionBindingModelBindingSource.DataSource =
         _model.LimitAndProtectionTab;
       monitorBidningModelBindingSource.DataSource = _model.MonitorTab;
+      ModelBinding.Follow(settingBindingModelBindingSource);
+      ModelBinding.Follow(settingTabBindingModelBindingSource, errorProvider1);
+      ModelBinding.Follow(limitAndProtectionBindingModelBindingSource, errorProvider2);
+      ModelBinding.Follow(monitorBidningModelBindingSource, errorProvider3);
 
       // Each model validation re-reads the three error providers so their icons match the model's
       // current errors.

@@ -681,7 +681,7 @@ namespace SD012_PCR_LE
             this.TransBottonControl();          // テスト項目の選択状態によってボタンを有効／無効にする
 			// The wave view is redrawn only when the selected row index really changes, not on
 			// every CurrentChanged event.
-			this.rowIndexNow =this.dataGrid_TestList.CurrentRow.Index;
+			this.rowIndexNow =this.currentTestsBindingSource.Position;
 			if (this.rowIndexNow != this.rowIndexOld)
 			{
 				this.rowIndexOld = this.rowIndexNow;

@@ -15,11 +15,6 @@ namespace Tests
 			return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 		}
 
-		static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T)parent.Controls.Find(name, true).Single();
-		}
-
 		[Fact]
 		public void ReportFormShowsHeaderAndOneRowEachStep()
 		{
@@ -66,12 +61,12 @@ namespace Tests
 				}))
 				{
 					option.Show();
-					Find<CheckBox>(option, "checkBox_Log").Checked = true;
-					Find<TextBox>(option, "textBox_LogFolder").Text = "/tmp/logs";
-					Find<CheckBox>(option, "checkBox_Reports").Checked = false;
-					Find<TextBox>(option, "textBox_EUT").Text = "Unit 9";
-					Find<CheckBox>(option, "checkBox_TransUse").Checked = true;
-					Find<Button>(option, "button_Trans").PerformClick();
+					Ui.Find<CheckBox>(option, "checkBox_Log").Checked = true;
+					Ui.Find<TextBox>(option, "textBox_LogFolder").Text = "/tmp/logs";
+					Ui.Find<CheckBox>(option, "checkBox_Reports").Checked = false;
+					Ui.Find<TextBox>(option, "textBox_EUT").Text = "Unit 9";
+					Ui.Find<CheckBox>(option, "checkBox_TransUse").Checked = true;
+					Ui.Find<Button>(option, "button_Trans").PerformClick();
 
 					Assert.Equal(new[] { "300.0", "2.00", "0.001", "0.002", "0.003" }, given);
 					Assert.True(option.isLog);

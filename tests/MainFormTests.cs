@@ -12,7 +12,7 @@ namespace Tests
 	public class MainFormTests
 	{
 		/// <summary>Opens MainForm, runs check on it with every message box answered OK, then disposes of it (no closing questions).</summary>
-		static void WithMainForm(Action<MainForm> check)
+		internal static void WithMainForm(Action<MainForm> check)
 		{
 			var store = IsolatedStorageFile.GetUserStoreForDomain();
 			if (store.FileExists("SavedState.xml"))
@@ -25,20 +25,15 @@ namespace Tests
 				using (var form = new MainForm())
 				{
 					form.Show();
-					Ui.WaitFor(() => Get<DataGridView>(form, "dataGrid_StepList").RowCount > 0);
+					Ui.WaitFor(() => Ui.Find<DataGridView>(form, "dataGrid_StepList").RowCount > 0);
 					check(form);
 				}
 			});
 		}
 
-		static T Get<T>(Form form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
-		}
-
 		static bool Shown(Form form, string column)
 		{
-			return Get<DataGridView>(form, "dataGrid_StepList").Columns[column].Visible;
+			return Ui.Find<DataGridView>(form, "dataGrid_StepList").Columns[column].Visible;
 		}
 
 		[Fact]
@@ -46,14 +41,14 @@ namespace Tests
 		{
 			WithMainForm(form =>
 			{
-				Assert.Equal("Aircraft Electric Power (sample)", Get<ComboBox>(form, "combo_Standard").Text);
-				Assert.Equal("Rev. A", Get<ComboBox>(form, "combo_Revision").Text);
-				Assert.Equal("Normal Operation", Get<ComboBox>(form, "combo_Category1").Text);
-				Assert.Equal("115 V 400 Hz / 28 V DC, single phase", Get<ComboBox>(form, "combo_Category2").Text);
-				var tests = Get<DataGridView>(form, "dataGrid_TestList");
+				Assert.Equal("Aircraft Electric Power (sample)", Ui.Find<ComboBox>(form, "combo_Standard").Text);
+				Assert.Equal("Rev. A", Ui.Find<ComboBox>(form, "combo_Revision").Text);
+				Assert.Equal("Normal Operation", Ui.Find<ComboBox>(form, "combo_Category1").Text);
+				Assert.Equal("115 V 400 Hz / 28 V DC, single phase", Ui.Find<ComboBox>(form, "combo_Category2").Text);
+				var tests = Ui.Find<DataGridView>(form, "dataGrid_TestList");
 				Assert.Equal(3, tests.RowCount);
 				Assert.Equal("AC steady state", tests[2, 0].Value);
-				Assert.Equal(3, Get<DataGridView>(form, "dataGrid_StepList").RowCount);
+				Assert.Equal(3, Ui.Find<DataGridView>(form, "dataGrid_StepList").RowCount);
 				Assert.True(Shown(form, "acVoltageDataGridViewTextBoxColumn"));
 				Assert.False(Shown(form, "acVoltageVDataGridViewTextBoxColumn"));
 			});
@@ -64,9 +59,9 @@ namespace Tests
 		{
 			WithMainForm(form =>
 			{
-				Get<RadioButton>(form, "radio_ThreePhase").PerformClick();
-				Assert.Equal("115 V 400 Hz, three phase", Get<ComboBox>(form, "combo_Category2").Text);
-				Assert.Equal("AC steady state, three phase", Get<DataGridView>(form, "dataGrid_TestList")[2, 0].Value);
+				Ui.Find<RadioButton>(form, "radio_ThreePhase").PerformClick();
+				Assert.Equal("115 V 400 Hz, three phase", Ui.Find<ComboBox>(form, "combo_Category2").Text);
+				Assert.Equal("AC steady state, three phase", Ui.Find<DataGridView>(form, "dataGrid_TestList")[2, 0].Value);
 				Assert.True(Shown(form, "acVoltageVDataGridViewTextBoxColumn"));
 				Assert.True(Shown(form, "WphaseFileName"));
 				Assert.False(Shown(form, "acVoltageDataGridViewTextBoxColumn"));
@@ -78,8 +73,8 @@ namespace Tests
 		{
 			WithMainForm(form =>
 			{
-				var start = Get<Button>(form, "button_Start");
-				var tests = Get<DataGridView>(form, "dataGrid_TestList");
+				var start = Ui.Find<Button>(form, "button_Start");
+				var tests = Ui.Find<DataGridView>(form, "dataGrid_TestList");
 				var cellClick = typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance);
 				Assert.False(start.Enabled);
 				cellClick.Invoke(tests, new object[] { new DataGridViewCellEventArgs(0, 0) });

@@ -17,7 +17,7 @@ namespace Tests
 	public class SettingTests
 	{
 		/// <summary>Selects the simulated instrument of this wiring and opens it, as the menu handlers do.</summary>
-		static PcrControl Connect(string wiring, params string[] commands)
+		internal static PcrControl Connect(string wiring, params string[] commands)
 		{
 			var visa = new PCR.Interface.Interface();
 			visa.KIVisa_Initalise();
@@ -36,18 +36,13 @@ namespace Tests
 			return pcr.BaseInterface.VisaWriteSync(query);
 		}
 
-		static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T)parent.Controls.Find(name, true).Single();
-		}
-
 		/// <summary>Types text into a box and leaves it, so that it validates; returns the model's error for it.</summary>
 		static string Enter(Form form, string box, string text, string next)
 		{
-			var textBox = Find<TextBox>(form, box);
+			var textBox = Ui.Find<TextBox>(form, box);
 			textBox.Focus();
 			textBox.Text = text;
-			Find<TextBox>(form, next).Focus();
+			Ui.Find<TextBox>(form, next).Focus();
 			var binding = textBox.DataBindings["Text"];
 			var model = (IDataErrorInfo)((BindingSource)binding.DataSource).DataSource;
 			return model[binding.BindingMemberInfo.BindingField];
@@ -63,8 +58,8 @@ namespace Tests
 				{
 					setting.Show();
 					Assert.Equal(new[] { "100.0", "99.5", "60.00", "110" },
-						new[] { "textBox_ST_U", "textBox_ST_V", "textBox_ST_Freq", "textBox_ST_UVPh" }.Select(b => Find<TextBox>(setting, b).Text));
-					Assert.Equal(Color.Red, Find<Button>(setting, "button_ST_OutPOn").BackColor);
+						new[] { "textBox_ST_U", "textBox_ST_V", "textBox_ST_Freq", "textBox_ST_UVPh" }.Select(b => Ui.Find<TextBox>(setting, b).Text));
+					Assert.Equal(Color.Red, Ui.Find<Button>(setting, "button_ST_OutPOn").BackColor);
 				}
 				pcr.BaseInterface.VisaOpen();
 				pcr.OutputOff();
@@ -96,18 +91,18 @@ namespace Tests
 				using (var setting = new Setting(Connect("1P2W", "OUTP:COUP AC", "FREQ 55"), false, null))
 				{
 					setting.Show();
-					Find<Button>(setting, "button_ST_Save").PerformClick();
+					Ui.Find<Button>(setting, "button_ST_Save").PerformClick();
 					Assert.Equal(55m, ApplicationSettingsType.Current.Settings.Frequency);
 
 					Enter(setting, "textBox_ST_Freq", "70", "textBox_ST_U");
-					Find<Button>(setting, "button_ST_Recall").PerformClick();
-					Assert.Equal("55.00", Find<TextBox>(setting, "textBox_ST_Freq").Text);
+					Ui.Find<Button>(setting, "button_ST_Recall").PerformClick();
+					Assert.Equal("55.00", Ui.Find<TextBox>(setting, "textBox_ST_Freq").Text);
 
 					File.WriteAllText(other, File.ReadAllText(path).Replace("PhaseMode=\"SinglePhase\"", "PhaseMode=\"ThreePhase\"").Replace("Frequency=\"55.00\"", "Frequency=\"45.00\""));
 					file = other;
 					Enter(setting, "textBox_ST_Freq", "70", "textBox_ST_U");
-					Find<Button>(setting, "button_ST_Recall").PerformClick();
-					Assert.Equal("70.00", Find<TextBox>(setting, "textBox_ST_Freq").Text);
+					Ui.Find<Button>(setting, "button_ST_Recall").PerformClick();
+					Assert.Equal("70.00", Ui.Find<TextBox>(setting, "textBox_ST_Freq").Text);
 				}
 			});
 			Assert.Equal(new[] { SD012_PCR_LE.Properties.Resources.MessageBoxTitle + ": " + SettingFormResources.InvalidPhase }, seen);
@@ -122,9 +117,9 @@ namespace Tests
 				{
 					setting.Show();
 					Assert.Equal(string.Format(SettingTabResouces.AcVoltageOutOfRange, "", 152.5m), Enter(setting, "textBox_ST_U", "200", "textBox_ST_Freq"));
-					Assert.False(Find<Button>(setting, "button_ST_Send").Enabled);
+					Assert.False(Ui.Find<Button>(setting, "button_ST_Send").Enabled);
 					Assert.Null(Enter(setting, "textBox_ST_U", "150", "textBox_ST_Freq"));
-					Assert.True(Find<Button>(setting, "button_ST_Send").Enabled);
+					Assert.True(Ui.Find<Button>(setting, "button_ST_Send").Enabled);
 				}
 			});
 		}

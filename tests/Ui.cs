@@ -72,6 +72,12 @@ namespace Tests
 			return field == null ? "" : (string)field.GetValue(form);
 		}
 
+		/// <summary>The control of this name in parent.</summary>
+		public static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true).Single();
+		}
+
 		/// <summary>Pumps messages until done() or the timeout; returns done().</summary>
 		public static bool WaitFor(Func<bool> done, int milliseconds = 15000)
 		{

@@ -11,8 +11,11 @@ namespace Tests
 	/// <summary>The main window as it starts from the shipped SD012-PCR-LE.xml, with no saved state and no instrument.</summary>
 	public class MainFormTests
 	{
-		/// <summary>Opens MainForm, runs check on it with every message box answered OK, then disposes of it (no closing questions).</summary>
-		internal static void WithMainForm(Action<MainForm> check)
+		/// <summary>
+		/// Opens MainForm, runs check on it with the modal windows answered OK (those of which, by default all; their title and
+		/// text go to seen), then disposes of it (no closing questions).
+		/// </summary>
+		internal static void WithMainForm(Action<MainForm> check, List<string> seen = null, Func<Form, bool> which = null)
 		{
 			var store = IsolatedStorageFile.GetUserStoreForDomain();
 			if (store.FileExists("SavedState.xml"))
@@ -21,7 +24,7 @@ namespace Tests
 			}
 			Ui.Run(() =>
 			{
-				using (var answer = Ui.Answer(DialogResult.OK, new List<string>()))
+				using (var answer = Ui.Answer(DialogResult.OK, seen ?? new List<string>(), which))
 				using (var form = new MainForm())
 				{
 					form.Show();

@@ -535,6 +535,21 @@ namespace SD012_PCR_LE
             this.GetMachineWireMode();
         }
         #endregion
+        #region テスト編集ボタン "Edit..." (編集をクリックしたとき)
+        private void button_Edit_Click(object sender, EventArgs e)
+        {
+            // The selected test's steps are edited on a copy. Only OK hands the copy back, and
+            // UpdateTest keeps it only when a step was changed.
+            var binding = this._bindings.CreateTestEditBinding();
+            using (var dialog = new StepList(binding))
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    this._bindings.UpdateTest(binding);
+                }
+            }
+        }
+        #endregion
         public bool IsOutputButtonOn()
         {
             // The output state is judged from the button colour. OutputbottonControl and

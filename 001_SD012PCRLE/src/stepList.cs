@@ -46,6 +46,12 @@ namespace  SD012_PCR_LE
             // SetStepList gives the model a reference back to this form, and the model is disposed
             // together with the form.
             this._bindings = bindings;
+            // Mono follows no DataMember chain: the grid takes the step list itself, before its
+            // handle is created and its columns are bound to the list's properties.
+            this.currentStepsBindingSource.DataSource = bindings.CurrentSteps;
+            // Mono's grid reads no IDataErrorInfo: an edited cell shows its step's error for its column.
+            this.dataGrid_StepListEdit.CellEndEdit += (sender, e) => this.dataGrid_StepListEdit[e.ColumnIndex, e.RowIndex].ErrorText =
+                ((System.ComponentModel.IDataErrorInfo)this.dataGrid_StepListEdit.Rows[e.RowIndex].DataBoundItem)[this.dataGrid_StepListEdit.Columns[e.ColumnIndex].DataPropertyName];
             this._bindings.SetStepList(this);
             this.Disposed += (sender, e) =>
             {
@@ -1993,8 +1999,8 @@ namespace  SD012_PCR_LE
             // to the edited cell once, so the adjusted number stays in view.
             if (_bChange)
             {
-                dataGrid_StepListEdit.CurrentCell = dataGrid_StepListEdit[_index, _rowindex];
                 _bChange = false;
+                dataGrid_StepListEdit.CurrentCell = dataGrid_StepListEdit[_index, _rowindex];
             }
         }
 

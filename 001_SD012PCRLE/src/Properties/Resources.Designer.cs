@@ -160,7 +160,7 @@ namespace SD012_PCR_LE.Properties {
         }
         
         /// <summary>
-        ///   DC Begin End Voltチェック不良を検索するローカライズされた文字列を検索します。
+        ///   DC Voltを検索するローカライズされた文字列を検索します。
         /// </summary>
         public static string DcVolt {
             get {

@@ -11,8 +11,8 @@ namespace Tests
 	/// <summary>The main window as it starts from the shipped SD012-PCR-LE.xml, with no saved state and no instrument.</summary>
 	public class MainFormTests
 	{
-		/// <summary>Opens MainForm, runs check on it with every message box answered OK, then disposes of it (no closing questions).</summary>
-		internal static void WithMainForm(Action<MainForm> check)
+		/// <summary>Opens MainForm, runs check on it with every message box answered OK (and noted in seen), then disposes of it (no closing questions).</summary>
+		internal static void WithMainForm(Action<MainForm> check, List<string> seen = null)
 		{
 			var store = IsolatedStorageFile.GetUserStoreForDomain();
 			if (store.FileExists("SavedState.xml"))
@@ -21,7 +21,7 @@ namespace Tests
 			}
 			Ui.Run(() =>
 			{
-				using (var answer = Ui.Answer(DialogResult.OK, new List<string>()))
+				using (var answer = Ui.Answer(DialogResult.OK, seen ?? new List<string>()))
 				using (var form = new MainForm())
 				{
 					form.Show();

@@ -372,6 +372,13 @@ namespace SD012_PCR_LE {
                 MessageBox.Show(this, Properties.Resources.UsbKeyFail2, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
+            StartOrPause();
+        }
+
+        /// <summary>
+        /// Start's work once the USB key is found: pause or resume a run, otherwise transfer and run.
+        /// </summary>
+        private void StartOrPause() {
             /// Phase 1 ///////////////
             if (_bindings.IsRunning) {
                 // While a run is active, Start works as pause and resume; it never starts a second

@@ -1176,7 +1176,7 @@ namespace SD012_PCR_LE.BindingModel {
 								}
 																
 							}
-							catch {}			//例外処理.
+							catch (Exception) when (!_isTestCancel) {}			//例外処理.
 
 						}
 						else if (strWiringmet == "3P3W")   				//三相出力設定.
@@ -1272,7 +1272,7 @@ namespace SD012_PCR_LE.BindingModel {
 									}
 								}
 							}
-							catch
+							catch (Exception) when (!_isTestCancel)
 							{
 								//例外処理.
 							}

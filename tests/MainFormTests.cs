@@ -12,8 +12,8 @@ namespace Tests
 	public class MainFormTests
 	{
 		/// <summary>
-		/// Opens MainForm, runs check on it with the modal windows answered OK (those of which, by default all; their title and
-		/// text go to seen), then disposes of it (no closing questions).
+		/// Opens MainForm, runs check on it with every message box answered OK (and noted in seen; which, when given, picks
+		/// the modal windows so answered), then disposes of it (no closing questions).
 		/// </summary>
 		internal static void WithMainForm(Action<MainForm> check, List<string> seen = null, Func<Form, bool> which = null)
 		{

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using FileIO;
 using SD012_PCR_LE;
 using SD012_PCR_LE.BindingModel;
 using SD012_PCR_LE.Resources;
@@ -123,19 +124,28 @@ namespace Tests
 		[Fact]
 		public void AnEditClosedWithOkIsKeptInAUserCopyOfTheBuiltInCategory()
 		{
-			var saveAs = new List<bool>();
-			Edit(new List<string>(), 0, editor => Type(Grid(editor), StepList.AC_VLOLT, 0, "100"), DialogResult.OK, form =>
+			// The user copy goes into the patterns that all tests share: they are loaded again afterwards.
+			try
 			{
-				var bindings = (MainFormBindingModel)typeof(MainForm).GetField("_bindings", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-				Assert.True(bindings.CurrentCategory2.IsUser);
-				Assert.Equal("115 V 400 Hz / 28 V DC, single phase (User)", Ui.Find<ComboBox>(form, "combo_Category2").Text);
-				Assert.Equal(100.0m, Ui.Find<DataGridView>(form, "dataGrid_StepList")["acVoltageDataGridViewTextBoxColumn", 0].Value);
-				Assert.Equal(115m, bindings.CurrentCategories2.Single(c => !c.IsUser).Test[0].StepData[0].AcVoltageU);
-				var file = (ToolStripMenuItem)Ui.Find<MenuStrip>(form, "M_MenuScript").Items["fileToolStripMenuItem"];
-				file.ShowDropDown();
-				Assert.True(file.DropDownItems["saveAsToolStripMenuItem"].Enabled);
-				file.HideDropDown();
-			});
+				Edit(new List<string>(), 0, editor => Type(Grid(editor), StepList.AC_VLOLT, 0, "100"), DialogResult.OK, Kept);
+			}
+			finally
+			{
+				typeof(TestsType).TypeInitializer.Invoke(null, null);
+			}
+		}
+
+		static void Kept(MainForm form)
+		{
+			var bindings = (MainFormBindingModel)typeof(MainForm).GetField("_bindings", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+			Assert.True(bindings.CurrentCategory2.IsUser);
+			Assert.Equal("115 V 400 Hz / 28 V DC, single phase (User)", Ui.Find<ComboBox>(form, "combo_Category2").Text);
+			Assert.Equal(100.0m, Ui.Find<DataGridView>(form, "dataGrid_StepList")["acVoltageDataGridViewTextBoxColumn", 0].Value);
+			Assert.Equal(115m, bindings.CurrentCategories2.Single(c => !c.IsUser).Test[0].StepData[0].AcVoltageU);
+			var file = (ToolStripMenuItem)Ui.Find<MenuStrip>(form, "M_MenuScript").Items["fileToolStripMenuItem"];
+			file.ShowDropDown();
+			Assert.True(file.DropDownItems["saveAsToolStripMenuItem"].Enabled);
+			file.HideDropDown();
 		}
 
 		[Fact]
@@ -173,8 +183,7 @@ namespace Tests
 			}, DialogResult.Cancel, null, form =>
 			{
 				// The instrument chosen as Settings > Interface Settings does.
-				var visa = (PCR.Interface.Interface)typeof(MainForm).GetField("m_Interface", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-				visa.CurrentResource = new PCR.ResourceInformation(pcr.BaseInterface.CurrentResourceName);
+				form.m_PcrControl.BaseInterface.CurrentResource = new PCR.ResourceInformation(pcr.BaseInterface.CurrentResourceName);
 			});
 			pcr.BaseInterface.VisaOpen();
 			pcr.OutputOff();

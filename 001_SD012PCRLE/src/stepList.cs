@@ -53,9 +53,11 @@ namespace  SD012_PCR_LE
             this.dataGrid_StepListEdit.CellEndEdit += (sender, e) => this.dataGrid_StepListEdit[e.ColumnIndex, e.RowIndex].ErrorText =
                 ((System.ComponentModel.IDataErrorInfo)this.dataGrid_StepListEdit.Rows[e.RowIndex].DataBoundItem)[this.dataGrid_StepListEdit.Columns[e.ColumnIndex].DataPropertyName];
             this._bindings.SetStepList(this);
+            MainForm._waveFrm.SeqViewStat += _waveFrm_SeqViewStat;
             this.Disposed += (sender, e) =>
             {
                 this._bindings.Dispose();
+                MainForm._waveFrm.SeqViewStat -= _waveFrm_SeqViewStat;
             };
         }
 

@@ -31,6 +31,8 @@ namespace SD012_PCR_LE
             }
       
             base.OnLoad(e);
+            // ウインドウ位置読み込み (コンストラクタでは表示時の既定位置に上書きされる)
+            swp.LoadWinPos();
             foreach (var c in dataGrid_StepList.Columns
                 .OfType<DataGridViewTextBoxColumn>())
             {

@@ -1226,9 +1226,13 @@ namespace SD012_PCR_LE
 
         private void combo_Category2_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // The item selected now is kept before the discard below, whose list changes come back
+            // here: they then compare against it and discard nothing again.
+            Category2Type lastItem = this._lastCategory2Item;
+            this._lastCategory2Item = (Category2Type)this.combo_Category2.SelectedItem;
             // 掲載元の内容が変わっていたら保存を求める。
-            if (this.combo_Category2.SelectedItem != this._lastCategory2Item && 
-                this._lastCategory2Item != null && this._lastCategory2Item.IsUser)
+            if (this.combo_Category2.SelectedItem != lastItem && 
+                lastItem != null && lastItem.IsUser)
             {
                 this.Text = Properties.Resources.MainTitle;
 
@@ -1238,9 +1242,9 @@ namespace SD012_PCR_LE
                 {
                     this._lastCategory2ItemUser = (Category2Type)this.combo_Category2.SelectedItem;
                 }
-                if (this._lastCategory2Item.IsDirty && !this._lastCategory2Item.IsSaveCancelled)
+                if (lastItem.IsDirty && !lastItem.IsSaveCancelled)
                 {
-                    this.ConfirmSave(this._lastCategory2Item, false);
+                    this.ConfirmSave(lastItem, false);
                 }
                 // The second argument of DiscardUserData differs by cause: false after a change in
                 // another combo box, true after a direct category change.
@@ -1254,8 +1258,6 @@ namespace SD012_PCR_LE
                     this._bindings.DiscardUserData(this._lastCategory2ItemUser, true);
                 }
             }
-            // This is always updated, so the next change compares against the item selected now.
-            this._lastCategory2Item = (Category2Type)this.combo_Category2.SelectedItem;
         }
 
         public void SaveBeforeClosing()

@@ -301,6 +301,8 @@ namespace SD012_PCR_LE
             try
             {
                 // ヘルプファイルはChmファイルも参照している為行儀良く別フォルダに格納されていると動作しない
+                // Mono: Help.ShowHelp shows its own message for a missing file instead of throwing
+                if (!System.IO.File.Exists("AvionicsTestSoftWare_J.chm")) throw new System.IO.FileNotFoundException();
                 Help.ShowHelp(this, "AvionicsTestSoftWare_J.chm");
             }
             catch
@@ -315,6 +317,8 @@ namespace SD012_PCR_LE
             try
             {
                 // ヘルプファイルはChmファイルも参照している為行儀良く別フォルダに格納されていると動作しない
+                // Mono: Help.ShowHelp shows its own message for a missing file instead of throwing
+                if (!System.IO.File.Exists("AvionicsTestSoftWare_E.chm")) throw new System.IO.FileNotFoundException();
                 Help.ShowHelp(this, "AvionicsTestSoftWare_E.chm");
             }
             catch

@@ -50,7 +50,7 @@ namespace Tests
 			};
 		}
 
-		static ToolStripMenuItem Menu(Form form, string name)
+		internal static ToolStripMenuItem Menu(Form form, string name)
 		{
 			var top = Ui.Find<MenuStrip>(form, "M_MenuScript").Items.Cast<ToolStripMenuItem>();
 			return top.Concat(top.SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())).Single(m => m.Name == name);

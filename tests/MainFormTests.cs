@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO.IsolatedStorage;
 using System.Reflection;
 using System.Windows.Forms;
+using FileIO;
 using SD012_PCR_LE;
 using Xunit;
 
@@ -13,7 +14,8 @@ namespace Tests
 	{
 		/// <summary>
 		/// Opens MainForm, runs check on it with every message box answered OK (and noted in seen; which, when given, picks
-		/// the modal windows so answered), then disposes of it (no closing questions).
+		/// the modal windows so answered), then disposes of it (no closing questions) and loads the shipped patterns again,
+		/// which the test may have changed.
 		/// </summary>
 		internal static void WithMainForm(Action<MainForm> check, List<string> seen = null, Func<Form, bool> which = null)
 		{
@@ -22,16 +24,23 @@ namespace Tests
 			{
 				store.DeleteFile("SavedState.xml");
 			}
-			Ui.Run(() =>
+			try
 			{
-				using (var answer = Ui.Answer(DialogResult.OK, seen ?? new List<string>(), which))
-				using (var form = new MainForm())
+				Ui.Run(() =>
 				{
-					form.Show();
-					Ui.WaitFor(() => Ui.Find<DataGridView>(form, "dataGrid_StepList").RowCount > 0);
-					check(form);
-				}
-			});
+					using (var answer = Ui.Answer(DialogResult.OK, seen ?? new List<string>(), which))
+					using (var form = new MainForm())
+					{
+						form.Show();
+						Ui.WaitFor(() => Ui.Find<DataGridView>(form, "dataGrid_StepList").RowCount > 0);
+						check(form);
+					}
+				});
+			}
+			finally
+			{
+				typeof(TestsType).TypeInitializer.Invoke(null, null);
+			}
 		}
 
 		static bool Shown(Form form, string column)

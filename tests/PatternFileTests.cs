@@ -61,17 +61,10 @@ namespace Tests
 			return (Category2Type)Ui.Find<ComboBox>(form, "combo_Category2").SelectedItem;
 		}
 
-		/// <summary>Opens MainForm with file dialogs answered with path(), runs check, then loads the shipped patterns again.</summary>
+		/// <summary>Opens MainForm with file dialogs answered with path(), and runs check.</summary>
 		static void WithPatterns(Func<string> path, Action<MainForm> check, List<string> seen = null)
 		{
-			try
-			{
-				MainFormTests.WithMainForm(check, seen, TypePath(path));
-			}
-			finally
-			{
-				typeof(TestsType).TypeInitializer.Invoke(null, null);
-			}
+			MainFormTests.WithMainForm(check, seen, TypePath(path));
 		}
 
 		[Fact]

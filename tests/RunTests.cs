@@ -22,7 +22,7 @@ namespace Tests
 	{
 		static readonly string[] Watched = { "textBox_Status", "label_Time", "textBox_UVolt", "textBox_VVolt", "textBox_WVolt", "textBox_Freq", "lbl_RepeatNum", "button_Start" };
 
-		/// <summary>Opens MainForm as WithMainForm does, and afterwards reloads the patterns and the saved state that a run changed.</summary>
+		/// <summary>Opens MainForm as WithMainForm does, and afterwards reloads the saved state that a run changed.</summary>
 		static void WithMainForm(Action<MainForm> check, List<string> seen = null)
 		{
 			try
@@ -31,7 +31,6 @@ namespace Tests
 			}
 			finally
 			{
-				typeof(TestsType).TypeInitializer.Invoke(null, null);
 				typeof(SaveDataType).TypeInitializer.Invoke(null, null);
 			}
 		}

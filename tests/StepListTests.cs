@@ -124,15 +124,8 @@ namespace Tests
 		[Fact]
 		public void AnEditClosedWithOkIsKeptInAUserCopyOfTheBuiltInCategory()
 		{
-			// The user copy goes into the patterns that all tests share: they are loaded again afterwards.
-			try
-			{
-				Edit(new List<string>(), 0, editor => Type(Grid(editor), StepList.AC_VLOLT, 0, "100"), DialogResult.OK, Kept);
-			}
-			finally
-			{
-				typeof(TestsType).TypeInitializer.Invoke(null, null);
-			}
+			// The user copy goes into the patterns that all tests share: WithMainForm loads them again afterwards.
+			Edit(new List<string>(), 0, editor => Type(Grid(editor), StepList.AC_VLOLT, 0, "100"), DialogResult.OK, Kept);
 		}
 
 		static void Kept(MainForm form)

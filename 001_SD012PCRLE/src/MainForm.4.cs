@@ -527,8 +527,8 @@ namespace SD012_PCR_LE
             using (Setting setting = new Setting(this.m_PcrControl, this._monitoronoff, this))
             {
 				setting.ShowDialog(this);
-				// The monitor on/off choice is copied back into the static field after the dialog
-				// closes, so it persists to the next time the dialog opens.
+				// The monitor on/off choice is copied back into the field after the dialog closes,
+				// so it persists to the next time the dialog opens.
 				this._monitoronoff = setting._monitor_onoff;
             }
             // The wiring mode is read again because the settings dialog may have changed it.

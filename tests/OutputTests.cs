@@ -129,6 +129,15 @@ namespace Tests
 					Ui.Find<TextBox>(form, "textBox_OutFreq").Focus();
 					Assert.Equal("152.5", volt.Text); // AC steady state: AC, low range
 					Assert.Equal("152.5", SaveDataType.Current.ResourceSettings.IsOutputUVolt);
+
+					// A DC box left with no number in it counts as 0.
+					var tests = Ui.Find<DataGridView>(form, "dataGrid_TestList");
+					tests.CurrentCell = tests[1, 1];
+					var dc = Ui.Find<TextBox>(form, "textBox_OutDCVolt");
+					dc.Focus();
+					dc.Text = "-";
+					volt.Focus();
+					Assert.Equal("0.0", dc.Text);
 				});
 			}
 			finally

@@ -37,7 +37,7 @@ namespace Tests
 		}
 
 		/// <summary>Answers a file dialog with the path typed into its name box; other modal windows are answered OK.</summary>
-		static Func<Form, bool> TypePath(Func<string> path)
+		internal static Func<Form, bool> TypePath(Func<string> path)
 		{
 			return form =>
 			{
@@ -174,6 +174,9 @@ namespace Tests
 				tests.CurrentCell = tests[1, 1];
 				Assert.Equal(new object[] { "3", "3", "3" }, column(0));
 				Assert.Equal(new object[] { "28", "22", "29" }, column(1)); // a DC test's voltage
+				Ui.Find<RadioButton>(form, "radio_ThreePhase").PerformClick();
+				Func<string, object[]> named = header => column(view().Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == header).Index);
+				Assert.Equal(new object[] { "120", "120", "120", "240", "240", "240" }, named("Phase UV").Concat(named("Phase UW")));
 
 				menu.PerformClick();
 				Assert.Null(view());

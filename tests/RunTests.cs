@@ -125,6 +125,7 @@ namespace Tests
 				Assert.Equal(new[] { "000:00:00:03", "3" }, new[] { seen.Last()["label_Time"], seen.Last()["progressBar_Stat"] });
 				Assert.Equal(Resources.Start, seen.Last()["button_Start"]);
 				Assert.Equal("0", Ask("1P2W", "OUTP?"));
+				Assert.Equal("2", Ask("1P2W", "PROG:STEP:END?")); // the last step sent
 			});
 		}
 

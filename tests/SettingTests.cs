@@ -3,6 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using FileIO;
 using PCR;
@@ -28,6 +31,53 @@ namespace Tests
 				visa.VisaWriteAsync(command);
 			}
 			return new PcrControl(visa);
+		}
+
+		/// <summary>From the next VisaOpen on, notes each command that visa writes to the instrument; returns the list.</summary>
+		internal static List<string> Record(PCR.Interface.Interface visa)
+		{
+			var rm = typeof(PCR.Interface.Interface).GetField("rm", BindingFlags.NonPublic | BindingFlags.Instance);
+			var commands = new List<string>();
+			rm.SetValue(visa, new Recorder(typeof(Ivi.Visa.Interop.IResourceManager3), rm.GetValue(visa), commands).GetTransparentProxy());
+			return commands;
+		}
+
+		/// <summary>
+		/// Passes each call on to the resource manager or the session that it opens, and notes the commands written.
+		/// (A proxy: the VISA types are embedded interop types, which another assembly cannot implement.)
+		/// </summary>
+		class Recorder : RealProxy
+		{
+			readonly object _target;
+			readonly List<string> _commands;
+
+			public Recorder(System.Type type, object target, List<string> commands) : base(type)
+			{
+				_target = target;
+				_commands = commands;
+			}
+
+			public override IMessage Invoke(IMessage message)
+			{
+				var call = (IMethodCallMessage)message;
+				if (call.MethodName == "WriteString")
+				{
+					lock (_commands) _commands.Add(((string)call.Args[0]).Trim());
+				}
+				try
+				{
+					var result = call.MethodBase.Invoke(_target, call.Args);
+					if (call.MethodName == "Open")
+					{
+						result = new Recorder(typeof(Ivi.Visa.Interop.IMessage), result, _commands).GetTransparentProxy();
+					}
+					return new ReturnMessage(result, call.Args, call.ArgCount, call.LogicalCallContext, call);
+				}
+				catch (TargetInvocationException e)
+				{
+					return new ReturnMessage(e.InnerException, call);
+				}
+			}
 		}
 
 		static string Ask(PcrControl pcr, string query)
@@ -77,17 +127,7 @@ namespace Tests
 			Ui.Run(() =>
 			{
 				// The file dialog gets the file's name typed in and its OK button pressed; message boxes are answered OK.
-				using (Ui.Answer(DialogResult.OK, seen, form =>
-				{
-					var name = form.Controls.OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
-					if (name == null)
-					{
-						return true;
-					}
-					name.Text = file;
-					form.AcceptButton.PerformClick();
-					return false;
-				}))
+				using (Ui.Answer(DialogResult.OK, seen, PatternFileTests.TypePath(() => file)))
 				using (var setting = new Setting(Connect("1P2W", "OUTP:COUP AC", "FREQ 55"), false, null))
 				{
 					setting.Show();
@@ -106,6 +146,40 @@ namespace Tests
 				}
 			});
 			Assert.Equal(new[] { SD012_PCR_LE.Properties.Resources.MessageBoxTitle + ": " + SettingFormResources.InvalidPhase }, seen);
+		}
+
+		[Fact]
+		public void ProtectionRecallShowsTheFilesLimitModeAndTheFieldsOfItsOutputMode()
+		{
+			var path = Path.Combine(Path.GetTempPath(), "i13-protection.xml");
+			var other = Path.Combine(Path.GetTempPath(), "i13-protection-ac.xml");
+			File.Delete(path);
+			var file = path;
+			var seen = new List<string>();
+			Ui.Run(() =>
+			{
+				using (Ui.Answer(DialogResult.OK, seen, PatternFileTests.TypePath(() => file)))
+				using (var protection = new Protection(Connect("1P2W", "OUTP:COUP DC"), false, null))
+				{
+					protection.Show();
+					var trip = Ui.Find<RadioButton>(protection, "radioButton_ST_Trip");
+					var limit = Ui.Find<RadioButton>(protection, "radioButton_ST_Limit");
+					trip.PerformClick();
+					Ui.Find<Button>(protection, "button_ST_Save").PerformClick();
+					limit.PerformClick();
+					Assert.False(Ui.Find<TextBox>(protection, "textBox_ST_TripTime").Enabled);
+					Ui.Find<Button>(protection, "button_ST_Recall").PerformClick();
+					Assert.Equal(new[] { true, false, true }, new[] { trip.Checked, limit.Checked, Ui.Find<TextBox>(protection, "textBox_ST_TripTime").Enabled });
+					Assert.Equal(LimitModeType.Trip, ApplicationSettingsType.Current.LimitAndProtectionSettings.CurrentLimits.LimitMode);
+
+					// A file of AC mode into the DC mode dialog: its fields are the AC ones.
+					File.WriteAllText(other, File.ReadAllText(path).Replace("OutputMode=\"Dc\"", "OutputMode=\"Ac\""));
+					file = other;
+					Ui.Find<Button>(protection, "button_ST_Recall").PerformClick();
+					Assert.Equal(new[] { true, false }, new[] { "textBox_ST_AcVoltLimitUp", "textBox_ST_DcVoltLimitUp" }.Select(b => Ui.Find<TextBox>(protection, b).Enabled));
+				}
+			});
+			Assert.Empty(seen);
 		}
 
 		[Fact]
@@ -196,7 +270,7 @@ namespace Tests
 
 					monitor.Start(messages.Add);
 					Assert.True(Ui.WaitFor(() => monitor.VoltageU == "100.000"));
-					Assert.Equal("60.00", monitor.Frequency);
+					Assert.True(Ui.WaitFor(() => monitor.Frequency == "60.00"));
 					lock (monitor._locker)
 					{
 						pcr.BaseInterface.VisaWriteAsync("VOLT 110");

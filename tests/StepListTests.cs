@@ -24,27 +24,33 @@ namespace Tests
 			MainFormTests.WithMainForm(form =>
 			{
 				before?.Invoke(form);
-				var tests = Ui.Find<DataGridView>(form, "dataGrid_TestList");
-				tests.CurrentCell = tests[1, test];
-				Exception error = null;
-				var started = false;
-				using (Ui.Answer(result, new List<string>(), f =>
-				{
-					// The editor is up once no message box of its loading is in front of it.
-					if (!(f is StepList) || started || Application.OpenForms[Application.OpenForms.Count - 1] != f)
-						return false;
-					started = true;
-					try { edit((StepList)f); } catch (Exception e) { error = e; }
-					return true;
-				}))
-				{
-					Ui.Find<Button>(form, "button_Edit").PerformClick();
-				}
-				Assert.True(started);
-				if (error != null)
-					throw new Exception(error.Message, error);
+				Press(form, test, edit, result);
 				after?.Invoke(form);
 			}, seen, f => !(f is StepList));
+		}
+
+		/// <summary>Selects a test in the main window, presses Edit, runs edit in the editor once it is up and closes it with result.</summary>
+		static void Press(MainForm form, int test, Action<StepList> edit, DialogResult result)
+		{
+			var tests = Ui.Find<DataGridView>(form, "dataGrid_TestList");
+			tests.CurrentCell = tests[1, test];
+			Exception error = null;
+			var started = false;
+			using (Ui.Answer(result, new List<string>(), f =>
+			{
+				// The editor is up once no message box of its loading is in front of it.
+				if (!(f is StepList) || started || Application.OpenForms[Application.OpenForms.Count - 1] != f)
+					return false;
+				started = true;
+				try { edit((StepList)f); } catch (Exception e) { error = e; }
+				return true;
+			}))
+			{
+				Ui.Find<Button>(form, "button_Edit").PerformClick();
+			}
+			Assert.True(started);
+			if (error != null)
+				throw new Exception(error.Message, error);
 		}
 
 		static DataGridView Grid(StepList editor)
@@ -122,23 +128,34 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AnEditClosedWithOkIsKeptInAUserCopyOfTheBuiltInCategory()
+		public void AnEditClosedWithOkIsKeptInAUserCopyOfTheBuiltInCategoryAndStaysTheCurrentTest()
 		{
 			// The user copy goes into the patterns that all tests share: WithMainForm loads them again afterwards.
-			Edit(new List<string>(), 0, editor => Type(Grid(editor), StepList.AC_VLOLT, 0, "100"), DialogResult.OK, Kept);
+			Edit(new List<string>(), 1, editor => Type(Grid(editor), StepList.DC_VLOLT, 0, "20"), DialogResult.OK, form =>
+			{
+				var bindings = Kept(form, 1, "dcVoltageDataGridViewTextBoxColumn", 20m);
+				Assert.Equal(28m, bindings.CurrentCategories2.Single(c => !c.IsUser).Test[1].StepData[0].DcVoltage);
+				var file = (ToolStripMenuItem)Ui.Find<MenuStrip>(form, "M_MenuScript").Items["fileToolStripMenuItem"];
+				file.ShowDropDown();
+				Assert.True(file.DropDownItems["saveAsToolStripMenuItem"].Enabled);
+				file.HideDropDown();
+
+				// Edited again, in the user category now.
+				Press(form, 2, editor => Type(Grid(editor), StepList.TIME, 0, "5"), DialogResult.OK);
+				Kept(form, 2, "timeDataGridViewTextBoxColumn", 5m);
+			});
 		}
 
-		static void Kept(MainForm form)
+		/// <summary>The edit is in the user category's test, which is the current test: its row, its steps, and what Edit opens.</summary>
+		static MainFormBindingModel Kept(MainForm form, int test, string column, decimal value)
 		{
 			var bindings = (MainFormBindingModel)typeof(MainForm).GetField("_bindings", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 			Assert.True(bindings.CurrentCategory2.IsUser);
 			Assert.Equal("115 V 400 Hz / 28 V DC, single phase (User)", Ui.Find<ComboBox>(form, "combo_Category2").Text);
-			Assert.Equal(100.0m, Ui.Find<DataGridView>(form, "dataGrid_StepList")["acVoltageDataGridViewTextBoxColumn", 0].Value);
-			Assert.Equal(115m, bindings.CurrentCategories2.Single(c => !c.IsUser).Test[0].StepData[0].AcVoltageU);
-			var file = (ToolStripMenuItem)Ui.Find<MenuStrip>(form, "M_MenuScript").Items["fileToolStripMenuItem"];
-			file.ShowDropDown();
-			Assert.True(file.DropDownItems["saveAsToolStripMenuItem"].Enabled);
-			file.HideDropDown();
+			Assert.Equal(test, Ui.Find<DataGridView>(form, "dataGrid_TestList").CurrentRow.Index);
+			Assert.Same(bindings.CurrentTests[test], bindings.CurrentTest);
+			Assert.Equal(value, Ui.Find<DataGridView>(form, "dataGrid_StepList")[column, 0].Value);
+			return bindings;
 		}
 
 		[Fact]
@@ -146,13 +163,14 @@ namespace Tests
 		{
 			var seen = new List<string>();
 			var pcr = SettingTests.Connect("1P2W", "OUTP OFF", "OUTP:COUP AC");
+			List<string> commands = null;
 			Edit(seen, 0, editor =>
 			{
 				var bindings = editor._bindings;
 				var grid = Grid(editor);
-				foreach (var step in bindings.CurrentTest.StepData)
+				for (int i = 0; i < 3; i++)
 				{
-					step.Time = 1m;
+					Type(grid, StepList.TIME, i, "1");
 				}
 				var contentClick = typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance);
 				contentClick.Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
@@ -172,11 +190,19 @@ namespace Tests
 				Assert.True(start.Enabled);
 				pcr.BaseInterface.VisaOpen();
 				Assert.Equal("1", pcr.BaseInterface.VisaWriteSync("PROG:STEP:END?"));
+				// Each run step gets its own jump line.
+				Assert.Equal(new[] { "0", "1" }, commands.Where(c => c.StartsWith("PROG:EDIT:JUMP ")).Select(c => c.Split(' ', ',')[1]));
 				Ui.Find<Button>(editor, "button_ST_MesSp").PerformClick();
-			}, DialogResult.Cancel, null, form =>
+			}, DialogResult.OK, form =>
+			{
+				// The edit made before the run is kept.
+				Assert.Equal("115 V 400 Hz / 28 V DC, single phase (User)", Ui.Find<ComboBox>(form, "combo_Category2").Text);
+				Assert.Equal(1m, Ui.Find<DataGridView>(form, "dataGrid_StepList")["timeDataGridViewTextBoxColumn", 0].Value);
+			}, form =>
 			{
 				// The instrument chosen as Settings > Interface Settings does.
 				form.m_PcrControl.BaseInterface.CurrentResource = new PCR.ResourceInformation(pcr.BaseInterface.CurrentResourceName);
+				commands = SettingTests.Record(form.m_PcrControl.BaseInterface);
 			});
 			pcr.BaseInterface.VisaOpen();
 			pcr.OutputOff();

@@ -791,7 +791,7 @@ namespace SD012_PCR_LE
                             vsteptime[c] = stepdata.AcVoltageV.ToString();      // AC印加電圧V
                             wsteptime[c] = stepdata.AcVoltageW.ToString();      // AC印加電圧W
                             // A phase angle that is not specified is sent as "-1".
-                            if (stepdata.UvphaseSpecified)
+                            if (stepdata.UVphaseSpecified)
                             {
                                 uvsteptime[c] = stepdata.UVphase.ToString();    // UV相角
                             }
@@ -799,7 +799,7 @@ namespace SD012_PCR_LE
                             {
                                 uvsteptime[c] = "-1";
                             }
-                            if (stepdata.UwphaseSpecified)
+                            if (stepdata.UWphaseSpecified)
                             {
                                 uwsteptime[c] = stepdata.UWphase.ToString();    // UW相角
                             }

@@ -132,7 +132,8 @@ MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             // false means only the values changed, not the property list. The controls then reread
-            // the model before Validate runs.
+            // the model before Validate runs; the mode's Enabled bindings hang on the setting tab.
+            settingTabBindingModelBindingSource.ResetBindings(false);
             limitAndProtectionBindingModelBindingSource.ResetBindings(false);
             _model.Validate();
         }

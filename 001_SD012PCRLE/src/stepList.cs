@@ -1751,12 +1751,12 @@ namespace  SD012_PCR_LE
                             volDC[i] = data.AcVoltageW.ToString();
 
                             // An unspecified phase angle is sent as "-1".
-                            if (data.UvphaseSpecified)
+                            if (data.UVphaseSpecified)
                                 phU[i] = data.UVphase.ToString();
                             else
                                 phU[i] = "-1";
 
-                            if (data.UwphaseSpecified)
+                            if (data.UWphaseSpecified)
                                 phW[i] = data.UWphase.ToString();
                             else
                                 phW[i] = "-1";

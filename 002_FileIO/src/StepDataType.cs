@@ -37,8 +37,8 @@ namespace FileIO {
                 WphaseFileName = WphaseFileName,
                 UVphase = UVphase,
                 UWphase = UWphase,
-                UvphaseSpecified = UvphaseSpecified,
-                UwphaseSpecified = UwphaseSpecified,
+                UVphaseSpecified = UVphaseSpecified,
+                UWphaseSpecified = UWphaseSpecified,
                 TriggerOut = TriggerOut,
                 StatusOut = StatusOut,
             };

@@ -64,6 +64,9 @@ namespace FileIO {
         
         public StepDataType() {
             this.outputField = true;
+            // A phase angle absent from the file is not specified: -1, as everywhere else.
+            this.uvphaseField = -1;
+            this.uwphaseField = -1;
         }
             
         [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -267,7 +270,7 @@ namespace FileIO {
         }
             
         [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool UvphaseSpecified {
+        public bool UVphaseSpecified {
             get {
                 return this.uvphaseFieldSpecified;
             }
@@ -287,7 +290,7 @@ namespace FileIO {
         }
             
         [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool UwphaseSpecified {
+        public bool UWphaseSpecified {
             get {
                 return this.uwphaseFieldSpecified;
             }

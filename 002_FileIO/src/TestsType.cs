@@ -198,13 +198,13 @@ namespace FileIO
                         else
                             stepData.LoopSpecified = true;
                         if (stepData.UVphase == -1)
-                            stepData.UvphaseSpecified = false;
+                            stepData.UVphaseSpecified = false;
                         else
-                            stepData.UvphaseSpecified = true;
+                            stepData.UVphaseSpecified = true;
                         if (stepData.UWphase == -1)
-                            stepData.UwphaseSpecified = false;
+                            stepData.UWphaseSpecified = false;
                         else
-                            stepData.UwphaseSpecified = true;
+                            stepData.UWphaseSpecified = true;
                     }
                     if (stepDataList.Count < test.StepDataCount)
                     {

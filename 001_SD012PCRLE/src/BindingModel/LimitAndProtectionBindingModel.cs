@@ -456,10 +456,9 @@ namespace SD012_PCR_LE.BindingModel
             }
             set
             {
-                // The bool value that is set is ignored. Setting either radio property selects
-                // that mode, which fits a radio-button binding where only the checked button
-                // writes back.
-                SetLimitMode(LimitModeType.Limit);
+                // Only true selects the mode: both radio buttons write back, and the one that is
+                // unchecked writes false.
+                if (value) SetLimitMode(LimitModeType.Limit);
             }
         }
 
@@ -474,7 +473,7 @@ namespace SD012_PCR_LE.BindingModel
             }
             set
             {
-                SetLimitMode(LimitModeType.Trip);
+                if (value) SetLimitMode(LimitModeType.Trip);
             }
         }
 

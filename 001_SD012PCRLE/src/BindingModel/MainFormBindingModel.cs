@@ -1353,12 +1353,12 @@ namespace SD012_PCR_LE.BindingModel {
 						// appended after the final step. It lasts 0.0001 s, repeats the last
 						// step's frequency and U voltage and raises trigger out. outputNo is then
 						// set to 1, so SetProgStepEnd extends the program by that step. Without
-						// the flag outputNo equals StepData.Length after the loop.
+						// the flag it is set to 0, and the program ends at the last step.
 						if(++outputNo == test.StepData.Length)            //トリガーアウト
 						{
+							outputNo = _transferTrigOut ? 1 : 0;
 							if(_transferTrigOut)
 							{
-								outputNo = 1;
 								int nstep = step.Number + 1;
 								_controller.SetProgEdit(nstep, false, step.Frequency , false , _main.GetTransVoltage(step.AcVoltageU,0) , false, step.DcVoltage,  0.0001m ,0,  false, true, false, true);
 								if(IsAcThreePhase)
@@ -2752,6 +2752,7 @@ namespace SD012_PCR_LE.BindingModel {
 			CurrentCategory2.IsSaveCancelled = false;
 			CurrentCategory2.Test[testIndex] = stepListBinding.CurrentTest;
 			RefreshCurrentTests();
+			CurrentTest = CurrentCategory2.Test[testIndex];
 		}
 
 		internal void LoadUserData(string fileName) {

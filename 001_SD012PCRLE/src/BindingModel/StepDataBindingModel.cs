@@ -406,7 +406,7 @@ namespace SD012_PCR_LE.BindingModel
                 if (String.IsNullOrWhiteSpace(_uvphase))
                 {
                     _baseData.UVphase = -1;
-                    _baseData.UvphaseSpecified = false;
+                    _baseData.UVphaseSpecified = false;
                     ResetColumnError("UvPhase");
                     _isDirty = true;
                 }
@@ -418,7 +418,7 @@ namespace SD012_PCR_LE.BindingModel
                     if (Int32.TryParse(value, out newValue))
                     {
                         _baseData.UVphase = newValue;
-                        _baseData.UvphaseSpecified = true;
+                        _baseData.UVphaseSpecified = true;
                         ResetColumnError("UvPhase");
                         _isDirty = true;
                     }
@@ -447,7 +447,7 @@ namespace SD012_PCR_LE.BindingModel
                 if (String.IsNullOrWhiteSpace(_uwphase))
                 {
                     _baseData.UWphase = -1;
-                    _baseData.UwphaseSpecified = false;
+                    _baseData.UWphaseSpecified = false;
                     ResetColumnError("UwPhase");
                     _isDirty = true;
                 }
@@ -457,7 +457,7 @@ namespace SD012_PCR_LE.BindingModel
                     if (Int32.TryParse(value, out newValue))
                     {
                         _baseData.UWphase = newValue;
-                        _baseData.UwphaseSpecified = true;
+                        _baseData.UWphaseSpecified = true;
                         ResetColumnError("UwPhase");
                         _isDirty = true;
                     }

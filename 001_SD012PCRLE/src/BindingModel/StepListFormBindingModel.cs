@@ -407,14 +407,15 @@ namespace SD012_PCR_LE.BindingModel
                 }
             }
 
-            // The step models are rebuilt from _currentTest, so validation sees the current data.
+            // Step models are built afresh from _currentTest, so validation sees the current data;
+            // _currentSteps keeps the edited ones, which know whether they were changed.
             // Only selected steps with errors block the run.
-            this._currentSteps = _currentTest.StepData.Select(data => new StepDataBindingModel(data)).ToArray();
+            var checkedSteps = _currentTest.StepData.Select(data => new StepDataBindingModel(data)).ToArray();
             for (int i = 0; i < _currentTest.StepData.Length; i++)
             {
                 if (IsSelect[i])
                 {
-                    var step = this._currentSteps[i];
+                    var step = checkedSteps[i];
                     if (step.HasError)
                     {
                         this.IsRunning = false;
@@ -849,7 +850,7 @@ namespace SD012_PCR_LE.BindingModel
                                         step.Output);
 
                             //ジャンプ、ループ情報
-                            this._controller.SetProgEditJump(step.Number, false, step.Jump, step.Loop);
+                            this._controller.SetProgEditJump(nStep, false, step.Jump, step.Loop);
 
                             if (this.IsThreePhase)
                             {

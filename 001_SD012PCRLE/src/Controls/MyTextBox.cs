@@ -39,5 +39,20 @@ namespace SD012_PCR_LE.Controls {
 
 			base.OnKeyPress(e);
 		}
+
+		///<summary>
+		///<see cref="System.Windows.Forms.Control.Leave" />イベントを発生させます。
+		///</summary>
+		///<param name="e"><see cref="System.EventArgs" />。</param>
+		protected override void OnLeave(EventArgs e) {
+			// What the keys let through may be no number yet (empty, a lone '-' or '.'): it counts as 0,
+			// so that the Leave handlers always parse a decimal.
+			decimal value;
+			if (!decimal.TryParse(this.Text, out value)) {
+				this.Text = "0";
+			}
+
+			base.OnLeave(e);
+		}
 	}
 }

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using PCR;
 using Xunit;
@@ -88,6 +90,36 @@ namespace Tests
 			}
 			Assert.Equal(new[] { "STOP", "1" }, exec.Split(',').Where((t, i) => i == 0 || i == 3));
 			Assert.False(pcr.IsOutputOn); // step 1 switched it off
+		}
+
+		[Fact]
+		public void AWaveGoesToItsBankWithTheDigitsOfItsLength()
+		{
+			var pcr = SettingTests.Connect("1P2W");
+			var commands = SettingTests.Record(pcr.BaseInterface);
+			pcr.BaseInterface.VisaOpen();
+			pcr.SetWaveEditUserData(3, Enumerable.Repeat(0, 500));
+			Assert.True(pcr.SetWaveEditUserData(0, 4, true, new int[0]));
+			// 500 points are 1000 bytes, four digits; an empty wave is 0 bytes, one digit.
+			Assert.Equal(new[] { "WAVE0:GEN:USER:DATA 3,#41000", "WAVE0:GEN:USER:DATA 4,#10" },
+				commands.Where(c => c.StartsWith("WAVE")).Select(c => c.TrimEnd('\0')));
+		}
+
+		[Fact]
+		public void AWriteOrReadThatFailsReleasesTheVisaLock()
+		{
+			var visa = SettingTests.Connect("1P2W").BaseInterface;
+			var calls = SettingTests.Record(visa);
+			visa.VisaOpen();
+			string reply;
+			// A command has no reply, so its read times out.
+			Assert.Equal(-1, visa.VisaWriteSync("OUTP 0", out reply));
+			Assert.Equal(-1, visa.VisaWriteSyncfarst("OUTP 0", out reply));
+			// The link is lost: the session fails each write.
+			((Ivi.Visa.Interop.IMessage)typeof(PCR.Interface.Interface).GetField("m_msg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(visa)).Close();
+			Assert.Equal(-1, visa.VisaWriteAsync("OUTP 0"));
+			Assert.Throws<COMException>(() => visa.VisaWriteAsync(new byte[2]));
+			Assert.Equal(calls.Count(c => c == "LockRsrc"), calls.Count(c => c == "UnlockRsrc"));
 		}
 	}
 }

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
@@ -33,7 +34,7 @@ namespace Tests
 			return new PcrControl(visa);
 		}
 
-		/// <summary>From the next VisaOpen on, notes each command that visa writes to the instrument; returns the list.</summary>
+		/// <summary>From the next VisaOpen on, notes each command that visa writes to the instrument, and each VISA lock and unlock; returns the list.</summary>
 		internal static List<string> Record(PCR.Interface.Interface visa)
 		{
 			var rm = typeof(PCR.Interface.Interface).GetField("rm", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -43,7 +44,7 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Passes each call on to the resource manager or the session that it opens, and notes the commands written.
+		/// Passes each call on to the resource manager or the session that it opens, and notes the commands written and the locks.
 		/// (A proxy: the VISA types are embedded interop types, which another assembly cannot implement.)
 		/// </summary>
 		class Recorder : RealProxy
@@ -60,9 +61,12 @@ namespace Tests
 			public override IMessage Invoke(IMessage message)
 			{
 				var call = (IMethodCallMessage)message;
-				if (call.MethodName == "WriteString")
+				if (new[] { "WriteString", "Write", "LockRsrc", "UnlockRsrc" }.Contains(call.MethodName))
 				{
-					lock (_commands) _commands.Add(((string)call.Args[0]).Trim());
+					// A binary write is noted as its ASCII text; a VISA lock or unlock by its method's name.
+					var command = call.MethodName == "WriteString" ? ((string)call.Args[0]).Trim()
+						: call.MethodName == "Write" ? Encoding.ASCII.GetString((byte[])call.Args[0]) : call.MethodName;
+					lock (_commands) _commands.Add(command);
 				}
 				try
 				{

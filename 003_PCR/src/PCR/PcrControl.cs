@@ -2126,12 +2126,9 @@ namespace PCR
 
             // Msg は、要求提出のバイト配位を送信する
             int waveDataLen = 2 * arbitaryBlockData.Length; // 1波形データ = 2 バイト
-            // Header digit count for the block length, e.g. 1024 points give 2048 bytes and Log10
-            // gives 3.31, so the count is 4. An exact power of ten is one short, e.g. 500 points
-            // give 1000 bytes and Log10 gives exactly 3, so the count is 3 for a four-digit
-            // length. An empty array gives Log10(0), which is negative infinity, and the int cast
-            // does not yield a valid digit count.
-            int waveDataLenLen = (int)Math.Ceiling(Math.Log10(waveDataLen)); // 波形データ長さの長さ
+            // Header digit count for the block length, e.g. 1024 points give 2048 bytes, so the
+            // count is 4; an empty array gives 0 bytes and a count of 1.
+            int waveDataLenLen = waveDataLen.ToString(CultureInfo.InvariantCulture).Length; // 波形データ長さの長さ
 
             string msg = string.Format(
                 CultureInfo.InvariantCulture,
@@ -2216,10 +2213,8 @@ namespace PCR
         /// <param name="arbitaryBlockData">任意波形データの配位</param>
         public void SetWaveEditUserData(int bank, IEnumerable<int> arbitaryBlockData)
         {
-            // This passes an int array with two arguments. Overload resolution picks the (int,
-            // int, int[]) method, so bank becomes the wave number and the array becomes the bank.
-            // That call packs no data of its own.
-            this.SetWaveEditUserData(bank, arbitaryBlockData.ToArray());
+            // Wave number 0, as for single-phase wiring; the byte order is asked of the device.
+            this.SetWaveEditUserData(0, bank, arbitaryBlockData.ToArray());
         }
 
 #region クエリー

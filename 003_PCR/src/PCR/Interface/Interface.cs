@@ -85,13 +85,17 @@ namespace PCR.Interface
                     string adrr;
                     ISerial rs;
                     // 接続していた場合、閉じる
-                    if (m_IsConnect)
+                    lock (_accessLock)
                     {
-                        // An open session is closed before reopening, and the pause gives the
-                        // device time to release the link.
-                        m_msg.Close();
-                        Thread.Sleep(200);
-                        m_IsConnect = false;
+                        if (m_IsConnect)
+                        {
+                            // An open session is closed before reopening, once a write or read on
+                            // another thread has ended, and the pause gives the device time to
+                            // release the link.
+                            m_msg.Close();
+                            Thread.Sleep(200);
+                            m_IsConnect = false;
+                        }
                     }
                     // NO_LOCK with a zero timeout opens at once; locking is taken per call later.
                     m_msg = (IMessage)rm.Open(param, AccessMode.NO_LOCK, 0);
@@ -128,11 +132,15 @@ namespace PCR.Interface
         //切断
         public void VisaClose()
         {
-            if (m_IsConnect)
+            // Waits for a write or read on another thread to end before the session is closed.
+            lock (_accessLock)
             {
-                m_msg.Close();
-                m_IsConnect = false;
-                Thread.Sleep(100);
+                if (m_IsConnect)
+                {
+                    m_msg.Close();
+                    m_IsConnect = false;
+                    Thread.Sleep(100);
+                }
             }
         }
         //接続確認
@@ -163,11 +171,17 @@ namespace PCR.Interface
                     // スレッドロック
                     lock (_accessLock)
                     {
-                        // The 500 is the lock timeout in milliseconds; if the write throws,
-                        // UnlockRsrc is skipped.
+                        // The 500 is the lock timeout in milliseconds; the lock is released even
+                        // when the write throws.
                         m_msg.LockRsrc(AccessMode.EXCLUSIVE_LOCK, 500);
-                        m_msg.WriteString(data);
-                        m_msg.UnlockRsrc();
+                        try
+                        {
+                            m_msg.WriteString(data);
+                        }
+                        finally
+                        {
+                            m_msg.UnlockRsrc();
+                        }
                     }
                 }
             }
@@ -190,8 +204,14 @@ namespace PCR.Interface
             lock (_accessLock)
             {
                 m_msg.LockRsrc(AccessMode.EXCLUSIVE_LOCK, 500);
-                n = m_msg.Write(ref data, data.Length);
-                m_msg.UnlockRsrc();
+                try
+                {
+                    n = m_msg.Write(ref data, data.Length);
+                }
+                finally
+                {
+                    m_msg.UnlockRsrc();
+                }
             }
             return n;
         }
@@ -252,9 +272,15 @@ namespace PCR.Interface
                         lock (_accessLock)
                         {
                             m_msg.LockRsrc(AccessMode.EXCLUSIVE_LOCK, 500);
-                            m_msg.WriteString(data);
-                            output = m_msg.ReadString(1024);
-                            m_msg.UnlockRsrc();
+                            try
+                            {
+                                m_msg.WriteString(data);
+                                output = m_msg.ReadString(1024);
+                            }
+                            finally
+                            {
+                                m_msg.UnlockRsrc();
+                            }
                         }
                     }
                     else
@@ -291,9 +317,15 @@ namespace PCR.Interface
                     lock (_accessLock)
                     {
                         m_msg.LockRsrc(AccessMode.EXCLUSIVE_LOCK, 500);
-                        m_msg.WriteString(data);
-                        output = m_msg.ReadString(1024);
-                        m_msg.UnlockRsrc();
+                        try
+                        {
+                            m_msg.WriteString(data);
+                            output = m_msg.ReadString(1024);
+                        }
+                        finally
+                        {
+                            m_msg.UnlockRsrc();
+                        }
                     }
                 }
                 else

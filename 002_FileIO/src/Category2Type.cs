@@ -22,7 +22,7 @@ namespace FileIO {
         public Category2Type Clone() {
             return new Category2Type {
                 Id = Id, Name = Name, PhaseMode = PhaseMode,
-                Test = Test.Select(t => t.Clone()).ToArray(),
+                Test = Test == null ? null : Test.Select(t => t.Clone()).ToArray(),
                 IsUser = IsUser,
                 Standard = Standard,
                 Revision = Revision,

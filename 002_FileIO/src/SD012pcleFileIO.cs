@@ -714,10 +714,10 @@ namespace FileIO {
             // （最小化、最大化されたままだと次回起動時にそのサイズで起動する）
             if (this.form.WindowState == System.Windows.Forms.FormWindowState.Normal)
             {
-                userReg.SetValue("X", this.form.Location.X);
-                userReg.SetValue("Y", this.form.Location.Y);
-                userReg.SetValue("Height", this.form.Height);
-                userReg.SetValue("Width", this.form.Width);
+                userReg.SetValue("XStepList", this.form.Location.X);
+                userReg.SetValue("YStepList", this.form.Location.Y);
+                userReg.SetValue("HeightStepList", this.form.Height);
+                userReg.SetValue("WidthStepList", this.form.Width);
             }
         }
 
@@ -751,11 +751,11 @@ namespace FileIO {
             try
             {
                 // 前回起動時に終了したときのposを復元する
-                int x = (int)userReg.GetValue("X");
-                int y = (int)userReg.GetValue("Y");
+                int x = (int)userReg.GetValue("XStepList");
+                int y = (int)userReg.GetValue("YStepList");
                 this.form.Location = new System.Drawing.Point(x, y);
-                int h = (int)userReg.GetValue("Height");
-                int w = (int)userReg.GetValue("Width");
+                int h = (int)userReg.GetValue("HeightStepList");
+                int w = (int)userReg.GetValue("WidthStepList");
                 this.form.Size = new System.Drawing.Size(w, h);
                 // 前回起動時に終了したときのWindowStateを復元する
                 if ((System.Windows.Forms.FormWindowState)userReg.GetValue("WindowStateStepList") != System.Windows.Forms.FormWindowState.Minimized)

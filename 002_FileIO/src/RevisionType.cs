@@ -24,7 +24,7 @@ namespace FileIO
             {
                 Id = Id, 
                 Name = Name,
-                Category1 = Category1.Select(c => c.Clone()).ToArray()
+                Category1 = Category1 == null ? null : Category1.Select(c => c.Clone()).ToArray()
             };
         }
 
@@ -45,6 +45,8 @@ namespace FileIO
         
         public void DiscardUserData()
         {
+            if (Category1 == null || Category1.Length == 0)
+                return;
             foreach (var category1 in Category1)
                 category1.DiscardUserData();
             Category1 = Category1.Where(c => c.Category2.Length > 0).ToArray();
@@ -52,8 +54,8 @@ namespace FileIO
 
         public void Merge(RevisionType other)
         {
-            var thisList = Category1.ToList();
-            foreach (var otherItem in other.Category1)
+            var thisList = (Category1 ?? new Category1Type[0]).ToList();
+            foreach (var otherItem in other.Category1 ?? new Category1Type[0])
             {
                 var thisItem = thisList.Find(item => item.Id == otherItem.Id);
                 if (thisItem == null)
@@ -98,6 +100,8 @@ namespace FileIO
         }
         internal RevisionType GetFiltered(FilterType filter)
         {
+            if (Category1 == null || Category1.Length == 0)
+                return null;
             var category1s = Category1
                 .Select(c => c.GetFiltered(filter))
                 .Where(c => c != null)

@@ -26,7 +26,7 @@ namespace FileIO {
         private const String _applicationState = "SavedState.xml";
 
         private static System.Lazy<SaveDataType> _current = new System.Lazy<SaveDataType>(() => {
-            var store = IsolatedStorageFile.GetUserStoreForDomain();
+            using (var store = IsolatedStorageFile.GetUserStoreForDomain())
             if (store.FileExists(_applicationState))
             {
                 Stream obj = null;
@@ -127,8 +127,7 @@ namespace FileIO {
         public static void Save()
         {
             var saveData = SaveDataType.Current;
-            var store = IsolatedStorageFile.GetUserStoreForDomain();
-
+            using (var store = IsolatedStorageFile.GetUserStoreForDomain())
             using (var outfile = store.CreateFile(_applicationState))
                 _serializer.Serialize(outfile, saveData);
         }

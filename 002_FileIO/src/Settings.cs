@@ -187,9 +187,9 @@ namespace FileIO {
                         }
                     }
 
-                    _current = new ApplicationSettingsType();
-                    _current.SetDefault();
-                    return _current;
+                    var current = new ApplicationSettingsType();
+                    current.SetDefault();
+                    return _current = current;
                 }
             }
             set
@@ -202,7 +202,7 @@ namespace FileIO {
         {
             var settings = ApplicationSettingsType.Current;
             
-            var store = IsolatedStorageFile.GetUserStoreForDomain();
+            using (var store = IsolatedStorageFile.GetUserStoreForDomain())
             using (var outfile = store.CreateFile(_currentSettingsFileName))
                 settings.SerializeTo(outfile);
         }

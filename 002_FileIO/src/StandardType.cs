@@ -24,7 +24,7 @@ namespace FileIO
             {
                 Id = Id, 
                 Name = Name,
-                Revision = Revision.Select(r => r.Clone()).ToArray()
+                Revision = Revision == null ? null : Revision.Select(r => r.Clone()).ToArray()
             };
         }
 
@@ -46,9 +46,11 @@ namespace FileIO
 
         public void DiscardUserData()
         {
+            if (Revision == null || Revision.Length == 0)
+                return;
             foreach (var revision in Revision)
                 revision.DiscardUserData();
-            Revision = Revision.Where(r => r.Category1.Length > 0).ToArray();
+            Revision = Revision.Where(r => r.Category1 != null && r.Category1.Length > 0).ToArray();
         }
 
         public void Merge(StandardType other)
@@ -100,6 +102,8 @@ namespace FileIO
 
         internal StandardType GetFiltered(FilterType filter)
         {
+            if (Revision == null || Revision.Length == 0)
+                return null;
             var revisions = Revision
                 .Select(r => r.GetFiltered(filter))
                 .Where(r => r != null)

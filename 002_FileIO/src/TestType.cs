@@ -16,6 +16,7 @@ namespace FileIO {
                 StepData = StepData.Select(s => s.Clone()).ToArray(),
                 Enabled = Enabled,
                 IsUser = IsUser,
+                IsSelect = IsSelect,
             };
         }
 

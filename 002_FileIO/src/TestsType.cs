@@ -153,7 +153,7 @@ namespace FileIO
                     while (!csvReader.EndOfData && stepDataList.Count < test.StepDataCount)
                     {
                         var stepDataArray = csvReader.ReadFields();
-                        if (stepDataArray.Length < 12)
+                        if (stepDataArray.Length < 17)
                         {
                             throw new MalformedLineException("Test item's columns are not enough.");
                         }
@@ -162,6 +162,10 @@ namespace FileIO
                         if ((standardArray[8] == "3P") && testArray[3] == "AC+DC")
                         {
                             isAppendOutMode = true;
+                        }
+                        if (isAppendOutMode && stepDataArray.Length < 19)
+                        {
+                            throw new MalformedLineException("Test item's columns are not enough.");
                         }
 
                         var stepData = new StepDataType
@@ -236,7 +240,7 @@ namespace FileIO
 
         public TestsType Clone()
         {
-            return new TestsType { Standard = Standard.Select(s => s.Clone()).ToArray() };
+            return new TestsType { Standard = Standard.Select(s => s.Clone()).ToArray(), Version = Version };
         }
 
         public void SetNumbers()
@@ -259,7 +263,7 @@ namespace FileIO
         {
             foreach (var standard in Standard)
                 standard.DiscardUserData();
-            Standard = Standard.Where(s => s.Revision.Length > 0).ToArray();
+            Standard = Standard.Where(s => s.Revision != null && s.Revision.Length > 0).ToArray();
         }
 
         public void Merge(TestsType other)

@@ -231,6 +231,45 @@ namespace Tests
 			}, messages);
 		}
 
+		[Theory]
+		[InlineData("1P2W")]
+		[InlineData("3P3W")]
+		public void AWaveFileWithALineThatIsNoNumberStopsTheTransferAsInvalid(string wiring)
+		{
+			var good = Path.Combine(Path.GetTempPath(), "d-good.arb");
+			var file = Path.Combine(Path.GetTempPath(), "d-bad.arb");
+			File.WriteAllLines(good, new[] { "4,1.41" });
+			File.WriteAllLines(file, new[] { "7", "0", "x" });
+			var messages = new List<string>();
+			WithMainForm(form =>
+			{
+				Select(form, wiring);
+				Ui.Find<RadioButton>(form, wiring == "1P2W" ? "radio_Single" : "radio_ThreePhase").PerformClick();
+				Tick(form, 1, 0);
+				Bindings(form).CurrentTests[0].StepData[0].UphaseFileName = good;
+				Bindings(form).CurrentTests[0].StepData[1].UphaseFileName = file;
+				var seen = Run(form);
+				Assert.Equal(new[] { Resources.MessageBoxTitle + ": " + Resources.FileIvalid + "\n" + file }, messages);
+				Assert.Equal(new[] { Resources.Transferring, Resources.ErrStatus }, Statuses(seen));
+			}, messages);
+		}
+
+		[Fact]
+		public void EachThreePhaseStepIsSentItsOwnUwPhaseAngle()
+		{
+			WithMainForm(form =>
+			{
+				var commands = SettingTests.Record(form.m_PcrControl.BaseInterface);
+				Select(form, "3P3W");
+				Ui.Find<RadioButton>(form, "radio_ThreePhase").PerformClick();
+				Tick(form, 0.5m, 0);
+				Bindings(form).CurrentTests[0].StepData[1].UWphase = 200;
+				Run(form);
+				Assert.Equal(new[] { "PROG:EDIT:PHAS:UW 0,1,240", "PROG:EDIT:PHAS:UW 1,1,200", "PROG:EDIT:PHAS:UW 2,1,240" },
+					commands.Where(c => c.StartsWith("PROG:EDIT:PHAS:UW")));
+			});
+		}
+
 		[Fact]
 		public void TheRunLogIsWrittenToItsFolderAndAMissingFolderRefusesStart()
 		{

@@ -244,7 +244,9 @@ namespace Tests
 					limits.TripTime = "7";
 					limits.OcpTime = "2";
 					limits.Send(messages.Add);
+					Assert.False(limits.CanSend); // a second press waits for this send
 					Assert.True(Ui.WaitFor(() => !model.IsConnecting));
+					Assert.True(limits.CanSend);
 				}
 			});
 			Assert.Empty(messages);
@@ -276,6 +278,18 @@ namespace Tests
 						pcr.BaseInterface.VisaWriteAsync("VOLT 110");
 					}
 					Assert.True(Ui.WaitFor(() => monitor.VoltageU == "110.000"));
+
+					// Stopped and started again at once, now coupled AC+DC: the first run's end, which comes after, leaves the new run on.
+					lock (monitor._locker)
+					{
+						pcr.BaseInterface.VisaWriteAsync("OUTP:COUP ACDC");
+					}
+					monitor.Stop();
+					System.Threading.Thread.Sleep(500); // the first run ends; its end waits for this thread
+					monitor.Start(messages.Add);
+					Assert.True(Ui.WaitFor(() => monitor.IsModeAcDc));
+					Ui.WaitFor(() => false, 1000);
+					Assert.Equal(new object[] { true, false, "---" }, new object[] { monitor.IsMonitoring, monitor.IsModeAc, monitor.CrestFactorU });
 					monitor.Stop();
 					Assert.True(Ui.WaitFor(() => !monitor.IsMonitoring));
 				}
@@ -283,6 +297,7 @@ namespace Tests
 			Assert.Empty(messages);
 			pcr.BaseInterface.VisaOpen();
 			pcr.OutputOff();
+			pcr.BaseInterface.VisaWriteAsync("OUTP:COUP AC");
 		}
 	}
 }

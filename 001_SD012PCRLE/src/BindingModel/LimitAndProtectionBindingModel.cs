@@ -756,7 +756,7 @@ namespace SD012_PCR_LE.BindingModel
         {
             get
             {
-                return IsValid;
+                return IsValid && !_parent.IsConnecting;
             }
         }
 

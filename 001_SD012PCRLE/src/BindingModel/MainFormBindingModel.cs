@@ -1096,7 +1096,7 @@ namespace SD012_PCR_LE.BindingModel {
 							try
 							{
 
-								if (step.UphaseFileName != "")				//ファイルが指定されているとき.
+								if (!string.IsNullOrEmpty(step.UphaseFileName))				//ファイルが指定されているとき.
 								{
 									if (step.UphaseFileName == "SineWave")
 									{
@@ -1176,6 +1176,11 @@ namespace SD012_PCR_LE.BindingModel {
 								}
 																
 							}
+							catch (Exception ex) when (!_isTestCancel && !(ex is SystemErrorException || ex is System.Runtime.InteropServices.COMException))
+							{
+								// A wave file that cannot be read as one is not valid: the transfer stops with that error.
+								throw new SystemErrorException(Properties.Resources.FileIvalid + "\n" + strPath);
+							}
 							catch (Exception) when (!_isTestCancel) {}			//例外処理.
 
 						}
@@ -1199,7 +1204,7 @@ namespace SD012_PCR_LE.BindingModel {
 										strPath2 = step.WphaseFileName;
 									}
 
-									if (strPath2 != "")         		//ファイルが指定されているとき
+									if (!string.IsNullOrEmpty(strPath2))         		//ファイルが指定されているとき
 									{
 										if (strPath2 == "SineWave")
 										{
@@ -1272,6 +1277,11 @@ namespace SD012_PCR_LE.BindingModel {
 									}
 								}
 							}
+							catch (Exception ex) when (!_isTestCancel && !(ex is SystemErrorException || ex is System.Runtime.InteropServices.COMException))
+							{
+								// A wave file that cannot be read as one is not valid: the transfer stops with that error.
+								throw new SystemErrorException(Properties.Resources.FileIvalid + "\n" + strPath);
+							}
 							catch (Exception) when (!_isTestCancel)
 							{
 								//例外処理.
@@ -1339,7 +1349,7 @@ namespace SD012_PCR_LE.BindingModel {
 								_controller.SetProgEditUvOffPhase(step.Number);
 
 							if (step.UWphase != -1)
-								_controller.SetProgEditUwPhase(step.Number + 1, step.UWphase);
+								_controller.SetProgEditUwPhase(step.Number, step.UWphase);
 							else
 								_controller.SetProgEditUwOffPhase(step.Number);
 
@@ -1361,7 +1371,7 @@ namespace SD012_PCR_LE.BindingModel {
 							{
 								int nstep = step.Number + 1;
 								_controller.SetProgEdit(nstep, false, step.Frequency , false , _main.GetTransVoltage(step.AcVoltageU,0) , false, step.DcVoltage,  0.0001m ,0,  false, true, false, true);
-								if(IsAcThreePhase)
+								if(strWiringmet == "3P3W")
 								{
 									_controller.SetProgEditVolt(nstep, _main.GetTransVoltage(step.AcVoltageU, 0), _main.GetTransVoltage(step.AcVoltageV, 1), _main.GetTransVoltage(step.AcVoltageW, 2));
 

@@ -244,10 +244,11 @@ namespace SD012_PCR_LE.BindingModel
             _parent.IsConnecting = true;
             IsMonitoring = true;
             // The callback travels as the task's AsyncState, and EndMonitor reads it back from
-            // there. The continuation uses the context captured here, so Start must be called on
-            // the UI thread.
+            // there; the run's own token source goes with it. The continuation uses the context
+            // captured here, so Start must be called on the UI thread.
+            var cts = _cts;
             Task.Factory.StartNew(MonitorImpl, exceptionCallback, _token)
-                .ContinueWith(EndMonitor, TaskScheduler.FromCurrentSynchronizationContext());
+                .ContinueWith(previous => EndMonitor(previous, cts), TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         public void Stop()
@@ -330,9 +331,9 @@ namespace SD012_PCR_LE.BindingModel
                             CrestFactorU = CrestFactorV = Frequency = CrestFactorW = "---";
                             break;
                         case "ACDC":
-                            IsModeAc = true;
+                            IsModeAc = false;
                             IsModeDc = false;
-                            IsModeAcDc = false;
+                            IsModeAcDc = true;
                             if (!_parent.SettingTab.IsThreePhase)
                             {
                                 VoltageV = VoltageW = "---";
@@ -440,9 +441,8 @@ namespace SD012_PCR_LE.BindingModel
 
                                     Debug.WriteLine(_ErrorInfo);
                                     // Only a single flag name matches a case. When several flags
-                                    // are set, _ErrorInfo holds them joined by " / ", nothing is
-                                    // returned, and the loop goes on to CallInitSeq3 with the
-                                    // connection already closed.
+                                    // are set, _ErrorInfo holds them joined by " / " and is
+                                    // returned as it is.
                                     switch (_ErrorInfo)
                                     {
                                         case "OVP":
@@ -459,6 +459,8 @@ namespace SD012_PCR_LE.BindingModel
                                             return Properties.Resources.ErrorOPP;
                                         case "UNIT FAIL":
                                             return Properties.Resources.ErrorPU;
+                                        default:
+                                            return _ErrorInfo;
                                     }
 
                                 }
@@ -788,6 +790,7 @@ namespace SD012_PCR_LE.BindingModel
                 .ToString("f3");
 
             str = _controller.QueryFetcFreq();
+            if (str == null) return -1;
             Frequency = decimal.Parse(str,
                 NumberStyles.Float,
                 CultureInfo.InvariantCulture)
@@ -797,10 +800,12 @@ namespace SD012_PCR_LE.BindingModel
         }
 
 
-        void EndMonitor(Task<string> previous)
+        void EndMonitor(Task<string> previous, CancellationTokenSource cts)
         {
             lock (_ctsLocker)
             {
+                // After Stop, a Start may already have begun a new run: its state stays.
+                if (_cts != null && _cts != cts) return;
                 _cts = null;
             }
 

@@ -33,12 +33,15 @@ namespace Tests
 			return new PcrControl(visa);
 		}
 
-		/// <summary>From the next VisaOpen on, notes each command that visa writes to the instrument; returns the list.</summary>
-		internal static List<string> Record(PCR.Interface.Interface visa)
+		/// <summary>
+		/// From the next VisaOpen on, notes each command that visa writes to the instrument; returns the list. send, when
+		/// given, says what the instrument gets in place of each command.
+		/// </summary>
+		internal static List<string> Record(PCR.Interface.Interface visa, System.Func<string, string[]> send = null)
 		{
 			var rm = typeof(PCR.Interface.Interface).GetField("rm", BindingFlags.NonPublic | BindingFlags.Instance);
 			var commands = new List<string>();
-			rm.SetValue(visa, new Recorder(typeof(Ivi.Visa.Interop.IResourceManager3), rm.GetValue(visa), commands).GetTransparentProxy());
+			rm.SetValue(visa, new Recorder(typeof(Ivi.Visa.Interop.IResourceManager3), rm.GetValue(visa), commands, send).GetTransparentProxy());
 			return commands;
 		}
 
@@ -50,26 +53,30 @@ namespace Tests
 		{
 			readonly object _target;
 			readonly List<string> _commands;
+			readonly System.Func<string, string[]> _send;
 
-			public Recorder(System.Type type, object target, List<string> commands) : base(type)
+			public Recorder(System.Type type, object target, List<string> commands, System.Func<string, string[]> send) : base(type)
 			{
 				_target = target;
 				_commands = commands;
+				_send = send;
 			}
 
 			public override IMessage Invoke(IMessage message)
 			{
 				var call = (IMethodCallMessage)message;
-				if (call.MethodName == "WriteString")
+				var command = call.MethodName == "WriteString" ? ((string)call.Args[0]).Trim() : null;
+				if (command != null)
 				{
-					lock (_commands) _commands.Add(((string)call.Args[0]).Trim());
+					lock (_commands) _commands.Add(command);
 				}
 				try
 				{
-					var result = call.MethodBase.Invoke(_target, call.Args);
+					var result = command == null || _send == null ? call.MethodBase.Invoke(_target, call.Args)
+						: _send(command).Select(c => call.MethodBase.Invoke(_target, new object[] { c })).LastOrDefault() ?? 0;
 					if (call.MethodName == "Open")
 					{
-						result = new Recorder(typeof(Ivi.Visa.Interop.IMessage), result, _commands).GetTransparentProxy();
+						result = new Recorder(typeof(Ivi.Visa.Interop.IMessage), result, _commands, _send).GetTransparentProxy();
 					}
 					return new ReturnMessage(result, call.Args, call.ArgCount, call.LogicalCallContext, call);
 				}
@@ -196,6 +203,26 @@ namespace Tests
 					Assert.True(Ui.Find<Button>(setting, "button_ST_Send").Enabled);
 				}
 			});
+		}
+
+		[Fact]
+		public void TheSettingsReadAndSendLeaveOpenTheConnectionThatTheyFound()
+		{
+			var pcr = Connect("1P2W", "OUTP:COUP AC", "FREQ 55");
+			var messages = new List<string>();
+			Ui.Run(() =>
+			{
+				using (new Form()) // a window, whose thread the model hands its results and changes to
+				{
+					var model = new SettingBindingModel(pcr, null);
+					Assert.Equal("55.00", model.SettingTab.Frequency);
+					Assert.True(pcr.IsConnect());
+					model.SettingTab.Send(messages.Add);
+					Assert.True(Ui.WaitFor(() => !model.IsConnecting));
+				}
+			});
+			Assert.Empty(messages);
+			Assert.True(pcr.IsConnect());
 		}
 
 		[Fact]

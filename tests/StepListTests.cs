@@ -207,5 +207,32 @@ namespace Tests
 			pcr.BaseInterface.VisaOpen();
 			pcr.OutputOff();
 		}
+
+		[Fact]
+		public void ARunThatTheInstrumentRefusesThreeTimesStartsAtTheFourthTry()
+		{
+			var pcr = SettingTests.Connect("1P2W", "OUTP OFF", "OUTP:COUP AC");
+			var refusals = 0;
+			List<string> commands = null;
+			Edit(new List<string>(), 0, editor =>
+			{
+				var bindings = editor._bindings;
+				Type(Grid(editor), StepList.TIME, 0, "1");
+				var errors = new List<string>();
+				typeof(StepListFormBindingModel).GetMethod("Test", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(bindings, new object[] { new[] { true, false, false }, (Action<string>)errors.Add });
+				Assert.True(Ui.WaitFor(() => !bindings.IsRunning));
+				Assert.Empty(errors);
+				Assert.Equal(4, commands.Count(c => c == "PROG:STAT RUN"));
+				Ui.Find<Button>(editor, "button_ST_MesSp").PerformClick();
+			}, DialogResult.Cancel, null, form =>
+			{
+				form.m_PcrControl.BaseInterface.CurrentResource = new PCR.ResourceInformation(pcr.BaseInterface.CurrentResourceName);
+				// The first three runs are refused: an unknown header after each puts an error in the queue.
+				commands = SettingTests.Record(form.m_PcrControl.BaseInterface, c => c == "PROG:STAT RUN" && ++refusals <= 3 ? new[] { c, "PROG:STAT:RUN" } : new[] { c });
+			});
+			pcr.BaseInterface.VisaOpen();
+			pcr.OutputOff();
+		}
 	}
 }

@@ -77,13 +77,15 @@ namespace SD012_PCR_LE.BindingModel
             // 非模擬模式下，主程式啟動時，自動讀取機台目前的設定值
             if (!_controller.m_Interface.IsSimrationed)
             {
+                bool opened = false;
                 try
                 {
                     if (_controller.BaseInterface != null && _controller.BaseInterface.CurrentResource != null)
                     {
                         int errCode;
                         // The session is opened here only if the controller is not already
-                        // connected; each path that gives up after this point closes it again.
+                        // connected; each path that gives up after this point closes it again
+                        // only if it was opened here.
                         if (!_controller.IsConnect())
                         {
                             errCode = _controller.BaseInterface.VisaOpen();
@@ -93,6 +95,7 @@ namespace SD012_PCR_LE.BindingModel
                                 MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return;
                             }
+                            opened = true;
                         }
 
                         // An identification query is sent first, and a null reply is taken as no
@@ -101,7 +104,7 @@ namespace SD012_PCR_LE.BindingModel
                         if (checkIDN == null)
                         {
                             MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            _controller.BaseInterface.VisaClose();
+                            if (opened) _controller.BaseInterface.VisaClose();
                             return;
                         }
                         // The interface is cleared before the setting queries so leftover state
@@ -116,13 +119,13 @@ namespace SD012_PCR_LE.BindingModel
                         if (wiringMethodValue == -1)
                         {
                             MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            _controller.BaseInterface.VisaClose();
+                            if (opened) _controller.BaseInterface.VisaClose();
                             return;
                         }
                         if (wiringMethodValue == 2)
                         {
                             MessageBox.Show(_mainform, Properties.Resources.InvalidWiringMethod, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            _controller.BaseInterface.VisaClose();
+                            if (opened) _controller.BaseInterface.VisaClose();
                             return;
                         }
                         // The wiring read from the instrument overrides the phase mode set earlier
@@ -143,7 +146,7 @@ namespace SD012_PCR_LE.BindingModel
                         if (tempString == null)
                         {
                             MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            _controller.BaseInterface.VisaClose();
+                            if (opened) _controller.BaseInterface.VisaClose();
                             return;
                         }
                         // The mode reply may carry whitespace and double quotes; both are
@@ -171,7 +174,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (tempString == null)
                             {
                                 MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                _controller.BaseInterface.VisaClose();
+                                if (opened) _controller.BaseInterface.VisaClose();
                                 return;
                             }
                             // Replies are comma-separated per phase. Three-phase reads take U, V
@@ -192,7 +195,7 @@ namespace SD012_PCR_LE.BindingModel
                                 if (tempString == null)
                                 {
                                     MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    _controller.BaseInterface.VisaClose();
+                                    if (opened) _controller.BaseInterface.VisaClose();
                                     return;
                                 }
                                 tempArray = tempString.Split(',');
@@ -203,7 +206,7 @@ namespace SD012_PCR_LE.BindingModel
                                 if (tempString == null)
                                 {
                                     MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    _controller.BaseInterface.VisaClose();
+                                    if (opened) _controller.BaseInterface.VisaClose();
                                     return;
                                 }
                                 tempArray = tempString.Split(',');
@@ -218,7 +221,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (tempString == null)
                             {
                                 MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                _controller.BaseInterface.VisaClose();
+                                if (opened) _controller.BaseInterface.VisaClose();
                                 return;
                             }
                             tempArray = tempString.Split(',');
@@ -238,7 +241,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (tempString == null)
                             {
                                 MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                _controller.BaseInterface.VisaClose();
+                                if (opened) _controller.BaseInterface.VisaClose();
                                 return;
                             }
                             tempArray = tempString.Split(',');
@@ -267,7 +270,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (tempString == null)
                             {
                                 MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                _controller.BaseInterface.VisaClose();
+                                if (opened) _controller.BaseInterface.VisaClose();
                                 return;
                             }
                             tempArray = tempString.Split(',');
@@ -281,7 +284,7 @@ namespace SD012_PCR_LE.BindingModel
                                 if (tempString == null)
                                 {
                                     MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    _controller.BaseInterface.VisaClose();
+                                    if (opened) _controller.BaseInterface.VisaClose();
                                     return;
                                 }
                                 tempArray = tempString.Split(',');
@@ -290,7 +293,7 @@ namespace SD012_PCR_LE.BindingModel
                                 if (tempString == null)
                                 {
                                     MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    _controller.BaseInterface.VisaClose();
+                                    if (opened) _controller.BaseInterface.VisaClose();
                                     return;
                                 }
                                 tempArray = tempString.Split(',');
@@ -306,7 +309,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (tempString == null)
                             {
                                 MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                _controller.BaseInterface.VisaClose();
+                                if (opened) _controller.BaseInterface.VisaClose();
                                 return;
                             }
                             tempArray = tempString.Split(',');
@@ -326,7 +329,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (tempString == null)
                             {
                                 MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                _controller.BaseInterface.VisaClose();
+                                if (opened) _controller.BaseInterface.VisaClose();
                                 return;
                             }
                             tempArray = tempString.Split(',');
@@ -336,7 +339,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (tempString == null)
                             {
                                 MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                _controller.BaseInterface.VisaClose();
+                                if (opened) _controller.BaseInterface.VisaClose();
                                 return;
                             }
                             tempArray = tempString.Split(',');
@@ -352,7 +355,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (tempString == null)
                             {
                                 MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                _controller.BaseInterface.VisaClose();
+                                if (opened) _controller.BaseInterface.VisaClose();
                                 return;
                             }
                             tempArray = tempString.Split(',');
@@ -363,7 +366,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (tempString == null)
                             {
                                 MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                _controller.BaseInterface.VisaClose();
+                                if (opened) _controller.BaseInterface.VisaClose();
                                 return;
                             }
                             tempArray = tempString.Split(',');
@@ -374,7 +377,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (tempString == null)
                             {
                                 MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                _controller.BaseInterface.VisaClose();
+                                if (opened) _controller.BaseInterface.VisaClose();
                                 return;
                             }
                             tempArray = tempString.Split(',');
@@ -383,7 +386,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (tempString == null)
                             {
                                 MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                _controller.BaseInterface.VisaClose();
+                                if (opened) _controller.BaseInterface.VisaClose();
                                 return;
                             }
                             tempArray = tempString.Split(',');
@@ -399,7 +402,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (tempString == null)
                             {
                                 MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                _controller.BaseInterface.VisaClose();
+                                if (opened) _controller.BaseInterface.VisaClose();
                                 return;
                             }
                             tempArray = tempString.Split(',');
@@ -408,7 +411,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (tempString == null)
                             {
                                 MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                _controller.BaseInterface.VisaClose();
+                                if (opened) _controller.BaseInterface.VisaClose();
                                 return;
                             }
                             tempArray = tempString.Split(',');
@@ -417,7 +420,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (tempString == null)
                             {
                                 MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                _controller.BaseInterface.VisaClose();
+                                if (opened) _controller.BaseInterface.VisaClose();
                                 return;
                             }
                             tempArray = tempString.Split(',');
@@ -426,7 +429,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (tempString == null)
                             {
                                 MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                _controller.BaseInterface.VisaClose();
+                                if (opened) _controller.BaseInterface.VisaClose();
                                 return;
                             }
                             tempArray = tempString.Split(',');
@@ -435,7 +438,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (tempString == null)
                             {
                                 MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                _controller.BaseInterface.VisaClose();
+                                if (opened) _controller.BaseInterface.VisaClose();
                                 return;
                             }
                             tempArray = tempString.Split(',');
@@ -448,7 +451,7 @@ namespace SD012_PCR_LE.BindingModel
                                 if (tempString == null)
                                 {
                                     MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    _controller.BaseInterface.VisaClose();
+                                    if (opened) _controller.BaseInterface.VisaClose();
                                     return;
                                 }
                                 tempArray = tempString.Split(',');
@@ -457,7 +460,7 @@ namespace SD012_PCR_LE.BindingModel
                                 if (tempString == null)
                                 {
                                     MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    _controller.BaseInterface.VisaClose();
+                                    if (opened) _controller.BaseInterface.VisaClose();
                                     return;
                                 }
                                 tempArray = tempString.Split(',');
@@ -476,7 +479,7 @@ namespace SD012_PCR_LE.BindingModel
                                 if (tempString == null)
                                 {
                                     MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    _controller.BaseInterface.VisaClose();
+                                    if (opened) _controller.BaseInterface.VisaClose();
                                     return;
                                 }
                                 tempArray = tempString.Split(',');
@@ -485,7 +488,7 @@ namespace SD012_PCR_LE.BindingModel
                                 if (tempString == null)
                                 {
                                     MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    _controller.BaseInterface.VisaClose();
+                                    if (opened) _controller.BaseInterface.VisaClose();
                                     return;
                                 }
                                 tempArray = tempString.Split(',');
@@ -497,7 +500,7 @@ namespace SD012_PCR_LE.BindingModel
                                 if (tempString == null)
                                 {
                                     MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    _controller.BaseInterface.VisaClose();
+                                    if (opened) _controller.BaseInterface.VisaClose();
                                     return;
                                 }
                                 tempArray = tempString.Split(',');
@@ -506,7 +509,7 @@ namespace SD012_PCR_LE.BindingModel
                                 if (tempString == null)
                                 {
                                     MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    _controller.BaseInterface.VisaClose();
+                                    if (opened) _controller.BaseInterface.VisaClose();
                                     return;
                                 }
                                 tempArray = tempString.Split(',');
@@ -519,7 +522,7 @@ namespace SD012_PCR_LE.BindingModel
                         if (tempString == null)
                         {
                             MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            _controller.BaseInterface.VisaClose();
+                            if (opened) _controller.BaseInterface.VisaClose();
                             return;
                         }
                         tempArray = tempString.Split(',');
@@ -546,7 +549,7 @@ namespace SD012_PCR_LE.BindingModel
                         if (tempString == null)
                         {
                             MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            _controller.BaseInterface.VisaClose();
+                            if (opened) _controller.BaseInterface.VisaClose();
                             return;
                         }
                         tempArray = tempString.Split(',');
@@ -573,7 +576,7 @@ namespace SD012_PCR_LE.BindingModel
                         if (tempString == null)
                         {
                             MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            _controller.BaseInterface.VisaClose();
+                            if (opened) _controller.BaseInterface.VisaClose();
                             return;
                         }
                         // The trip reply is parsed whole, without the comma split used elsewhere;
@@ -594,7 +597,7 @@ namespace SD012_PCR_LE.BindingModel
                         if (tempString == null)
                         {
                             MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            _controller.BaseInterface.VisaClose();
+                            if (opened) _controller.BaseInterface.VisaClose();
                             return;
                         }
                         tempArray = tempString.Split(',');
@@ -604,7 +607,7 @@ namespace SD012_PCR_LE.BindingModel
                         if (tempString == null)
                         {
                             MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            _controller.BaseInterface.VisaClose();
+                            if (opened) _controller.BaseInterface.VisaClose();
                             return;
                         }
                         tempArray = tempString.Split(',');
@@ -615,7 +618,7 @@ namespace SD012_PCR_LE.BindingModel
                         if (tempString == null)
                         {
                             MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            _controller.BaseInterface.VisaClose();
+                            if (opened) _controller.BaseInterface.VisaClose();
                             return;
                         }
                         // The voltage range is chosen by comparing the reported value with 152.5:
@@ -631,9 +634,9 @@ namespace SD012_PCR_LE.BindingModel
                             _setting.IsVoltageRangeLow = true;
                         }
 
-                        // The session is closed only after a full successful read. An exception
-                        // from a parse or query skips this line.
-                        _controller.BaseInterface.VisaClose();
+                        // A session opened here is closed after a full successful read, and by
+                        // the catch below after an exception from a parse or query.
+                        if (opened) _controller.BaseInterface.VisaClose();
                     }
 
                 }
@@ -643,6 +646,7 @@ namespace SD012_PCR_LE.BindingModel
                     // constructor returns normally, leaving the tabs partly filled from the
                     // instrument.
                     MessageBox.Show(_mainform, exp.Message, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if (opened) _controller.BaseInterface.VisaClose();
                 }
             }
 		}

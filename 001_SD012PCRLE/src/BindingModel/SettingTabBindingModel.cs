@@ -775,21 +775,22 @@ namespace SD012_PCR_LE.BindingModel
 			// with monitor traffic.
 			lock (_parent.MonitorTab._locker)
 			{
+				bool opened = false;
 				// While monitoring, the connection, output mode and voltage range are left as the
 				// monitor has them, and only the set values below are sent.
 				if (!_parent.MonitorTab.IsMonitoring)
 				{
 					if (_controller.BaseInterface == null || String.IsNullOrWhiteSpace(_controller.BaseInterface.CurrentResourceName)) { return Properties.Resources.RequestToSelectInterface; }
-					try { if (!_controller.IsConnect()) _controller.BaseInterface.VisaOpen(); }
+					try { if (!_controller.IsConnect()) { _controller.BaseInterface.VisaOpen(); opened = true; } }
 					catch { return Properties.Resources.FailedToOpenResource; }
 
 					if (!_controller.IsIDN()) { return Properties.Resources.FailedToOpenResource; }
 
-					// 1P3W wiring (GetWirMethod 2) is refused, as everywhere else, and the resource is closed before returning.
+					// 1P3W wiring (GetWirMethod 2) is refused, as everywhere else, and the resource opened here is closed before returning.
 					int io = _controller.BaseInterface.GetWirMethod();
 					if (io == 2)
 					{
-						_controller.BaseInterface.VisaClose();
+						if (opened) _controller.BaseInterface.VisaClose();
 						return Properties.Resources.InvalidWiringMethod; //アナログ配線の場合はエラーとする
 					}
 
@@ -805,6 +806,7 @@ namespace SD012_PCR_LE.BindingModel
 					{
 						if (_controller.IsOutputOn)
 						{// 出力ONの処理中のため、機能しない
+							if (opened) _controller.BaseInterface.VisaClose();
 							return Properties.Resources.RequestToOutputOff;
 						}
 						_controller.SetModeAc();
@@ -813,6 +815,7 @@ namespace SD012_PCR_LE.BindingModel
 					{
 						if (_controller.IsOutputOn)
 						{// 出力ONの処理中のため、機能しない
+							if (opened) _controller.BaseInterface.VisaClose();
 							return Properties.Resources.RequestToOutputOff;
 						}
 						_controller.SetModeAcDc();
@@ -821,6 +824,7 @@ namespace SD012_PCR_LE.BindingModel
 					{
 						if (_controller.IsOutputOn)
 						{// 出力ONの処理中のため、機能しない
+							if (opened) _controller.BaseInterface.VisaClose();
 							return Properties.Resources.RequestToOutputOff;
 						}
 						_controller.SetModeDc();
@@ -837,6 +841,7 @@ namespace SD012_PCR_LE.BindingModel
 						{
 							if (_controller.IsOutputOn)
 							{// 出力ONの処理中のため、機能しない
+								if (opened) _controller.BaseInterface.VisaClose();
 								return Properties.Resources.RequestToOutputOff;
 							}
 							_controller.SetVoltageRangeMin();
@@ -848,6 +853,7 @@ namespace SD012_PCR_LE.BindingModel
 						{
 							if (_controller.IsOutputOn)
 							{// 出力ONの処理中のため、機能しない
+								if (opened) _controller.BaseInterface.VisaClose();
 								return Properties.Resources.RequestToOutputOff;
 							}
 							_controller.SetVoltageRangeMax();
@@ -888,9 +894,9 @@ namespace SD012_PCR_LE.BindingModel
 						_controller.SetVolt(_parent.Model.Settings.AcVoltages.ValueU);
 					}
 				}
-				// The resource is closed only if this method opened it, meaning the monitor is not
+				// The resource is closed only if this method opened it and the monitor is not
 				// running.
-				if (!_parent.MonitorTab.IsMonitoring)
+				if (opened && !_parent.MonitorTab.IsMonitoring)
 				{
 					_controller.BaseInterface.VisaClose();
 				}

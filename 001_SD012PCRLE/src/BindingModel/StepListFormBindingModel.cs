@@ -353,6 +353,7 @@ namespace SD012_PCR_LE.BindingModel
 
             this.IsRunning = true;
             _iscnncterr = false;
+            this._ErrorInfo = "";
             string strMode;
             if (!this.IsMeasuring)
             {
@@ -919,8 +920,8 @@ namespace SD012_PCR_LE.BindingModel
                     else
                     {
                         // The run command is retried every 50 ms. On each of the first three
-                        // tries, a "+0," reply (no error) ends the loop. From the fourth try on, a
-                        // queued error throws, and the catch below reports it.
+                        // tries, a "+0," reply (no error) ends the loop. On the fourth try, a
+                        // queued error throws, and the catch below reports it; else the loop ends.
                         for (int i = 0; ; i++)
                         {
                             Thread.Sleep(TimeSpan.FromMilliseconds(50));
@@ -938,6 +939,7 @@ namespace SD012_PCR_LE.BindingModel
                             else
                             {
                                 this._controller.RaiseSystemErrorIfExists("PROG:STAT:RUN");
+                                break;
                             }
                         }
                     }
@@ -1371,7 +1373,7 @@ namespace SD012_PCR_LE.BindingModel
             this._controller.ExitFetchStatus();
             Thread.Sleep(400);
 
-            this._stepList.MesureGmnControl(false);
+            this._stepList.Invoke(new DelTestStart(this._stepList.MesureGmnControl), false);
         }
 
         /// <summary>
@@ -1597,9 +1599,9 @@ namespace SD012_PCR_LE.BindingModel
 
                     // The PROG:EXEC? reply is expected to give four fields once quotes, commas and
                     // whitespace are removed. The first field is the run state and the fourth is
-                    // the step now running.
-                    var rowStatuses = proConfState.Split(StatusSplitCharacters, StringSplitOptions.RemoveEmptyEntries);
-                    if (rowStatuses.Length != 4)
+                    // the step now running. A missing (handled above) or short reply ends the wait.
+                    var rowStatuses = (proConfState ?? "").Split(StatusSplitCharacters, StringSplitOptions.RemoveEmptyEntries);
+                    if (proConfState != null && rowStatuses.Length != 4)
                     {
                         this._controller.StepProgStop();
                         this._controller.OutputOff();
@@ -1615,7 +1617,7 @@ namespace SD012_PCR_LE.BindingModel
 
                     // Any state other than RunStatus ends the wait. Unless the user stopped the
                     // run, the step highlight is cleared with -1.
-                    if (rowStatuses[0].Trim() != Resources.RunStatus) //トリムで防止
+                    if (rowStatuses.Length != 4 || rowStatuses[0].Trim() != Resources.RunStatus) //トリムで防止
                     {
                         _stopEvent.Set();
 

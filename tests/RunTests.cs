@@ -250,7 +250,7 @@ namespace Tests
 				Bindings(form).CurrentTests[0].StepData[1].UphaseFileName = file;
 				var seen = Run(form);
 				Assert.Equal(new[] { Resources.MessageBoxTitle + ": " + Resources.FileIvalid + "\n" + file }, messages);
-				Assert.Equal(new[] { Resources.Transferring, Resources.ErrStatus }, Statuses(seen));
+				Assert.Equal(new[] { Resources.Transferring, Resources.StopStatus }, Statuses(seen));
 			}, messages);
 		}
 

@@ -223,6 +223,8 @@ namespace Tests
 					Assert.True(pcr.IsConnect());
 					model.SettingTab.Send(messages.Add);
 					Assert.True(Ui.WaitFor(() => !model.IsConnecting));
+					model.LimitAndProtectionTab.Send(messages.Add);
+					Assert.True(Ui.WaitFor(() => !model.IsConnecting));
 				}
 			});
 			Assert.Empty(messages);

@@ -1557,12 +1557,14 @@ namespace SD012_PCR_LE.BindingModel
             }
 
             // A failed open is turned into a message. Only the open call is guarded, and the
-            // IsConnect check sits inside the same try.
+            // IsConnect check sits inside the same try. Only a session opened here is closed again.
+            bool opened = false;
             try
             {
                 if (!_controller.IsConnect())
                 {
                     _controller.BaseInterface.VisaOpen();
+                    opened = true;
                 }
             }
             catch
@@ -1574,7 +1576,7 @@ namespace SD012_PCR_LE.BindingModel
             // early returns sit outside the finally block below.
             if (!_controller.IsIDN())
             {
-                _controller.BaseInterface.VisaClose();
+                if (opened) _controller.BaseInterface.VisaClose();
                 return Properties.Resources.FailedToOpenResource;
             }
 
@@ -1582,11 +1584,11 @@ namespace SD012_PCR_LE.BindingModel
             // A wiring method of 2 is rejected before anything is written to the instrument.
             if (wirMethod == 2)
             {
-                _controller.BaseInterface.VisaClose();
+                if (opened) _controller.BaseInterface.VisaClose();
                 return Properties.Resources.InvalidWiringMethod;
             }
 
-            // From here on, the finally block closes the session on every path, including the
+            // From here on, the finally block closes a session opened here on every path, including the
             // early return when the output is on. Errors from the close itself are swallowed so
             // they do not hide the result or the original exception.
             try
@@ -1718,7 +1720,7 @@ namespace SD012_PCR_LE.BindingModel
             {
                 try
                 {
-                    _controller.BaseInterface.VisaClose();
+                    if (opened) _controller.BaseInterface.VisaClose();
                 }
                 catch
                 {

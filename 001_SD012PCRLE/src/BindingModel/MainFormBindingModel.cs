@@ -1179,6 +1179,10 @@ namespace SD012_PCR_LE.BindingModel {
 							catch (Exception ex) when (!_isTestCancel && !(ex is SystemErrorException || ex is System.Runtime.InteropServices.COMException))
 							{
 								// A wave file that cannot be read as one is not valid: the transfer stops with that error.
+								IsRunning = false;
+								_isTestCancel = true;
+								_main.Invoke(new TransferControl(_main.TransGmnClosed), true);
+								_main.Invoke(new TransferControl(_main.TransGmnAlarm), true);
 								throw new SystemErrorException(Properties.Resources.FileIvalid + "\n" + strPath);
 							}
 							catch (Exception) when (!_isTestCancel) {}			//例外処理.
@@ -1280,6 +1284,10 @@ namespace SD012_PCR_LE.BindingModel {
 							catch (Exception ex) when (!_isTestCancel && !(ex is SystemErrorException || ex is System.Runtime.InteropServices.COMException))
 							{
 								// A wave file that cannot be read as one is not valid: the transfer stops with that error.
+								IsRunning = false;
+								_isTestCancel = true;
+								_main.Invoke(new TransferControl(_main.TransGmnClosed), true);
+								_main.Invoke(new TransferControl(_main.TransGmnAlarm), true);
 								throw new SystemErrorException(Properties.Resources.FileIvalid + "\n" + strPath);
 							}
 							catch (Exception) when (!_isTestCancel)

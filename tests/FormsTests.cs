@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using PCR;
 using SD012_PCR_LE;
 using SD012_PCR_LE.BindingModel.LogAndReports;
 using Xunit;
@@ -75,6 +76,41 @@ namespace Tests
 					Assert.Equal("Unit 9", option.EUT);
 					Assert.True(option.IsOptTransUse);
 					Assert.Equal("-0.004", option.OptTransScaleV);
+				}
+			});
+		}
+
+		[Fact]
+		public void TheTransformerLeavesTheOutputAloneOnAWiringItCannotDrive()
+		{
+			MainFormTests.WithMainForm(form =>
+			{
+				var visa = form.m_PcrControl.BaseInterface;
+				visa.CurrentResource = new ResourceInformation(visa.FindRsrc().Single(r => r.Contains("1P2W")));
+				form._isOutWire = 2; // the main window's reading of a single-phase three-wire source
+				using (var boost = new BoostSetting(form, "", "", "", "", ""))
+				{
+					Assert.DoesNotContain(true, new[] { "button_On", "button_Off", "button_up", "button_down" }.Select(b => Ui.Find<Button>(boost, b).Enabled));
+				}
+				form.CloseConnection();
+			});
+		}
+
+		[Fact]
+		public void ALowerRatioRaisesACorrectionThatWouldTakeItsPhaseBelowOne()
+		{
+			Ui.Run(() =>
+			{
+				using (var main = new MainForm())
+				using (var boost = new BoostSetting(main, "2.00", "300.0", "-0.500", "0.000", "0.000"))
+				{
+					boost.Show();
+					var ratio = Ui.Find<TextBox>(boost, "textBox_scal");
+					ratio.Focus();
+					ratio.Text = "1.00";
+					Ui.Find<TextBox>(boost, "textBox_voltage").Focus();
+					Assert.Equal(new[] { "1.000", "1.000" }, new[] { "label_ucorr", "label_vcorr" }.Select(l => Ui.Find<Label>(boost, l).Text));
+					Assert.Equal("0.000", boost.OptScaleU);
 				}
 			});
 		}

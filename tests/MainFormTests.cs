@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.IO.IsolatedStorage;
 using System.Reflection;
 using System.Windows.Forms;
@@ -32,7 +33,7 @@ namespace Tests
 					using (var form = new MainForm())
 					{
 						form.Show();
-						Ui.WaitFor(() => Ui.Find<DataGridView>(form, "dataGrid_StepList").RowCount > 0);
+						Ui.WaitFor(() => Ui.Find<DataGridView>(form, "dataGrid_StepList").RowCount > 0 || TestsType.Current.Standard.Length == 0);
 						check(form);
 					}
 				});
@@ -78,6 +79,55 @@ namespace Tests
 				Assert.True(Shown(form, "WphaseFileName"));
 				Assert.False(Shown(form, "acVoltageDataGridViewTextBoxColumn"));
 			});
+		}
+
+		[Fact]
+		public void TheStartTimerBoxLeftWithNoNumberKeepsItsValue()
+		{
+			try
+			{
+				WithMainForm(form =>
+				{
+					typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+						.Invoke(Ui.Find<DataGridView>(form, "dataGrid_TestList"), new object[] { new DataGridViewCellEventArgs(0, 0) });
+					Ui.Find<CheckBox>(form, "checkBox_SetStartTimer").Checked = true;
+					var timer = Ui.Find<TextBox>(form, "textBox_TimerExpiration");
+					foreach (var text in new[] { "12", "ab" }) // "ab" as Mono's Ctrl+V pastes it, past the digits-only keys
+					{
+						timer.Focus();
+						timer.Text = text;
+						Ui.Find<TextBox>(form, "textBox_OutFreq").Focus();
+						Assert.Equal("12", timer.Text);
+					}
+				});
+			}
+			finally
+			{
+				typeof(SaveDataType).TypeInitializer.Invoke(null, null);
+			}
+		}
+
+		[Fact]
+		public void TheWaveformPreviewOpensWithNoPatternsToList()
+		{
+			var seen = new List<string>();
+			File.Move(TestsType.FileName, TestsType.FileName + ".away");
+			try
+			{
+				typeof(TestsType).TypeInitializer.Invoke(null, null);
+				WithMainForm(form =>
+				{
+					var preview = PatternFileTests.Menu(form, "waveformPreviewToolStripMenuItem");
+					preview.PerformClick();
+					Assert.True(preview.Checked);
+					preview.PerformClick();
+				}, seen);
+			}
+			finally
+			{
+				File.Move(TestsType.FileName + ".away", TestsType.FileName);
+			}
+			Assert.Equal(new[] { SD012_PCR_LE.Properties.Resources.MessageBoxTitle + ": " + SD012_PCR_LE.Resources.MainFormResources.DefaultXmlFileNotFound }, seen);
 		}
 
 		[Fact]

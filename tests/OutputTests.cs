@@ -138,6 +138,11 @@ namespace Tests
 					dc.Text = "-";
 					volt.Focus();
 					Assert.Equal("0.0", dc.Text);
+					// So does the AC box of an AC+DC test, whose limit reads it again.
+					tests.CurrentCell = tests[1, 2];
+					volt.Text = "-";
+					dc.Focus();
+					Assert.Equal("0.0", volt.Text);
 				});
 			}
 			finally

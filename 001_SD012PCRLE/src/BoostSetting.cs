@@ -42,7 +42,8 @@ namespace SD012_PCR_LE
 
 		/// <summary>
 		/// The ratio is clamped to 1.00..5.00. The up/down buttons also keep ratio + correction in
-		/// this range, so the divisors they produce are never zero.
+		/// this range, and a new ratio raises a correction that would take it below 1.00, so the
+		/// divisors are never zero.
 		/// </summary>
 		private static readonly decimal MIN_BOOTSCALE = 1.00M;
 		private static readonly decimal MAX_BOOTSCALE = 5.00M;
@@ -336,6 +337,7 @@ namespace SD012_PCR_LE
 					button_Off.Enabled = false;
 					button_up.Enabled = false;
 					button_down.Enabled = false;
+					return;
 				}
 			}
 
@@ -580,6 +582,13 @@ namespace SD012_PCR_LE
 					OptScale = Scl.ToString("f2");
 				}
 
+				// A correction that would take its phase's ratio below 1.00 becomes 1.00 - ratio.
+				if (decimal.Parse(OptScale) + decimal.Parse(OptScaleU) < MIN_BOOTSCALE)
+					OptScaleU = (MIN_BOOTSCALE - decimal.Parse(OptScale)).ToString("f3");
+				if (decimal.Parse(OptScale) + decimal.Parse(OptScaleV) < MIN_BOOTSCALE)
+					OptScaleV = (MIN_BOOTSCALE - decimal.Parse(OptScale)).ToString("f3");
+				if (decimal.Parse(OptScale) + decimal.Parse(OptScaleW) < MIN_BOOTSCALE)
+					OptScaleW = (MIN_BOOTSCALE - decimal.Parse(OptScale)).ToString("f3");
 				label_ucorr.Text = (decimal.Parse(OptScale) + decimal.Parse(OptScaleU)).ToString("f3");
 				label_vcorr.Text = (decimal.Parse(OptScale) + decimal.Parse(OptScaleV)).ToString("f3");
 				label_wcorr.Text = (decimal.Parse(OptScale) + decimal.Parse(OptScaleW)).ToString("f3");

@@ -55,7 +55,7 @@ namespace SD012_PCR_LE
             // The interface and controller must exist before the saved resource is assigned below;
             // if initialisation fails they stay null and the connection branch is skipped.
             SD012_PCR_Initalise();
-            if ((FileIO.SaveDataType.Current.IsLoaded))
+            if (m_PcrControl != null && FileIO.SaveDataType.Current.IsLoaded)
             {
                 // The saved resource name and phase count are restored only when a settings file
                 // was loaded; otherwise no resource is selected and the form starts disconnected.

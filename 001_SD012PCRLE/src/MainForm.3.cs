@@ -261,10 +261,14 @@ namespace SD012_PCR_LE {
                     }
                     string resultStr = m_PcrControl.GetSystemError();
                     // The instrument error queue must report "+0," (no error) before the output
-                    // state is trusted. On failure the session is left open here and closed only
-                    // by the finally block, without ConnectFalse.
+                    // state is trusted. On failure the output state is read back, as after any
+                    // other failure below, and the session is left open here and closed only by
+                    // the finally block, without ConnectFalse.
                     if ((resultStr == null) || (!resultStr.StartsWith("+0,"))) {
                         MessageBox.Show(this, resultStr, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        if (m_PcrControl.IsOutPut(out resultStr) != -1) {
+                            OutputbottonControl(int.Parse(resultStr));
+                        }
                         return;
                     }
                     string strValue = null;

@@ -706,7 +706,8 @@ namespace SD012_PCR_LE
         
 		public void UpdateSeqView()
 		{
-            if (_isSeqView == true)
+            // With no test selected (an empty test list) there are no steps to show.
+            if (_isSeqView == true && this._bindings.CurrentTest != null)
             {
                 // Mode codes sent to the wave view: 0 is AC, 2 is AC+DC, 1 is DC. Wiring codes: 0
                 // is single phase and is also used for DC, and 2 is three phase.

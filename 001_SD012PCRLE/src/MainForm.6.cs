@@ -236,10 +236,12 @@ namespace SD012_PCR_LE
 
         private void Leav_TimerExpiration(object sender, EventArgs e)
         {
-            // Empty text keeps the previously stored value instead of setting zero.
-            if (textBox_TimerExpiration.Text != "")
+            // Text that is no number, empty for one, keeps the previously stored value instead of
+            // setting zero.
+            int expiration;
+            if (int.TryParse(textBox_TimerExpiration.Text, out expiration))
             {
-                SaveDataType.Current.ResourceSettings.StartTimerExpiration = Convert.ToInt16(textBox_TimerExpiration.Text);
+                SaveDataType.Current.ResourceSettings.StartTimerExpiration = expiration;
             }
 
             ValidateStartTimerExpiration();

@@ -296,6 +296,7 @@ namespace SD012_PCR_LE
             Properties.Resources.MessageBoxTitle,
             MessageBoxButtons.OK,
             MessageBoxIcon.Error);
+            _controller.BaseInterface.VisaClose();
             return;
           }
 
@@ -389,6 +390,7 @@ namespace SD012_PCR_LE
             Properties.Resources.MessageBoxTitle,
             MessageBoxButtons.OK,
             MessageBoxIcon.Error);
+            _controller.BaseInterface.VisaClose();
             return;
           }
         }
@@ -482,6 +484,7 @@ namespace SD012_PCR_LE
           MessageBoxButtons.OK,
           MessageBoxIcon.Error);
         button_ST_MoMeas.Checked = false;
+        _controller.BaseInterface.VisaClose();
         return;
       }
 
@@ -682,6 +685,7 @@ namespace SD012_PCR_LE
           Properties.Resources.MessageBoxTitle,
           MessageBoxButtons.OK,
           MessageBoxIcon.Error);
+          _controller.BaseInterface.VisaClose();
           return;
         }
       }

@@ -144,9 +144,9 @@ namespace SD012_PCR_LE
 
                 // Check PCV type
                 var items = idnInfo.Split(',');
-                // The second comma-separated IDN field must contain both "PCR" and "LE". Otherwise
-                // the device is rejected.
-                if (!items[1].Contains("PCR"))
+                // The reply must have the four IDN fields, and the second must contain both "PCR"
+                // and "LE". Otherwise the device is rejected.
+                if (items.Length < 4 || !items[1].Contains("PCR"))
                 {
                     MessageBox.Show(this, Properties.Resources.NotFoundPCR, Properties.Resources.MessageBoxTitle,
                                     MessageBoxButtons.OK, MessageBoxIcon.Warning);

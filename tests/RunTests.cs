@@ -268,6 +268,7 @@ namespace Tests
 				Assert.Equal(new[] { "PROG:EDIT:PHAS:UW 0,1,240", "PROG:EDIT:PHAS:UW 1,1,200", "PROG:EDIT:PHAS:UW 2,1,240" },
 					commands.Where(c => c.StartsWith("PROG:EDIT:PHAS:UW")));
 			});
+			SettingTests.Connect("3P3W", "OUTP OFF"); // the run left the output on
 		}
 
 		[Fact]

@@ -7,9 +7,9 @@ namespace Common
 		public const double MAX_ACVOLT_DBL = 305;
 		public const double MIN_ACVOLT_DBL = 0;
 		/// <summary>
-		/// Half the AC full scale, 305 / 2 = 152.5; this literal must follow MAX_ACVOLT_DBL.
+		/// Half the AC full scale (152.5).
 		/// </summary>
-		public const double VOLT_RENGE_L = 305.0 / 2.0; // max 305
+		public const double VOLT_RENGE_L = MAX_ACVOLT_DBL / 2.0; // max 305
 
 		// # of peaks
 		public const int _PEAKCLIP = 4;

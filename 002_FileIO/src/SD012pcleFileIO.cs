@@ -29,20 +29,20 @@ namespace FileIO {
             using (var store = IsolatedStorageFile.GetUserStoreForDomain())
             if (store.FileExists(_applicationState))
             {
-                Stream obj = null;
-                SaveDataType sd = null;
+                Stream stream = null;
+                SaveDataType saveData = null;
                 try
                 {
-                    obj = store.OpenFile(_applicationState, FileMode.Open);
-                    sd = (SaveDataType)_serializer.Deserialize(obj);
+                    stream = store.OpenFile(_applicationState, FileMode.Open);
+                    saveData = (SaveDataType)_serializer.Deserialize(stream);
                 }
                 catch{} 
                 finally
                 {
-                    if(obj != null)   
-                        obj.Close();
+                    if(stream != null)   
+                        stream.Close();
                 }
-                if (sd != null)
+                if (saveData != null)
                 {
                     try
                     {
@@ -50,7 +50,7 @@ namespace FileIO {
                     }
                     catch{}
 
-                    return sd;
+                    return saveData;
                 }
             }
         

@@ -172,18 +172,18 @@ namespace FileIO {
                     var store = IsolatedStorageFile.GetUserStoreForDomain();
                     if (store.FileExists(_currentSettingsFileName))
                     {
-                        Stream obj = null;
+                        Stream stream = null;
                         try
                         {
-                            obj = store.OpenFile(_currentSettingsFileName, FileMode.Open);
-                            _current = DeserializeFrom(obj);
+                            stream = store.OpenFile(_currentSettingsFileName, FileMode.Open);
+                            _current = DeserializeFrom(stream);
                             return _current;
                         }
                         catch { } // ファイル読み込みで問題が起きたらデフォルトで作成
                         finally
                         {
-                            if (obj != null)
-                                obj.Close();
+                            if (stream != null)
+                                stream.Close();
                         }
                     }
 

@@ -7,17 +7,17 @@ namespace FileIO {
         /// kept groups are sorted by Id.
         /// </summary>
         internal Category1Type GetFiltered(FilterType filter) {
-            var child = Category2
+            var category2s = Category2
                 .Select(c => c.GetFiltered(filter))
                 .Where(c => c != null)
                 .OrderBy(c => c.Id)
                 .ToArray();
-            if(child.Length == 0)
+            if(category2s.Length == 0)
                 return null;
 
             // A new category, but it holds the same group objects rather than copies.
             return new Category1Type {
-                Id = Id, Name = Name, Category2 = child
+                Id = Id, Name = Name, Category2 = category2s
             };
         }
     }

@@ -180,7 +180,7 @@ namespace FileIO
                             DcVoltageRamp = stepDataArray[5] == "1",
                             Frequency = decimal.Parse(double.Parse(stepDataArray[6]).ToString("f1")),
                             FrequencyRamp = stepDataArray[7] == "1",
-                            Time = decimal.Parse((double.Parse(stepDataArray[8])).ToString("f4")),
+                            Time = decimal.Parse(double.Parse(stepDataArray[8]).ToString("f4")),
                             Jump = string.IsNullOrWhiteSpace(stepDataArray[9]) ? -1 : int.Parse(stepDataArray[9]),
                             Loop = string.IsNullOrWhiteSpace(stepDataArray[10]) ? -1 : int.Parse(stepDataArray[10]),
                             WaveTypeNumber = int.Parse(stepDataArray[11]),

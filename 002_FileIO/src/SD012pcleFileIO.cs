@@ -23,17 +23,17 @@ namespace FileIO {
 
         private static readonly XmlSerializer _serializer = new XmlSerializer(typeof(SaveDataType));
 
-        private const String _applicationState = "SavedState.xml";
+        private const String _savedStateFileName = "SavedState.xml";
 
         private static System.Lazy<SaveDataType> _current = new System.Lazy<SaveDataType>(() => {
             using (var store = IsolatedStorageFile.GetUserStoreForDomain())
-            if (store.FileExists(_applicationState))
+            if (store.FileExists(_savedStateFileName))
             {
                 Stream stream = null;
                 SaveDataType saveData = null;
                 try
                 {
-                    stream = store.OpenFile(_applicationState, FileMode.Open);
+                    stream = store.OpenFile(_savedStateFileName, FileMode.Open);
                     saveData = (SaveDataType)_serializer.Deserialize(stream);
                 }
                 catch{} 
@@ -46,7 +46,7 @@ namespace FileIO {
                 {
                     try
                     {
-                        store.DeleteFile(_applicationState);
+                        store.DeleteFile(_savedStateFileName);
                     }
                     catch{}
 
@@ -128,7 +128,7 @@ namespace FileIO {
         {
             var saveData = SaveDataType.Current;
             using (var store = IsolatedStorageFile.GetUserStoreForDomain())
-            using (var outfile = store.CreateFile(_applicationState))
+            using (var outfile = store.CreateFile(_savedStateFileName))
                 _serializer.Serialize(outfile, saveData);
         }
 

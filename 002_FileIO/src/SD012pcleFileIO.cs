@@ -23,34 +23,34 @@ namespace FileIO {
 
         private static readonly XmlSerializer _serializer = new XmlSerializer(typeof(SaveDataType));
 
-        private const String _applicationState = "SavedState.xml";
+        private const String _savedStateFileName = "SavedState.xml";
 
         private static System.Lazy<SaveDataType> _current = new System.Lazy<SaveDataType>(() => {
             using (var store = IsolatedStorageFile.GetUserStoreForDomain())
-            if (store.FileExists(_applicationState))
+            if (store.FileExists(_savedStateFileName))
             {
-                Stream obj = null;
-                SaveDataType sd = null;
+                Stream stream = null;
+                SaveDataType saveData = null;
                 try
                 {
-                    obj = store.OpenFile(_applicationState, FileMode.Open);
-                    sd = (SaveDataType)_serializer.Deserialize(obj);
+                    stream = store.OpenFile(_savedStateFileName, FileMode.Open);
+                    saveData = (SaveDataType)_serializer.Deserialize(stream);
                 }
                 catch{} 
                 finally
                 {
-                    if(obj != null)   
-                        obj.Close();
+                    if(stream != null)   
+                        stream.Close();
                 }
-                if (sd != null)
+                if (saveData != null)
                 {
                     try
                     {
-                        store.DeleteFile(_applicationState);
+                        store.DeleteFile(_savedStateFileName);
                     }
                     catch{}
 
-                    return sd;
+                    return saveData;
                 }
             }
         
@@ -128,7 +128,7 @@ namespace FileIO {
         {
             var saveData = SaveDataType.Current;
             using (var store = IsolatedStorageFile.GetUserStoreForDomain())
-            using (var outfile = store.CreateFile(_applicationState))
+            using (var outfile = store.CreateFile(_savedStateFileName))
                 _serializer.Serialize(outfile, saveData);
         }
 

@@ -72,7 +72,7 @@ namespace SD012_PCR_LE
             this.groupBox_ST_Measure = new System.Windows.Forms.GroupBox();
             this.label_Interval = new System.Windows.Forms.Label();
             this.textBox2 = new System.Windows.Forms.TextBox();
-            this.monitorBidningModelBindingSource = new System.Windows.Forms.BindingSource(this.components);
+            this.monitorBindingModelBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.textBox_ST_MoVoltW = new System.Windows.Forms.TextBox();
             this.textBox1 = new System.Windows.Forms.TextBox();
             this.textBox_ST_MoVoltV = new System.Windows.Forms.TextBox();
@@ -128,7 +128,7 @@ namespace SD012_PCR_LE
             this.groupBox_ST_VoltRange.SuspendLayout();
             this.groupBox_ST_Setting.SuspendLayout();
             this.groupBox_ST_Measure.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.monitorBidningModelBindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.monitorBindingModelBindingSource)).BeginInit();
             this.groupOutputSetting.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.limitAndProtectionBindingModelBindingSource)).BeginInit();
@@ -591,7 +591,7 @@ namespace SD012_PCR_LE
             // textBox2
             // 
             this.textBox2.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox2.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "TotalPower", true));
+            this.textBox2.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "TotalPower", true));
             this.errorProvider1.SetIconAlignment(this.textBox2, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox2.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox2, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox2.IconAlignment1"))));
             this.errorProvider2.SetIconAlignment(this.textBox2, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox2.IconAlignment2"))));
@@ -599,14 +599,14 @@ namespace SD012_PCR_LE
             this.textBox2.Name = "textBox2";
             this.textBox2.ReadOnly = true;
             // 
-            // monitorBidningModelBindingSource
+            // monitorBindingModelBindingSource
             // 
-            this.monitorBidningModelBindingSource.DataSource = typeof(SD012_PCR_LE.BindingModel.MonitorBidningModel);
+            this.monitorBindingModelBindingSource.DataSource = typeof(SD012_PCR_LE.BindingModel.MonitorBindingModel);
             // 
             // textBox_ST_MoVoltW
             // 
             this.textBox_ST_MoVoltW.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoVoltW.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "VoltageW", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoVoltW.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "VoltageW", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.textBox_ST_MoVoltW.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.settingTabBindingModelBindingSource, "IsThreePhase", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoVoltW, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoVoltW.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoVoltW, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoVoltW.IconAlignment1"))));
@@ -617,7 +617,7 @@ namespace SD012_PCR_LE
             // 
             // textBox1
             // 
-            this.textBox1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "Interval", true));
+            this.textBox1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "Interval", true));
             this.errorProvider1.SetIconAlignment(this.textBox1, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox1.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox1, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox1.IconAlignment1"))));
             this.errorProvider2.SetIconAlignment(this.textBox1, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox1.IconAlignment2"))));
@@ -627,7 +627,7 @@ namespace SD012_PCR_LE
             // textBox_ST_MoVoltV
             // 
             this.textBox_ST_MoVoltV.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoVoltV.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "VoltageV", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoVoltV.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "VoltageV", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.textBox_ST_MoVoltV.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.settingTabBindingModelBindingSource, "IsThreePhase", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoVoltV, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoVoltV.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoVoltV, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoVoltV.IconAlignment1"))));
@@ -639,7 +639,7 @@ namespace SD012_PCR_LE
             // textBox_ST_MoVoltU
             // 
             this.textBox_ST_MoVoltU.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoVoltU.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "VoltageU", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoVoltU.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "VoltageU", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoVoltU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoVoltU.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoVoltU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoVoltU.IconAlignment1"))));
             this.errorProvider2.SetIconAlignment(this.textBox_ST_MoVoltU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoVoltU.IconAlignment2"))));
@@ -658,7 +658,7 @@ namespace SD012_PCR_LE
             // textBox_ST_MoCurrW
             // 
             this.textBox_ST_MoCurrW.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoCurrW.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "CurrentW", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoCurrW.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "CurrentW", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.textBox_ST_MoCurrW.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.settingTabBindingModelBindingSource, "IsThreePhase", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoCurrW, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoCurrW.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoCurrW, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoCurrW.IconAlignment1"))));
@@ -670,7 +670,7 @@ namespace SD012_PCR_LE
             // textBox_ST_MoCurrV
             // 
             this.textBox_ST_MoCurrV.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoCurrV.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "CurrentV", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoCurrV.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "CurrentV", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.textBox_ST_MoCurrV.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.settingTabBindingModelBindingSource, "IsThreePhase", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoCurrV, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoCurrV.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoCurrV, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoCurrV.IconAlignment1"))));
@@ -682,7 +682,7 @@ namespace SD012_PCR_LE
             // textBox_ST_MoPowerW
             // 
             this.textBox_ST_MoPowerW.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoPowerW.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "PowerW", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoPowerW.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "PowerW", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.textBox_ST_MoPowerW.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.settingTabBindingModelBindingSource, "IsThreePhase", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoPowerW, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoPowerW.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoPowerW, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoPowerW.IconAlignment1"))));
@@ -694,7 +694,7 @@ namespace SD012_PCR_LE
             // textBox_ST_MoPowerV
             // 
             this.textBox_ST_MoPowerV.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoPowerV.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "PowerV", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoPowerV.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "PowerV", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.textBox_ST_MoPowerV.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.settingTabBindingModelBindingSource, "IsThreePhase", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoPowerV, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoPowerV.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoPowerV, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoPowerV.IconAlignment1"))));
@@ -720,8 +720,8 @@ namespace SD012_PCR_LE
             // textBox6
             // 
             this.textBox6.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox6.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "Frequency", true, System.Windows.Forms.DataSourceUpdateMode.Never));
-            this.textBox6.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.monitorBidningModelBindingSource, "IsModeAcOrAcDc", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox6.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "Frequency", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox6.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.monitorBindingModelBindingSource, "IsModeAcOrAcDc", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox6, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox6.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox6, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox6.IconAlignment1"))));
             this.errorProvider2.SetIconAlignment(this.textBox6, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox6.IconAlignment2"))));
@@ -731,7 +731,7 @@ namespace SD012_PCR_LE
             // 
             // button_ST_MoMeas
             // 
-            this.button_ST_MoMeas.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.monitorBidningModelBindingSource, "IsMonitoring", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.button_ST_MoMeas.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.monitorBindingModelBindingSource, "IsMonitoring", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.button_ST_MoMeas.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.settingBindingModelBindingSource, "IsNotConnecting", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.button_ST_MoMeas, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("button_ST_MoMeas.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.button_ST_MoMeas, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("button_ST_MoMeas.IconAlignment1"))));
@@ -745,7 +745,7 @@ namespace SD012_PCR_LE
             // textBox_ST_MoCrestW
             // 
             this.textBox_ST_MoCrestW.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoCrestW.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "CrestFactorW", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoCrestW.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "CrestFactorW", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.textBox_ST_MoCrestW.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.settingTabBindingModelBindingSource, "IsThreePhase", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoCrestW, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoCrestW.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoCrestW, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoCrestW.IconAlignment1"))));
@@ -757,7 +757,7 @@ namespace SD012_PCR_LE
             // textBox_ST_MoCrestV
             // 
             this.textBox_ST_MoCrestV.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoCrestV.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "CrestFactorV", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoCrestV.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "CrestFactorV", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.textBox_ST_MoCrestV.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.settingTabBindingModelBindingSource, "IsThreePhase", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoCrestV, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoCrestV.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoCrestV, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoCrestV.IconAlignment1"))));
@@ -769,8 +769,8 @@ namespace SD012_PCR_LE
             // textBox_ST_MoCrestU
             // 
             this.textBox_ST_MoCrestU.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoCrestU.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "CrestFactorU", true, System.Windows.Forms.DataSourceUpdateMode.Never));
-            this.textBox_ST_MoCrestU.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.monitorBidningModelBindingSource, "IsModeAc", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoCrestU.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "CrestFactorU", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoCrestU.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.monitorBindingModelBindingSource, "IsModeAc", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoCrestU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoCrestU.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoCrestU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoCrestU.IconAlignment1"))));
             this.errorProvider2.SetIconAlignment(this.textBox_ST_MoCrestU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoCrestU.IconAlignment2"))));
@@ -781,7 +781,7 @@ namespace SD012_PCR_LE
             // textBox_ST_MoFactorW
             // 
             this.textBox_ST_MoFactorW.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoFactorW.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "PowerFactorW", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoFactorW.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "PowerFactorW", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.textBox_ST_MoFactorW.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.settingTabBindingModelBindingSource, "IsThreePhase", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoFactorW, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoFactorW.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoFactorW, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoFactorW.IconAlignment1"))));
@@ -793,7 +793,7 @@ namespace SD012_PCR_LE
             // textBox_ST_MoFactorV
             // 
             this.textBox_ST_MoFactorV.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoFactorV.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "PowerFactorV", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoFactorV.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "PowerFactorV", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.textBox_ST_MoFactorV.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.settingTabBindingModelBindingSource, "IsThreePhase", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoFactorV, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoFactorV.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoFactorV, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoFactorV.IconAlignment1"))));
@@ -805,8 +805,8 @@ namespace SD012_PCR_LE
             // textBox_ST_MoFactorU
             // 
             this.textBox_ST_MoFactorU.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoFactorU.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "PowerFactorU", true, System.Windows.Forms.DataSourceUpdateMode.Never));
-            this.textBox_ST_MoFactorU.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.monitorBidningModelBindingSource, "IsModeAcOrAcDc", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoFactorU.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "PowerFactorU", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoFactorU.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.monitorBindingModelBindingSource, "IsModeAcOrAcDc", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoFactorU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoFactorU.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoFactorU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoFactorU.IconAlignment1"))));
             this.errorProvider2.SetIconAlignment(this.textBox_ST_MoFactorU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoFactorU.IconAlignment2"))));
@@ -817,7 +817,7 @@ namespace SD012_PCR_LE
             // textBox_ST_MoReacW
             // 
             this.textBox_ST_MoReacW.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoReacW.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "ReactivePowerW", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoReacW.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "ReactivePowerW", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.textBox_ST_MoReacW.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.settingTabBindingModelBindingSource, "IsThreePhase", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoReacW, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoReacW.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoReacW, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoReacW.IconAlignment1"))));
@@ -829,7 +829,7 @@ namespace SD012_PCR_LE
             // textBox_ST_MoReacV
             // 
             this.textBox_ST_MoReacV.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoReacV.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "ReactivePowerV", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoReacV.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "ReactivePowerV", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.textBox_ST_MoReacV.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.settingTabBindingModelBindingSource, "IsThreePhase", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoReacV, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoReacV.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoReacV, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoReacV.IconAlignment1"))));
@@ -841,8 +841,8 @@ namespace SD012_PCR_LE
             // textBox_ST_MoReacU
             // 
             this.textBox_ST_MoReacU.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoReacU.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "ReactivePowerU", true, System.Windows.Forms.DataSourceUpdateMode.Never));
-            this.textBox_ST_MoReacU.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.monitorBidningModelBindingSource, "IsModeAcOrAcDc", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoReacU.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "ReactivePowerU", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoReacU.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.monitorBindingModelBindingSource, "IsModeAcOrAcDc", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoReacU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoReacU.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoReacU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoReacU.IconAlignment1"))));
             this.errorProvider2.SetIconAlignment(this.textBox_ST_MoReacU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoReacU.IconAlignment2"))));
@@ -853,7 +853,7 @@ namespace SD012_PCR_LE
             // textBox_ST_MoAppW
             // 
             this.textBox_ST_MoAppW.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoAppW.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "ApparentPowerW", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoAppW.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "ApparentPowerW", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.textBox_ST_MoAppW.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.settingTabBindingModelBindingSource, "IsThreePhase", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoAppW, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoAppW.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoAppW, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoAppW.IconAlignment1"))));
@@ -865,7 +865,7 @@ namespace SD012_PCR_LE
             // textBox_ST_MoAppV
             // 
             this.textBox_ST_MoAppV.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoAppV.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "ApparentPowerV", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoAppV.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "ApparentPowerV", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.textBox_ST_MoAppV.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.settingTabBindingModelBindingSource, "IsThreePhase", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoAppV, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoAppV.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoAppV, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoAppV.IconAlignment1"))));
@@ -877,8 +877,8 @@ namespace SD012_PCR_LE
             // textBox_ST_MoAppU
             // 
             this.textBox_ST_MoAppU.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoAppU.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "ApparentPowerU", true, System.Windows.Forms.DataSourceUpdateMode.Never));
-            this.textBox_ST_MoAppU.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.monitorBidningModelBindingSource, "IsModeAcOrAcDc", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoAppU.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "ApparentPowerU", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoAppU.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.monitorBindingModelBindingSource, "IsModeAcOrAcDc", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoAppU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoAppU.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoAppU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoAppU.IconAlignment1"))));
             this.errorProvider2.SetIconAlignment(this.textBox_ST_MoAppU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoAppU.IconAlignment2"))));
@@ -889,7 +889,7 @@ namespace SD012_PCR_LE
             // textBox_ST_MoPowerU
             // 
             this.textBox_ST_MoPowerU.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoPowerU.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "PowerU", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoPowerU.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "PowerU", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoPowerU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoPowerU.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoPowerU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoPowerU.IconAlignment1"))));
             this.errorProvider2.SetIconAlignment(this.textBox_ST_MoPowerU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoPowerU.IconAlignment2"))));
@@ -900,7 +900,7 @@ namespace SD012_PCR_LE
             // textBox_ST_MoCurrU
             // 
             this.textBox_ST_MoCurrU.BackColor = System.Drawing.SystemColors.Window;
-            this.textBox_ST_MoCurrU.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBidningModelBindingSource, "CurrentU", true, System.Windows.Forms.DataSourceUpdateMode.Never));
+            this.textBox_ST_MoCurrU.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.monitorBindingModelBindingSource, "CurrentU", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.errorProvider1.SetIconAlignment(this.textBox_ST_MoCurrU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoCurrU.IconAlignment"))));
             this.errorProvider3.SetIconAlignment(this.textBox_ST_MoCurrU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoCurrU.IconAlignment1"))));
             this.errorProvider2.SetIconAlignment(this.textBox_ST_MoCurrU, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_MoCurrU.IconAlignment2"))));
@@ -1033,7 +1033,7 @@ namespace SD012_PCR_LE
             // errorProvider3
             // 
             this.errorProvider3.ContainerControl = this;
-            this.errorProvider3.DataSource = this.monitorBidningModelBindingSource;
+            this.errorProvider3.DataSource = this.monitorBindingModelBindingSource;
             // 
             // Setting
             // 
@@ -1074,7 +1074,7 @@ namespace SD012_PCR_LE
             this.groupBox_ST_Setting.PerformLayout();
             this.groupBox_ST_Measure.ResumeLayout(false);
             this.groupBox_ST_Measure.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.monitorBidningModelBindingSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.monitorBindingModelBindingSource)).EndInit();
             this.groupOutputSetting.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.limitAndProtectionBindingModelBindingSource)).EndInit();
@@ -1095,7 +1095,7 @@ namespace SD012_PCR_LE
         private System.Windows.Forms.BindingSource settingTabBindingModelBindingSource;
         private System.Windows.Forms.BindingSource limitAndProtectionBindingModelBindingSource;
         private System.Windows.Forms.ErrorProvider errorProvider2;
-        private System.Windows.Forms.BindingSource monitorBidningModelBindingSource;
+        private System.Windows.Forms.BindingSource monitorBindingModelBindingSource;
         private System.Windows.Forms.ErrorProvider errorProvider3;
         private System.Windows.Forms.BindingSource settingBindingModelBindingSource;
         private System.Windows.Forms.Label label_Interval;

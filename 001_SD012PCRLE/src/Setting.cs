@@ -52,11 +52,11 @@ namespace SD012_PCR_LE
       settingTabBindingModelBindingSource.DataSource = _model.SettingTab;
       limitAndProtectionBindingModelBindingSource.DataSource =
         _model.LimitAndProtectionTab;
-      monitorBidningModelBindingSource.DataSource = _model.MonitorTab;
+      monitorBindingModelBindingSource.DataSource = _model.MonitorTab;
       ModelBinding.Follow(settingBindingModelBindingSource);
       ModelBinding.Follow(settingTabBindingModelBindingSource, errorProvider1);
       ModelBinding.Follow(limitAndProtectionBindingModelBindingSource, errorProvider2);
-      ModelBinding.Follow(monitorBidningModelBindingSource, errorProvider3);
+      ModelBinding.Follow(monitorBindingModelBindingSource, errorProvider3);
 
       // Each model validation re-reads the three error providers so their icons match the model's
       // current errors.
@@ -179,7 +179,7 @@ namespace SD012_PCR_LE
         settingBindingModelBindingSource.ResetBindings(false);
         settingTabBindingModelBindingSource.ResetBindings(false);
         limitAndProtectionBindingModelBindingSource.ResetBindings(false);
-        monitorBidningModelBindingSource.ResetBindings(false);
+        monitorBindingModelBindingSource.ResetBindings(false);
       }
       finally
       {
@@ -636,7 +636,7 @@ namespace SD012_PCR_LE
       settingBindingModelBindingSource.ResetBindings(false);
       settingTabBindingModelBindingSource.ResetBindings(false);
       limitAndProtectionBindingModelBindingSource.ResetBindings(false);
-      monitorBidningModelBindingSource.ResetBindings(false);
+      monitorBindingModelBindingSource.ResetBindings(false);
 
       _model.Validate();
     }

@@ -19,7 +19,7 @@ namespace SD012_PCR_LE.BindingModel
 
 		public readonly SettingTabBindingModel _setting;
 		private readonly LimitAndProtectionBindingModel _limitAndProtection;
-		private readonly MonitorBidningModel _monitor;
+		private readonly MonitorBindingModel _monitor;
 		private ApplicationSettingsType _model;
 
 		private PCR.PcrControl _controller;
@@ -68,7 +68,7 @@ namespace SD012_PCR_LE.BindingModel
 			// _model holds its phase mode.
 			_setting = new SettingTabBindingModel(this, _controller);
 			_limitAndProtection = new LimitAndProtectionBindingModel(this, _controller);
-			_monitor = new MonitorBidningModel(this, _controller);
+			_monitor = new MonitorBindingModel(this, _controller);
 
 			// Validation runs once before any instrument read, so IsConnecting and the Validated
 			// event reflect the stored settings even when the read below fails or is skipped.
@@ -698,7 +698,7 @@ namespace SD012_PCR_LE.BindingModel
 			get { return _limitAndProtection; }
 		}
 
-		public MonitorBidningModel MonitorTab
+		public MonitorBindingModel MonitorTab
 		{
 			get
 			{

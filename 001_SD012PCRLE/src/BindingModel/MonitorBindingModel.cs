@@ -13,7 +13,7 @@ using Common;
 
 namespace SD012_PCR_LE.BindingModel
 {
-    public class MonitorBidningModel : ValidatableBindingModelBase
+    public class MonitorBindingModel : ValidatableBindingModelBase
     {
         SettingBindingModel _parent;
         PcrControl _controller;
@@ -22,7 +22,7 @@ namespace SD012_PCR_LE.BindingModel
 
         Setting _settingForm = null;
 
-        public MonitorBidningModel(SettingBindingModel parent, PcrControl controller)
+        public MonitorBindingModel(SettingBindingModel parent, PcrControl controller)
         {
             _parent = parent;
             _controller = controller;

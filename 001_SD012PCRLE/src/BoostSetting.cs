@@ -215,7 +215,7 @@ namespace SD012_PCR_LE
 			resources.ApplyResources(this.button_update, "button_update");
 			this.button_update.Name = "button_update";
 			this.button_update.UseVisualStyleBackColor = true;
-			this.button_update.Click += new System.EventHandler(this.button1_Click);
+			this.button_update.Click += new System.EventHandler(this.button_update_Click);
 			// 
 			// BoostSetting
 			// 
@@ -766,7 +766,7 @@ namespace SD012_PCR_LE
 		/// <summary>
 		/// Resends all three phase voltages without switching the output.
 		/// </summary>
-		private void button1_Click(object sender, System.EventArgs e)
+		private void button_update_Click(object sender, System.EventArgs e)
 		{
 			try
 			{

@@ -186,7 +186,7 @@ MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
-        private void FromActived(object sender, EventArgs e)
+        private void FormActivated(object sender, EventArgs e)
         {
             // With no active control, no text box starts focused, so none of the Validated
             // reformatting runs until the user leaves a box.
@@ -335,7 +335,7 @@ MessageBoxButtons.OK, MessageBoxIcon.Error);
             textBox_ST_MPeakW.Text = dbvalue.ToString("f2");
         }
 
-        private void TripValidate(object sender, EventArgs e)
+        private void TripTimeValidated(object sender, EventArgs e)
         {
             string value = textBox_ST_TripTime.Text;
             double dbvalue;

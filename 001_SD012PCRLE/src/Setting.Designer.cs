@@ -1052,7 +1052,7 @@ namespace SD012_PCR_LE
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "Setting";
-            this.Activated += new System.EventHandler(this.FromActived);
+            this.Activated += new System.EventHandler(this.FormActivated);
             this.groupBox1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.settingTabBindingModelBindingSource)).EndInit();

@@ -733,7 +733,7 @@ namespace SD012_PCR_LE
       
     }
 
-        private void FromActived(object sender, EventArgs e)
+        private void FormActivated(object sender, EventArgs e)
         {
             //Nothing active
             ActiveControl = null;

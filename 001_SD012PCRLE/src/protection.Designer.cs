@@ -306,7 +306,7 @@ namespace SD012_PCR_LE
             this.errorProvider2.SetIconAlignment(this.textBox_ST_TripTime, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("textBox_ST_TripTime.IconAlignment"))));
             this.errorProvider2.SetIconPadding(this.textBox_ST_TripTime, ((int)(resources.GetObject("textBox_ST_TripTime.IconPadding"))));
             this.textBox_ST_TripTime.Name = "textBox_ST_TripTime";
-            this.textBox_ST_TripTime.Validated += new System.EventHandler(this.TripValidate);
+            this.textBox_ST_TripTime.Validated += new System.EventHandler(this.TripTimeValidated);
             // 
             // textBox_ST_MPeakW
             // 
@@ -578,7 +578,7 @@ namespace SD012_PCR_LE
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "Protection";
-            this.Activated += new System.EventHandler(this.FromActived);
+            this.Activated += new System.EventHandler(this.FormActivated);
             this.groupBox_ST_Limit.ResumeLayout(false);
             this.groupBox_ST_Limit.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.limitAndProtectionBindingModelBindingSource)).EndInit();

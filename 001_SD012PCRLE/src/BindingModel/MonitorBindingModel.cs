@@ -26,7 +26,7 @@ namespace SD012_PCR_LE.BindingModel
         {
             _parent = parent;
             _controller = controller;
-            _settingForm = (Setting)parent._settingForm;
+            _settingForm = parent._settingForm;
             ResetValueFromModel();
             _isMonitoring = false;
 
@@ -382,8 +382,8 @@ namespace SD012_PCR_LE.BindingModel
                         {
                             // The session may have been closed by another user of _locker, so it
                             // is reopened before each poll.
-                            var isClose = _controller.BaseInterface.IsConnect();
-                            if (!isClose)
+                            var isConnected = _controller.BaseInterface.IsConnect();
+                            if (!isConnected)
                                 _controller.BaseInterface.VisaOpen();
 
                             try
@@ -519,11 +519,11 @@ namespace SD012_PCR_LE.BindingModel
 
             // A status flag counts only when all bits of its key are set. For example, with OVP
             // and OCP both set the text becomes "OVP / OCP".
-            var str = _questionableRegisterStatuses
+            var flagNames = _questionableRegisterStatuses
                 .Where(q => (ques & q.Key) == q.Key)
                 .Select(q => q.Value);
 
-            var questionableRegister = string.Join(" / ", str);
+            var questionableRegister = string.Join(" / ", flagNames);
 
             if (string.IsNullOrWhiteSpace(questionableRegister)) return 1;
 
@@ -834,10 +834,10 @@ namespace SD012_PCR_LE.BindingModel
         /// </summary>
         public bool IsOutPutOn()
         {
-            var OuputState = _controller.IsOutPut(out String str);
+            var outputState = _controller.IsOutPut(out String str);
             if (str != null)
             {
-                if (OuputState == -1)
+                if (outputState == -1)
                     return false;
                 return (str ?? "").Trim() == "1";
             }
@@ -863,8 +863,8 @@ namespace SD012_PCR_LE.BindingModel
             {
                 lock (_locker)
                 {
-                    var isClose = _controller.BaseInterface.IsConnect();
-                    if (!isClose)
+                    var isConnected = _controller.BaseInterface.IsConnect();
+                    if (!isConnected)
                         _controller.BaseInterface.VisaOpen();
 
                     try
@@ -876,7 +876,7 @@ namespace SD012_PCR_LE.BindingModel
                     }
                     finally
                     {
-                        if (!isClose)
+                        if (!isConnected)
                             _controller.BaseInterface.VisaClose();
                     }
                 }

@@ -940,7 +940,7 @@ namespace SD012_PCR_LE.BindingModel
                 true);
 
             result &= ValidateAndSetTripTime();
-            result &= ValidateAndSetFrequnecyLimit();
+            result &= ValidateAndSetFrequencyLimit();
             result &= ValidateAndSetAcVoltageLimit();
             result &= ValidateAndSetDcVoltageLimit();
 
@@ -1163,7 +1163,7 @@ namespace SD012_PCR_LE.BindingModel
         /// 周波数リミットのバリデーションと設定
         /// </summary>
         /// <returns>成功可否</returns>
-        private bool ValidateAndSetFrequnecyLimit()
+        private bool ValidateAndSetFrequencyLimit()
         {
             // When the output does not use AC, the frequency checks are skipped and any earlier
             // errors on these columns are left in place.
@@ -1265,8 +1265,8 @@ namespace SD012_PCR_LE.BindingModel
             bool hasError = false;
             decimal lowerValue;
 
-            decimal min = 0.0m;
-            decimal max = 305.0m;
+            decimal min = CONST.MIN_ACVOLT;
+            decimal max = CONST.MAX_ACVOLT;
 
             if (!decimal.TryParse(_acVoltageLimitLower, out lowerValue))
             {

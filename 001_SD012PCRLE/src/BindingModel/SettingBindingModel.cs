@@ -625,7 +625,7 @@ namespace SD012_PCR_LE.BindingModel
                         // above it selects the high range, and 152.5 or below selects the low
                         // range.
                         double tempValue = double.Parse(tempString, CultureInfo.InvariantCulture);
-                        if (tempValue > 152.5)
+                        if (tempValue > Common.CONST.VOLT_RENGE_L)
                         {
                             _setting.IsVoltageRangeHigh = true;
                         }

@@ -497,7 +497,6 @@ namespace SD012_PCR_LE.BindingModel
 		public decimal AcDcRangeCheckMax(bool VoltFlg, int Phase, bool isrowrange)
 		{
 			double DCV = 0;
-			decimal max = new decimal(0);
 			double ACV = 0;
 			double dDCV = 0;
 			if (Phase == 0)
@@ -584,8 +583,7 @@ namespace SD012_PCR_LE.BindingModel
 			// exactly one fractional digit.
 			dDCV = MainForm.ToRoundDown(dDCV, 1);
 			string strmax = dDCV.ToString("f1");
-			max = decimal.Parse(strmax);
-			return max;
+			return decimal.Parse(strmax);
 		}
 		/// <summary>
 		/// This is the mirror image of the DC branch of AcDcRangeCheckMax. For example, an AC value
@@ -594,7 +592,6 @@ namespace SD012_PCR_LE.BindingModel
 		public decimal AcDcRangeCheckMin(bool VoltFlg, int Phase, bool isrowrange)
 		{
 			double DCV = 0;
-			decimal min = new decimal(0);
 			double ACV = 0;
 			double dDCV = 0;
 			if (Phase == 0)
@@ -636,8 +633,7 @@ namespace SD012_PCR_LE.BindingModel
 			}
 			dDCV = MainForm.ToRoundDown(dDCV, 1);
 			string strmin = dDCV.ToString("f1");
-			min = decimal.Parse(strmin);
-			return min;
+			return decimal.Parse(strmin);
 		}
 
 		/// <summary>
@@ -683,7 +679,7 @@ namespace SD012_PCR_LE.BindingModel
 			}
 			else
 			{
-				max = 305.0M;
+				max = CONST.MAX_ACVOLT;
 				if (this.IsOutputModeAcAndDc == true)
 				{
 					try
@@ -708,7 +704,7 @@ namespace SD012_PCR_LE.BindingModel
 				}
 			}
 			// Negative AC voltages are rejected. The lower bound is always 0.
-			if (acVoltage < 0.0M || max < acVoltage)
+			if (acVoltage < CONST.MIN_ACVOLT || max < acVoltage)
 			{
 				SetColumnError(columnName, String.Format(Resources.SettingTabResouces.AcVoltageOutOfRange, errorTitle, max));
 				return false;
@@ -787,8 +783,8 @@ namespace SD012_PCR_LE.BindingModel
 					if (!_controller.IsIDN()) { return Properties.Resources.FailedToOpenResource; }
 
 					// 1P3W wiring (GetWirMethod 2) is refused, as everywhere else, and the resource opened here is closed before returning.
-					int io = _controller.BaseInterface.GetWirMethod();
-					if (io == 2)
+					int wirMethod = _controller.BaseInterface.GetWirMethod();
+					if (wirMethod == 2)
 					{
 						if (opened) _controller.BaseInterface.VisaClose();
 						return Properties.Resources.InvalidWiringMethod; //アナログ配線の場合はエラーとする
@@ -835,7 +831,7 @@ namespace SD012_PCR_LE.BindingModel
 					//電圧レンジ
 					_controller.IsVoltageRange(ref mode);
 					double dvalue = double.Parse(mode, CultureInfo.InvariantCulture);
-					if (dvalue > 152.5)
+					if (dvalue > CONST.VOLT_RENGE_L)
 					{// High
 						if (!this.IsVoltageRangeHigh)
 						{

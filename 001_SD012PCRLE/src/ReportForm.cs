@@ -19,7 +19,7 @@ namespace SD012_PCR_LE
                 new[] { "Standard", report.StandardName }, new[] { "Revision", report.RevisionName },
                 new[] { "Category 1", report.Category1Name }, new[] { "Category 2", report.Category2Name },
                 new[] { "Test", report.TestName }, new[] { "Wiring", report.WiringMethod },
-                new[] { "Mode", report.IsMode }, new[] { "Range", report.IsRange },
+                new[] { "Mode", report.ModeText }, new[] { "Range", report.RangeText },
                 new[] { "Start", report.StartAt.ToString() }, new[] { "Company", report.Company },
                 new[] { "Test engineer", report.TestEngineer }, new[] { "EUT", report.EUT },
                 new[] { "Memo", report.Memo }, new[] { "Supply source", report.SupplySource },

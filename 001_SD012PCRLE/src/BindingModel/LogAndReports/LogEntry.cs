@@ -24,8 +24,7 @@ namespace SD012_PCR_LE.BindingModel.LogAndReports
         {
             // Time is kept as text, so 1 day 2 h 3 min 4.5 s gives "01:02:03:04.500". dd pads to
             // at least two digits, so 123 days prints "123".
-            var x = time.ToString(@"dd\:hh\:mm\:ss\.fff");
-            _time = x;
+            _time = time.ToString(@"dd\:hh\:mm\:ss\.fff");
             _voltageU = voltage;
             // Only VoltageU carries the reading. V and W are set to 0, and currents, powers and
             // Totalpower keep their default 0.
@@ -38,8 +37,7 @@ namespace SD012_PCR_LE.BindingModel.LogAndReports
         /// </summary>
         public LogEntry(TimeSpan time, double voltageU, double voltageV, double voltageW, double frequency)
         {
-            var x = time.ToString(@"dd\:hh\:mm\:ss\.fff");
-            _time = x;
+            _time = time.ToString(@"dd\:hh\:mm\:ss\.fff");
             _voltageU = voltageU;
             _voltageV = voltageV;
             _voltageW = voltageW;
@@ -52,8 +50,7 @@ namespace SD012_PCR_LE.BindingModel.LogAndReports
         /// </summary>
         public LogEntry(TimeSpan time, double voltageU, double voltageV, double voltageW, double currU, double currV, double currW, double powerU, double powerV, double powerW, double frequency, double totalpower)
         {
-            var x = time.ToString(@"dd\:hh\:mm\:ss\.fff");
-            _time = x;
+            _time = time.ToString(@"dd\:hh\:mm\:ss\.fff");
             _voltageU = voltageU;
             _voltageV = voltageV;
             _voltageW = voltageW;

@@ -27,15 +27,15 @@ namespace SD012_PCR_LE.BindingModel.LogAndReports
         readonly string _wiringMethod;
         readonly Mode _mode;
         
-        readonly string _ismode;
-        readonly string _isrange;
+        readonly string _modeText;
+        readonly string _rangeText;
 
         string _company;
         string _testEngineer;
         string _EUT;
         string _memo;
         string _supplySource;
-        string _RpeatCount;
+        string _repeatCount;
 
         readonly List<ReportEntry> _entries;
 
@@ -60,37 +60,37 @@ namespace SD012_PCR_LE.BindingModel.LogAndReports
 
             // Maps the mode to the text shown in the report. AC1P and AC3P both give "AC", and
             // ACDC1P and ACDC3P both give "AC+DC", so the phase count is not in this text. A mode
-            // value outside the five named ones leaves IsMode null.
+            // value outside the five named ones leaves ModeText null.
             if (_mode == Mode.AC1P)
             {
-                _ismode = "AC";
+                _modeText = "AC";
             }
             else if (_mode == Mode.DC1P)
             {
-                _ismode = "DC";
+                _modeText = "DC";
             }
             else if (_mode == Mode.ACDC1P)
             {
-                _ismode = "AC+DC";      
+                _modeText = "AC+DC";      
             }
             else if (_mode == Mode.AC3P)
             {
-                _ismode = "AC";
+                _modeText = "AC";
             }
             else if (_mode == Mode.ACDC3P)
             {
-                _ismode = "AC+DC";
+                _modeText = "AC+DC";
             }
 
             // The range is stored exactly as given and is not checked against the mode.
-            _isrange = range;
+            _rangeText = range;
 
             _company = company;
             _testEngineer = testEngineer;
             _EUT = EUT;
             _memo = memo;
             _supplySource = supplySource;
-            _RpeatCount = repeatcount;
+            _repeatCount = repeatcount;
 
             // Always starts empty. Entries are added only through AddEntry, in call order.
             _entries = new List<ReportEntry>();
@@ -110,8 +110,8 @@ namespace SD012_PCR_LE.BindingModel.LogAndReports
         public bool IsAcThree { get { return _mode == Mode.AC3P; } }
         public bool IsAcDcThree { get { return _mode == Mode.ACDC3P; } }
 
-        public string IsMode { get { return _ismode; } }
-        public string IsRange { get { return _isrange; } }
+        public string ModeText { get { return _modeText; } }
+        public string RangeText { get { return _rangeText; } }
 
         public DateTime StartAt { get { return _startAt; } }
 
@@ -127,7 +127,7 @@ namespace SD012_PCR_LE.BindingModel.LogAndReports
         public string EUT { get { return _EUT; } set { _EUT = value; } }
         public string Memo { get { return _memo; } set { _memo = value; } }
         public string SupplySource { get { return _supplySource; } set { _supplySource = value; } }
-        public string RepeatCount { get { return _RpeatCount; } set { _RpeatCount = value; } }
+        public string RepeatCount { get { return _repeatCount; } set { _repeatCount = value; } }
 
         /// <summary>
         /// Returns a new array on every read. Changing the array does not change the report, but

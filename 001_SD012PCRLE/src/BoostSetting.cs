@@ -641,40 +641,40 @@ namespace SD012_PCR_LE
 		{
 			try
 			{
-				decimal lab = 0;
+				decimal correction = 0;
 
 				if (radioButton_upahse.Checked == true)
 				{				
-					lab = decimal.Parse(OptScaleU);
-					lab = lab - 0.0010M;
+					correction = decimal.Parse(OptScaleU);
+					correction = correction - 0.0010M;
 					// A step that would take the effective ratio below 1.00 is undone, not
 					// clamped.
-					if ((lab + decimal.Parse(OptScale)) < MIN_BOOTSCALE)
-						lab = lab + 0.0010M;
+					if ((correction + decimal.Parse(OptScale)) < MIN_BOOTSCALE)
+						correction = correction + 0.0010M;
 					// The correction and label change before sending, so they keep the new value
 					// even if sending throws.
-					OptScaleU = lab.ToString("f3");
-					label_ucorr.Text = (lab + decimal.Parse(OptScale)).ToString("f3");
+					OptScaleU = correction.ToString("f3");
+					label_ucorr.Text = (correction + decimal.Parse(OptScale)).ToString("f3");
 					SetTransAcVoltage(0);
 				}
 				else if ( radioButton_vpahse.Checked == true)
 				{
-					lab = decimal.Parse(OptScaleV);
-					lab = lab - 0.0010M;
-					if ((lab + decimal.Parse(OptScale)) < MIN_BOOTSCALE)
-						lab = lab + 0.0010M;
-					OptScaleV = lab.ToString("f3");
-					label_vcorr.Text = (lab + decimal.Parse(OptScale)).ToString("f3");
+					correction = decimal.Parse(OptScaleV);
+					correction = correction - 0.0010M;
+					if ((correction + decimal.Parse(OptScale)) < MIN_BOOTSCALE)
+						correction = correction + 0.0010M;
+					OptScaleV = correction.ToString("f3");
+					label_vcorr.Text = (correction + decimal.Parse(OptScale)).ToString("f3");
 					SetTransAcVoltage(1);
 				}
 				else if ( radioButton_wpahse.Checked == true)
 				{
-					lab = decimal.Parse(OptScaleW);
-					lab = lab - 0.0010M;
-					if ((lab + decimal.Parse(OptScale)) < MIN_BOOTSCALE)
-						lab = lab + 0.0010M;
-					OptScaleW = lab.ToString("f3");
-					label_wcorr.Text = (lab + decimal.Parse(OptScale)).ToString("f3");
+					correction = decimal.Parse(OptScaleW);
+					correction = correction - 0.0010M;
+					if ((correction + decimal.Parse(OptScale)) < MIN_BOOTSCALE)
+						correction = correction + 0.0010M;
+					OptScaleW = correction.ToString("f3");
+					label_wcorr.Text = (correction + decimal.Parse(OptScale)).ToString("f3");
 					SetTransAcVoltage(2);
 				}
 			}
@@ -705,36 +705,36 @@ namespace SD012_PCR_LE
 		{
 			try
 			{
-				decimal lab = 0;
+				decimal correction = 0;
 
 				if(radioButton_upahse.Checked == true)
 				{
-					lab = decimal.Parse(OptScaleU);
-					lab = lab + 0.0010M;
-					if (lab + decimal.Parse(OptScale) > MAX_BOOTSCALE)
-						lab = MAX_BOOTSCALE - decimal.Parse(OptScale);
-					OptScaleU = lab.ToString("f3");
-					label_ucorr.Text = (lab + decimal.Parse(OptScale)).ToString("f3");
+					correction = decimal.Parse(OptScaleU);
+					correction = correction + 0.0010M;
+					if (correction + decimal.Parse(OptScale) > MAX_BOOTSCALE)
+						correction = MAX_BOOTSCALE - decimal.Parse(OptScale);
+					OptScaleU = correction.ToString("f3");
+					label_ucorr.Text = (correction + decimal.Parse(OptScale)).ToString("f3");
 					SetTransAcVoltage(0);
 				}
 				else if(radioButton_vpahse.Checked == true)
 				{
-					lab = decimal.Parse(OptScaleV);
-					lab = lab + 0.0010M;
-					if (lab + decimal.Parse(OptScale) > MAX_BOOTSCALE)
-						lab = MAX_BOOTSCALE - decimal.Parse(OptScale);
-					OptScaleV = lab.ToString("f3");
-					label_vcorr.Text = (lab + decimal.Parse(OptScale)).ToString("f3");
+					correction = decimal.Parse(OptScaleV);
+					correction = correction + 0.0010M;
+					if (correction + decimal.Parse(OptScale) > MAX_BOOTSCALE)
+						correction = MAX_BOOTSCALE - decimal.Parse(OptScale);
+					OptScaleV = correction.ToString("f3");
+					label_vcorr.Text = (correction + decimal.Parse(OptScale)).ToString("f3");
 					SetTransAcVoltage(1);
 				}
 				else if(radioButton_wpahse.Checked == true)
 				{
-					lab = decimal.Parse(OptScaleW);
-					lab = lab + 0.0010M;
-					if (lab + decimal.Parse(OptScale) > MAX_BOOTSCALE)
-						lab = MAX_BOOTSCALE - decimal.Parse(OptScale);
-					OptScaleW = lab.ToString("f3");
-					label_wcorr.Text = (lab + decimal.Parse(OptScale)).ToString("f3");
+					correction = decimal.Parse(OptScaleW);
+					correction = correction + 0.0010M;
+					if (correction + decimal.Parse(OptScale) > MAX_BOOTSCALE)
+						correction = MAX_BOOTSCALE - decimal.Parse(OptScale);
+					OptScaleW = correction.ToString("f3");
+					label_wcorr.Text = (correction + decimal.Parse(OptScale)).ToString("f3");
 					SetTransAcVoltage(2);
 				}
 			}

@@ -90,13 +90,13 @@ MessageBoxButtons.OK, MessageBoxIcon.Error);
 
         private void button_ST_Save_Click(object sender, EventArgs e)
         {
-            using (var frm = new SaveFileDialog())
+            using (var dialog = new SaveFileDialog())
             {
-                frm.Filter = Resources.SettingFormResources.FileDialogFilter;
-                if (frm.ShowDialog(this) != DialogResult.OK)
+                dialog.Filter = Resources.SettingFormResources.FileDialogFilter;
+                if (dialog.ShowDialog(this) != DialogResult.OK)
                     return;
                 // The stream comes from the dialog and is closed when SaveTo returns or throws.
-                using (Stream fs = frm.OpenFile())
+                using (Stream fs = dialog.OpenFile())
                 {
                     _model.SaveTo(fs);
                 }
@@ -105,12 +105,12 @@ MessageBoxButtons.OK, MessageBoxIcon.Error);
 
         private void button_ST_Recall_Click(object sender, EventArgs e)
         {
-            using (var frm = new OpenFileDialog())
+            using (var dialog = new OpenFileDialog())
             {
-                frm.Filter = Resources.SettingFormResources.FileDialogFilter;
-                if (frm.ShowDialog(this) != DialogResult.OK)
+                dialog.Filter = Resources.SettingFormResources.FileDialogFilter;
+                if (dialog.ShowDialog(this) != DialogResult.OK)
                     return;
-                using (Stream fs = frm.OpenFile())
+                using (Stream fs = dialog.OpenFile())
                 {
                     try
                     {
@@ -127,7 +127,7 @@ MessageBoxButtons.OK, MessageBoxIcon.Error);
                     {
                         // After this message, execution still reaches the rebinding and Validate.
                         // The controls then show whatever the model holds after the failed load.
-                        MessageBox.Show(this, string.Format(Resources.MainFormResources.LoadFailed, frm.FileName), Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(this, string.Format(Resources.MainFormResources.LoadFailed, dialog.FileName), Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }

@@ -151,11 +151,10 @@ namespace SD012_PCR_LE
       e.Cancel |= (_model != null && _model.IsConnecting);
 
         double d = 0;
-        String ss = textBox1.Text;       
 
         // The interval box must parse as a double in the current culture. Otherwise closing is
         // blocked and the Close button is disabled.
-        if (Double.TryParse(ss, out d) == false)
+        if (Double.TryParse(textBox1.Text, out d) == false)
         {
           button_ST_Close.Enabled = false;
           e.Cancel = true;

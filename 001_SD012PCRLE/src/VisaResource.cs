@@ -18,10 +18,10 @@ namespace SD012_PCR_LE
 
         private ResourceInformation _selectedResource;
 
-        public VisaResource(Interface rm, bool sim, MainForm main)
+        public VisaResource(Interface visaInterface, bool sim, MainForm main)
         {
             InitializeComponent();
-            m_Interface = rm;
+            m_Interface = visaInterface;
             m_PcrLe = main;
             // When sim is true, this raises chb_sim_CheckedChanged, so the interface flag is set
             // before the form is shown.

@@ -52,11 +52,11 @@ namespace SD012_PCR_LE
       settingTabBindingModelBindingSource.DataSource = _model.SettingTab;
       limitAndProtectionBindingModelBindingSource.DataSource =
         _model.LimitAndProtectionTab;
-      monitorBidningModelBindingSource.DataSource = _model.MonitorTab;
+      monitorBindingModelBindingSource.DataSource = _model.MonitorTab;
       ModelBinding.Follow(settingBindingModelBindingSource);
       ModelBinding.Follow(settingTabBindingModelBindingSource, errorProvider1);
       ModelBinding.Follow(limitAndProtectionBindingModelBindingSource, errorProvider2);
-      ModelBinding.Follow(monitorBidningModelBindingSource, errorProvider3);
+      ModelBinding.Follow(monitorBindingModelBindingSource, errorProvider3);
 
       // Each model validation re-reads the three error providers so their icons match the model's
       // current errors.
@@ -151,11 +151,10 @@ namespace SD012_PCR_LE
       e.Cancel |= (_model != null && _model.IsConnecting);
 
         double d = 0;
-        String ss = textBox1.Text;       
 
         // The interval box must parse as a double in the current culture. Otherwise closing is
         // blocked and the Close button is disabled.
-        if (Double.TryParse(ss, out d) == false)
+        if (Double.TryParse(textBox1.Text, out d) == false)
         {
           button_ST_Close.Enabled = false;
           e.Cancel = true;
@@ -179,7 +178,7 @@ namespace SD012_PCR_LE
         settingBindingModelBindingSource.ResetBindings(false);
         settingTabBindingModelBindingSource.ResetBindings(false);
         limitAndProtectionBindingModelBindingSource.ResetBindings(false);
-        monitorBidningModelBindingSource.ResetBindings(false);
+        monitorBindingModelBindingSource.ResetBindings(false);
       }
       finally
       {
@@ -636,7 +635,7 @@ namespace SD012_PCR_LE
       settingBindingModelBindingSource.ResetBindings(false);
       settingTabBindingModelBindingSource.ResetBindings(false);
       limitAndProtectionBindingModelBindingSource.ResetBindings(false);
-      monitorBidningModelBindingSource.ResetBindings(false);
+      monitorBindingModelBindingSource.ResetBindings(false);
 
       _model.Validate();
     }
@@ -733,7 +732,7 @@ namespace SD012_PCR_LE
       
     }
 
-        private void FromActived(object sender, EventArgs e)
+        private void FormActivated(object sender, EventArgs e)
         {
             //Nothing active
             ActiveControl = null;

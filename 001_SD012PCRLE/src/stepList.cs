@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using FileIO;
 using System.Drawing;
 using SD012_PCR_LE.Controls;
+using Common;
 
 namespace  SD012_PCR_LE
 {
@@ -688,10 +689,10 @@ namespace  SD012_PCR_LE
                     string val = (string)vvalue;
                     if (string.IsNullOrWhiteSpace(val))//nullか空白
                     {
-                        // Column 16 is JUMP. Jump and Loop may be left blank without an edit
+                        // Jump and Loop may be left blank without an edit
                         // error. Any other blank or non-numeric entry flags the cell and locks OK
                         // and close.
-                        if ((col != 16) && (col != LOOP))
+                        if ((col != JUMP) && (col != LOOP))
                         {
                             _bIsEditError[row, col] = true;
                             EditGmnControl(true);
@@ -1019,11 +1020,11 @@ namespace  SD012_PCR_LE
             // Normal range allows 0–152.5 for AC and ±215.5 for DC. Any other OutputRange allows
             // 0–305 and ±431. isDc matters only in AC+DC; the AC and DC branches pick their limits
             // from the mode alone.
-            limit = 152.5;              //AC/U/V/W Voltage
-            Under_limit = 0.0;
+            limit = CONST.VOLT_RENGE_L;              //AC/U/V/W Voltage
+            Under_limit = CONST.MIN_ACVOLT_DBL;
 
-            Outlimit = 305.0;
-            OutUnder_limit = 0.0;
+            Outlimit = CONST.MAX_ACVOLT_DBL;
+            OutUnder_limit = CONST.MIN_ACVOLT_DBL;
 
             DcLimit = 215.5;            //DC Voltage
             DcUnder_limit = -215.5;
@@ -1063,7 +1064,7 @@ namespace  SD012_PCR_LE
                 {
                     // Column 2 binds AcVoltageU in every layout. So the V and W DC columns are
                     // also checked against the U-phase AC voltage.
-                    object val_obj = dataGrid_StepListEdit.Rows[nIndex].Cells[2].Value;
+                    object val_obj = dataGrid_StepListEdit.Rows[nIndex].Cells[AC_VLOLT].Value;
 
                     double ACVol;
 
@@ -1153,7 +1154,7 @@ namespace  SD012_PCR_LE
                 {
                     // Column 6 holds the U-phase DC value, and V- and W-phase AC edits are checked
                     // against it as well.
-                    object val_obj = dataGrid_StepListEdit.Rows[nIndex].Cells[6].Value;
+                    object val_obj = dataGrid_StepListEdit.Rows[nIndex].Cells[DC_VLOLT].Value;
 
                     double DCVol;
 

@@ -528,9 +528,9 @@ namespace SD012_PCR_LE.BindingModel
                         // A reported range above 152.5 is treated as the high range. OutputRange 0
                         // asks for the low range and 1 for the high range. The range is only
                         // switched when the device and the test disagree.
-                        if (dRenge > 152.5)
+                        if (dRenge > CONST.VOLT_RENGE_L)
                         {
-                            if (this.CurrentTest.OutputRange == 0)
+                            if (this.CurrentTest.OutputRange == FileIO.OutputRange.Normal)
                             {
                                 // The range cannot be changed with the output on, so the user must
                                 // agree to switch the output off, or the test is cancelled. The
@@ -715,12 +715,12 @@ namespace SD012_PCR_LE.BindingModel
                                     {
                                         var buf = fs.ReadLine().Split(charSpace);
                                         int mod = int.Parse(buf[0], CultureInfo.InvariantCulture);
-                                        if (mod == 4)
+                                        if (mod == CONST._PEAKCLIP)
                                         {
                                             double d_cf = double.Parse(buf[1], CultureInfo.InvariantCulture);
                                             this.CreatePeakSine(d_cf, nWave);
                                         }
-                                        else if (mod == 5)
+                                        else if (mod == CONST._HARMONIC)
                                         {
                                             var d_amp = new double[50];
                                             var d_pha = new double[50];
@@ -733,7 +733,7 @@ namespace SD012_PCR_LE.BindingModel
 
                                             this.CreateHarm(d_amp, d_pha, nWave);
                                         }
-                                        else if (mod == 7)
+                                        else if (mod == CONST._ANY)
                                         {
                                             for (int j = 0; j < 1024; j++)
                                             {
@@ -788,12 +788,12 @@ namespace SD012_PCR_LE.BindingModel
                                         {
                                             var buf = fs.ReadLine().Split(charSpace);
                                             int mod = int.Parse(buf[0], CultureInfo.InvariantCulture);
-                                            if (mod == 4)
+                                            if (mod == CONST._PEAKCLIP)
                                             {
                                                 var d_cf = double.Parse(buf[1], CultureInfo.InvariantCulture);
                                                 this.CreatePeakSine(d_cf, nWave);
                                             }
-                                            else if (mod == 5)
+                                            else if (mod == CONST._HARMONIC)
                                             {
                                                 var d_amp = new double[50];
                                                 var d_pha = new double[50];
@@ -806,7 +806,7 @@ namespace SD012_PCR_LE.BindingModel
 
                                                 this.CreateHarm(d_amp, d_pha, nWave);
                                             }
-                                            else if (mod == 7)
+                                            else if (mod == CONST._ANY)
                                             {
                                                 for (int j = 0; j < 1024; j++)
                                                 {
@@ -828,7 +828,7 @@ namespace SD012_PCR_LE.BindingModel
 
                             // Every step is checked against the 305 V limit before it is written
                             // to the device. A step above the limit aborts the upload part-way.
-                            if (step.AcVoltageU > 305.0M)
+                            if (step.AcVoltageU > CONST.MAX_ACVOLT)
                             {
                                 this._stepList.Invoke(new DelTestStart(this._stepList.TestControl), true);
                                 throw new SystemErrorException(Resources.VoltMaxMsg);
@@ -856,7 +856,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (this.IsThreePhase)
                             {
                                 //電圧設定
-                                if (step.AcVoltageV > 305.0M || step.AcVoltageW > 305.0M)
+                                if (step.AcVoltageV > CONST.MAX_ACVOLT || step.AcVoltageW > CONST.MAX_ACVOLT)
                                 {
                                     this._stepList.Invoke(new DelTestStart(this._stepList.TestControl), true);
                                     throw new SystemErrorException(Resources.VoltMaxMsg);

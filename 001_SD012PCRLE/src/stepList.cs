@@ -74,17 +74,6 @@ namespace  SD012_PCR_LE
                 }
             }
 
-            foreach (var c in dataGrid_StepListEdit.Columns.OfType<DataGridViewTextBoxColumn>())
-            {
-            }
-
-            foreach (var j in dataGrid_StepListEdit.Columns.OfType<DataGridViewTextBoxColumn>())
-            {
-                var k = j;
-                var col = this.numberDataGridViewTextBoxColumn;
-
-            }
-
             if (this._bindings != null)
             {
                 this.stepListFormBindingModelBindingSource.DataSource = this._bindings;
@@ -1603,8 +1592,7 @@ namespace  SD012_PCR_LE
             }
             MainForm._waveFrm.Wiring(wiring);
 
-            var names = wnames.ToArray();
-            MainForm._waveFrm.CheckWave(wnos.ToArray(), unames.ToArray(), vnames.ToArray(), names);
+            MainForm._waveFrm.CheckWave(wnos.ToArray(), unames.ToArray(), vnames.ToArray(), wnames.ToArray());
 
             var no = _steps[index].WaveTypeNumber.ToString();
             var fname = _steps[index].UphaseFileName;

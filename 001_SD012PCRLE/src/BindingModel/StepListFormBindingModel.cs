@@ -97,8 +97,8 @@ namespace SD012_PCR_LE.BindingModel
             this._originalTest = targetTest;
             // Edits are made on a clone marked as a user test, so the original stays available
             // through OriginalTest.
-            this._currentTest = (TestType)this._originalTest.Clone();
-            ((TestType)this._currentTest).IsUser = true;
+            this._currentTest = this._originalTest.Clone();
+            this._currentTest.IsUser = true;
 
             //生テストデータを複製して設定用クラスに適用
 
@@ -869,7 +869,7 @@ namespace SD012_PCR_LE.BindingModel
                                 //V,Wの位相角設定
                                 if (step.UVphase != -1)
                                 {
-                                    this._controller.SetProgEditUvPhase(nStep, (decimal)step.UVphase);
+                                    this._controller.SetProgEditUvPhase(nStep, step.UVphase);
                                 }
                                 else
                                 {
@@ -878,7 +878,7 @@ namespace SD012_PCR_LE.BindingModel
 
                                 if (step.UWphase != -1)
                                 {
-                                    this._controller.SetProgEditUwPhase(nStep, (decimal)step.UWphase);
+                                    this._controller.SetProgEditUwPhase(nStep, step.UWphase);
                                 }
                                 else
                                 {
@@ -1662,28 +1662,28 @@ namespace SD012_PCR_LE.BindingModel
 
             if (Mode != "DC")
             {
-                strFreq = ((double)this._dfreqSm + ((double)rd.NextDouble()) * 0.01).ToString();
-                strV1 = ((double)this._dUvoltSm + ((double)rd.NextDouble()) * 0.01).ToString();
+                strFreq = ((double)this._dfreqSm + rd.NextDouble() * 0.01).ToString();
+                strV1 = ((double)this._dUvoltSm + rd.NextDouble() * 0.01).ToString();
 
                 if (wiring == "3P")
-                { strV2 = ((double)this._dVvoltSm + ((double)rd.NextDouble()) * 0.01).ToString(); }
+                { strV2 = ((double)this._dVvoltSm + rd.NextDouble() * 0.01).ToString(); }
                 else
                 { strV2 = "---"; }
 
                 if (wiring == "3P")
-                { strV3 = ((double)this._dWvoltSm + ((double)rd.NextDouble()) * 0.01).ToString(); }
+                { strV3 = ((double)this._dWvoltSm + rd.NextDouble() * 0.01).ToString(); }
                 else
                 { strV3 = "---"; }
 
-                strAmp1 = (dDef + ((double)rd.NextDouble() * 0.01)).ToString();
+                strAmp1 = (dDef + (rd.NextDouble() * 0.01)).ToString();
 
                 if (wiring == "3P")
-                { strAmp2 = ((double)dDef + ((double)rd.NextDouble() * 0.01)).ToString(); }
+                { strAmp2 = (dDef + (rd.NextDouble() * 0.01)).ToString(); }
                 else
                 { strAmp2 = "---"; }
 
                 if (wiring == "3P")
-                { strAmp3 = ((double)dDef + ((double)rd.NextDouble() * 0.01)).ToString(); }
+                { strAmp3 = (dDef + (rd.NextDouble() * 0.01)).ToString(); }
                 else
                 { strAmp3 = "---"; }
 
@@ -1713,8 +1713,8 @@ namespace SD012_PCR_LE.BindingModel
                 strP2 = "---";
                 strP3 = "---";
 
-                strV1 = ((double)this._ddcvoltSm + ((double)rd.NextDouble()) * 0.01).ToString();
-                strAmp1 = (dDef + ((double)rd.NextDouble() * 0.01)).ToString();
+                strV1 = ((double)this._ddcvoltSm + rd.NextDouble() * 0.01).ToString();
+                strAmp1 = (dDef + (rd.NextDouble() * 0.01)).ToString();
                 strP1 = (double.Parse(strV1) * double.Parse(strAmp1)).ToString();
                 strTolPw = strP1;
             }

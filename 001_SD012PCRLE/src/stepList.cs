@@ -27,8 +27,8 @@ namespace  SD012_PCR_LE
         int _stepcount;
         bool _isSeqView;
         double _timeMax;
-        int _index;
-        int _rowindex;
+        int _editColumn;
+        int _editRow;
         bool _bChange;
 
         public StepList()
@@ -360,17 +360,17 @@ namespace  SD012_PCR_LE
         /// Close and OK are locked while an edit error is pending. Cancel stays usable, so edits
         /// can still be discarded.
         /// </summary>
-        public void EditGmnControl(bool ismesure)
+        public void EditGmnControl(bool hasError)
         {
-            if (!ismesure)
+            if (!hasError)
             {
-                this.CloseEnabled = !ismesure;
-                OKButton.Enabled = !ismesure;
+                this.CloseEnabled = !hasError;
+                OKButton.Enabled = !hasError;
             }
-            else if (ismesure)
+            else if (hasError)
             {
-                this.CloseEnabled = !ismesure;
-                OKButton.Enabled = !ismesure;
+                this.CloseEnabled = !hasError;
+                OKButton.Enabled = !hasError;
             }
         }
 
@@ -454,10 +454,10 @@ namespace  SD012_PCR_LE
 
         /// <summary>
         /// This ends the measurement, reports a connection failure and shows output OFF; text is
-        /// not used. MerrorError2 does the same without a dialog, and ExecError shows the given
-        /// text instead.
+        /// not used. ConnectionErrorSilent does the same without a dialog, and ExecError shows the
+        /// given text instead.
         /// </summary>
-        internal void MerrorError(string text)
+        internal void ConnectionError(string text)
         {
             _bindings.EndMeasure();
             MessageBox.Show(this, Properties.Resources.FailedConnectError,
@@ -465,7 +465,7 @@ namespace  SD012_PCR_LE
             this.ChangeOutputStatus(false);
         }
 
-        internal void MerrorError2(string text)
+        internal void ConnectionErrorSilent(string text)
         {
             _bindings.EndMeasure();
             this.ChangeOutputStatus(false);
@@ -662,20 +662,20 @@ namespace  SD012_PCR_LE
             {
                 return;
             }
-            object vvalue = dataGrid_StepListEdit.CurrentCell.Value;
+            object cellValue = dataGrid_StepListEdit.CurrentCell.Value;
 
             // A null cell value throws on ToString and is treated as blank below. A check-box
             // value (bool) fails the parse, skips the error marking, and carries on with value 0;
             // no case below matches those columns.
             try
             {
-                value = double.Parse(vvalue.ToString());//float
+                value = double.Parse(cellValue.ToString());//float
             }
             catch
             {
-                if (!(vvalue is bool))//除くCheckBox
+                if (!(cellValue is bool))//除くCheckBox
                 {
-                    string val = (string)vvalue;
+                    string val = (string)cellValue;
                     if (string.IsNullOrWhiteSpace(val))//nullか空白
                     {
                         // Jump and Loop may be left blank without an edit
@@ -712,8 +712,8 @@ namespace  SD012_PCR_LE
 
             // These are remembered so SelectionChanged can pull the selection back to this cell
             // after the clamped value is written.
-            _index = col;
-            _rowindex = row;
+            _editColumn = col;
+            _editRow = row;
             _bChange = false;
 
             // All flags are rescanned, so fixing one cell does not re-enable OK while another cell
@@ -1991,7 +1991,7 @@ namespace  SD012_PCR_LE
             if (_bChange)
             {
                 _bChange = false;
-                dataGrid_StepListEdit.CurrentCell = dataGrid_StepListEdit[_index, _rowindex];
+                dataGrid_StepListEdit.CurrentCell = dataGrid_StepListEdit[_editColumn, _editRow];
             }
         }
 

@@ -966,7 +966,7 @@ namespace SD012_PCR_LE.BindingModel
             // has just been configured above.
             if (!this.IsMeasuring)
             {
-                this.StartMeasure2();
+                this.StartMeasureWithoutChecks();
             }
 
             _stopEvent.WaitOne();
@@ -1346,7 +1346,7 @@ namespace SD012_PCR_LE.BindingModel
         /// Variant used from TestImpl, with no device checks or dialogs, because the device has
         /// just been configured for the run.
         /// </summary>
-        internal int StartMeasure2()
+        internal int StartMeasureWithoutChecks()
         {
             this._isRestart = true;
             _iscnncterr = false;
@@ -1439,18 +1439,18 @@ namespace SD012_PCR_LE.BindingModel
                     //MEASURE?確認を確認
                     int nRt = this._controller.GetFetchStatus();
                     // A fetch status of -1 is a communication failure. The first failure shows
-                    // MerrorError; every repeat shows MerrorError2 until _iscnncterr is cleared by
-                    // starting a measurement.
+                    // ConnectionError; every repeat shows ConnectionErrorSilent until _iscnncterr is
+                    // cleared by starting a measurement.
                     if (nRt == -1)
                     {
                         if (!_iscnncterr)
                         {
                             _iscnncterr = true;
-                            _stepList.Invoke(new SetMesureError(_stepList.MerrorError), "");
+                            _stepList.Invoke(new SetMesureError(_stepList.ConnectionError), "");
                         }
                         else
                         {
-                            _stepList.Invoke(new SetMesureError(_stepList.MerrorError2), "");
+                            _stepList.Invoke(new SetMesureError(_stepList.ConnectionErrorSilent), "");
                         }
                         return;
                     }
@@ -1479,11 +1479,11 @@ namespace SD012_PCR_LE.BindingModel
                             if (!_iscnncterr)
                             {
                                 _iscnncterr = true;
-                                _stepList.Invoke(new SetMesureError(_stepList.MerrorError), "");
+                                _stepList.Invoke(new SetMesureError(_stepList.ConnectionError), "");
                             }
                             else
                             {
-                                _stepList.Invoke(new SetMesureError(_stepList.MerrorError2), "");
+                                _stepList.Invoke(new SetMesureError(_stepList.ConnectionErrorSilent), "");
                             }
                             return;
                         }
@@ -1569,7 +1569,7 @@ namespace SD012_PCR_LE.BindingModel
                         if (!_iscnncterr)
                         {
                             _stopEvent.Set();
-                            _stepList.Invoke(new SetMesureError(_stepList.MerrorError), "");
+                            _stepList.Invoke(new SetMesureError(_stepList.ConnectionError), "");
                         }
                     }
 
@@ -1583,7 +1583,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (!_iscnncterr)
                             {
                                 _iscnncterr = true;
-                                _stepList.Invoke(new SetMesureError(_stepList.MerrorError), "");
+                                _stepList.Invoke(new SetMesureError(_stepList.ConnectionError), "");
                             }
                         }
                     }

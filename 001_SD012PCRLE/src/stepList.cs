@@ -1684,16 +1684,16 @@ namespace  SD012_PCR_LE
                 MainForm._waveFrm.StepCount(count);
                 // Every array holds 600 entries, so _steps must not have more than 600 items.
                 var time = new string[600];
-                var volU = new string[600];
-                var volV = new string[600];
-                var volW = new string[600];
-                var volDC = new string[600];
-                var volDCV = new string[600];
-                var volDCW = new string[600];
-                var volRampAC = new string[600];
-                var volRampDC = new string[600];
-                var freq = new string[600];
+                var dcU = new string[600];
+                var acU = new string[600];
+                var acV = new string[600];
+                var acW = new string[600];
+                var dcV = new string[600];
+                var dcW = new string[600];
                 var freqRamp = new string[600];
+                var acRamp = new string[600];
+                var freq = new string[600];
+                var dcRamp = new string[600];
                 var output = new string[600];
                 var wno = new string[600];
                 var wname = new string[600];
@@ -1710,34 +1710,30 @@ namespace  SD012_PCR_LE
                     time[i] = data.Time.ToString();
                     if (_bindings.CurrentTest.OutputMode == "DC")
                     {
-                        // In DC mode, volU carries DcVoltage and volV carries AcVoltageU. freqRamp
-                        // carries the DC ramp and volRampDC the AC ramp. Below they go to
+                        // In DC mode, dcU carries DcVoltage and acU carries AcVoltageU. dcRamp
+                        // carries the DC ramp and acRamp the AC ramp. Below they go to
                         // StepVoltU, StepDcU, StepVoltRamp and StepDcRamp.
-                        volU[i] = data.DcVoltage.ToString();
-                        volV[i] = data.AcVoltageU.ToString();
-                        freqRamp[i] = data.DcVoltageRamp.ToString();
+                        dcU[i] = data.DcVoltage.ToString();
+                        acU[i] = data.AcVoltageU.ToString();
+                        dcRamp[i] = data.DcVoltageRamp.ToString();
                         // Step 0 goes to the preview without a DC ramp, in line with the rule that
                         // the first step may not ramp.
                         if ((i == 0) && (data.DcVoltageRamp))
                         {
-                            freqRamp[i] = "false";
+                            dcRamp[i] = "false";
                         }
-                        volRampDC[i] = data.AcVoltageRamp.ToString();
+                        acRamp[i] = data.AcVoltageRamp.ToString();
                     }
                     else
                     {
-                        // Here the array names do not follow their content. volV carries the
-                        // U-phase AC voltage, volW the V phase, and volDC the W phase. volRampDC
-                        // carries the AC ramp and volRampAC the frequency ramp, while volU and
-                        // freqRamp carry the DC value and the DC ramp.
-                        volV[i] = data.AcVoltageU.ToString();
-                        volRampDC[i] = data.AcVoltageRamp.ToString();
+                        acU[i] = data.AcVoltageU.ToString();
+                        acRamp[i] = data.AcVoltageRamp.ToString();
                         wno[i] = data.WaveTypeNumber.ToString();
                         wname[i] = data.UphaseFileName;
                         if (_bindings.IsThreePhase)
                         {
-                            volW[i] = data.AcVoltageV.ToString();
-                            volDC[i] = data.AcVoltageW.ToString();
+                            acV[i] = data.AcVoltageV.ToString();
+                            acW[i] = data.AcVoltageW.ToString();
 
                             // An unspecified phase angle is sent as "-1".
                             if (data.UVphaseSpecified)
@@ -1757,17 +1753,17 @@ namespace  SD012_PCR_LE
                         }
                         if (_bindings.CurrentTest.OutputMode == "AC+DC")
                         {
-                            volU[i] = data.DcVoltage.ToString();
-                            freqRamp[i] = data.DcVoltageRamp.ToString();
+                            dcU[i] = data.DcVoltage.ToString();
+                            dcRamp[i] = data.DcVoltageRamp.ToString();
 
                             if (_bindings.IsThreePhase)
                             {
-                                volDCV[i] = data.DcVoltageV.ToString();
-                                volDCW[i] = data.DcVoltageW.ToString();
+                                dcV[i] = data.DcVoltageV.ToString();
+                                dcW[i] = data.DcVoltageW.ToString();
                             }
                         }
                         freq[i] = data.Frequency.ToString();
-                        volRampAC[i] = data.FrequencyRamp.ToString();
+                        freqRamp[i] = data.FrequencyRamp.ToString();
                     }
                     output[i] = data.Output.ToString();
                     i++;
@@ -1775,21 +1771,21 @@ namespace  SD012_PCR_LE
                 MainForm._waveFrm.StepTime(time);
                 if (_bindings.CurrentTest.OutputMode == "DC")
                 {
-                    MainForm._waveFrm.StepVoltU(volU);
-                    MainForm._waveFrm.StepDcU(volV);
-                    MainForm._waveFrm.StepVoltRamp(freqRamp);
-                    MainForm._waveFrm.StepDcRamp(volRampDC);
+                    MainForm._waveFrm.StepVoltU(dcU);
+                    MainForm._waveFrm.StepDcU(acU);
+                    MainForm._waveFrm.StepVoltRamp(dcRamp);
+                    MainForm._waveFrm.StepDcRamp(acRamp);
                 }
                 else
                 {
-                    MainForm._waveFrm.StepVoltU(volV);
-                    MainForm._waveFrm.StepVoltRamp(volRampDC);
+                    MainForm._waveFrm.StepVoltU(acU);
+                    MainForm._waveFrm.StepVoltRamp(acRamp);
                     MainForm._waveFrm.StepWaveNoU(wno);
                     MainForm._waveFrm.StepWaveNameU(wname);
                     if (_bindings.IsThreePhase)
                     {
-                        MainForm._waveFrm.StepVoltV(volW);
-                        MainForm._waveFrm.StepVoltW(volDC);
+                        MainForm._waveFrm.StepVoltV(acV);
+                        MainForm._waveFrm.StepVoltW(acW);
                         MainForm._waveFrm.StepPhaseUV(phU);
                         MainForm._waveFrm.StepPhaseUW(phW);
                         MainForm._waveFrm.StepWaveNoV(wnoV);
@@ -1799,16 +1795,16 @@ namespace  SD012_PCR_LE
                     }
                     if (_bindings.CurrentTest.OutputMode == "AC+DC")
                     {
-                        MainForm._waveFrm.StepDcU(volU);
-                        MainForm._waveFrm.StepDcRamp(freqRamp);
+                        MainForm._waveFrm.StepDcU(dcU);
+                        MainForm._waveFrm.StepDcRamp(dcRamp);
                         if (_bindings.IsThreePhase)
                         {
-                            MainForm._waveFrm.StepDcV(volDCV);
-                            MainForm._waveFrm.StepDcW(volDCW);
+                            MainForm._waveFrm.StepDcV(dcV);
+                            MainForm._waveFrm.StepDcW(dcW);
                         }
                     }
                     MainForm._waveFrm.StepFreq(freq);
-                    MainForm._waveFrm.StepFreqRamp(volRampAC);
+                    MainForm._waveFrm.StepFreqRamp(freqRamp);
                 }
                 MainForm._waveFrm.StepOutOnOff(output);
                 MainForm._waveFrm.UpdateSeqView();

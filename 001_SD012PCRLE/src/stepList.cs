@@ -557,9 +557,9 @@ namespace  SD012_PCR_LE
                 }
             }
 
-            int msg = _bindings.StartMeasure();
+            int result = _bindings.StartMeasure();
             // A return of −1 from StartMeasure is reported as an invalid wiring method.
-            if (msg == -1)
+            if (result == -1)
             {
                 MessageBox.Show(this, Properties.Resources.InvalidWiringMethod, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

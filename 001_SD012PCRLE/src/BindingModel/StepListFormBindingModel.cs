@@ -148,9 +148,9 @@ namespace SD012_PCR_LE.BindingModel
         /// <summary>
         /// Copies the step list's current display values into this model's fields by reference.
         /// </summary>
-        public void SetStepList(StepList obj)
+        public void SetStepList(StepList stepList)
         {
-            this._stepList = obj;
+            this._stepList = stepList;
             if (_stepList != null)
             {
                 _stepList.MesureValue(ref _voltageU, ref _voltageV, ref _voltageW, ref _currentU, ref _currentV, ref _currentW, ref _powerU, ref _powerV, ref _powerW, ref _frequency, ref _powerTotal);
@@ -669,7 +669,7 @@ namespace SD012_PCR_LE.BindingModel
                     // contiguous even when rows in between are unselected. Jump targets are still
                     // passed as step.Number.
                     int nStep = 0;
-                    string fFname = Properties.Settings.Default.strFolder;
+                    string waveFolder = Properties.Settings.Default.strFolder;
                     string WaveFname = "";
                     var charSpace = new char[] { ',', '\t' };
 
@@ -695,7 +695,7 @@ namespace SD012_PCR_LE.BindingModel
                                     }
                                     else
                                     {
-                                        WaveFname = Path.Combine(fFname, step.UphaseFileName);
+                                        WaveFname = Path.Combine(waveFolder, step.UphaseFileName);
                                     }
 
                                     if (!File.Exists(WaveFname))
@@ -774,7 +774,7 @@ namespace SD012_PCR_LE.BindingModel
                                         }
                                         else
                                         {
-                                            WaveFname = Path.Combine(fFname, WaveFname);
+                                            WaveFname = Path.Combine(waveFolder, WaveFname);
                                         }
 
                                         if (!File.Exists(WaveFname))
@@ -1462,17 +1462,17 @@ namespace SD012_PCR_LE.BindingModel
                         var dMeasureVol = new string[ 4];
                         var dMeasurecurr = new string[ 3];
                         var dMeasurePower = new string[ 4];
-                        string strSimMode = this._currentTest.OutputMode; 
+                        string strMode = this._currentTest.OutputMode; 
                         string strwiring = this.IsThreePhase ? "3P" : "1P";
 
                         //計測値を取得
                         if (!_isSimlation)
                         {
-                            nRt = this._controller.GetAcVoltageFreq(ref dMeasureVol, strSimMode, strwiring, ref dMeasurecurr,ref dMeasurePower);                            
+                            nRt = this._controller.GetAcVoltageFreq(ref dMeasureVol, strMode, strwiring, ref dMeasurecurr,ref dMeasurePower);                            
                         }
                         else
                         {
-                             nRt = this.GetAcVoltageFreqSim(ref dMeasureVol, strSimMode, strwiring, ref dMeasurecurr, ref dMeasurePower);
+                             nRt = this.GetAcVoltageFreqSim(ref dMeasureVol, strMode, strwiring, ref dMeasurecurr, ref dMeasurePower);
                         }
                         if (nRt == -1)
                         {

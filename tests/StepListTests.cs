@@ -82,7 +82,7 @@ namespace Tests
 				var grid = Grid(editor);
 				Assert.Equal("DC steady state", Ui.Find<TextBox>(editor, "textBox_SL_TestName").Text);
 				Assert.Equal(3, grid.RowCount);
-				Assert.Equal("28", grid[StepList.DC_VLOLT, 0].Value);
+				Assert.Equal("28", grid[StepList.DC_VOLT, 0].Value);
 				Assert.Equal(new[] { "Run", "Step", "DC Volt", "Time [s]", "DC Ramp", "Output", "Jump", "Loop", "Trigger Out", "Status Out" },
 					grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
 			}, DialogResult.Cancel);
@@ -95,11 +95,11 @@ namespace Tests
 			{
 				var grid = Grid(editor);
 				var ok = Ui.Find<Button>(editor, "OKButton");
-				Type(grid, StepList.AC_VLOLT, 1, "abc");
-				Assert.Equal(StepListFormResouces.CannotConvertToDecimal, grid[StepList.AC_VLOLT, 1].ErrorText);
+				Type(grid, StepList.AC_VOLT, 1, "abc");
+				Assert.Equal(StepListFormResouces.CannotConvertToDecimal, grid[StepList.AC_VOLT, 1].ErrorText);
 				Assert.False(ok.Enabled);
-				Type(grid, StepList.AC_VLOLT, 1, "999");
-				Assert.Equal("152.5", grid[StepList.AC_VLOLT, 1].Value);
+				Type(grid, StepList.AC_VOLT, 1, "999");
+				Assert.Equal("152.5", grid[StepList.AC_VOLT, 1].Value);
 				Assert.True(ok.Enabled);
 			}, DialogResult.Cancel);
 		}
@@ -114,11 +114,11 @@ namespace Tests
 				Select(grid, 1, 1);
 				Ui.Find<Button>(editor, "btnAdd").PerformClick();
 				Assert.Equal(new object[] { 0, 1, 2, 3 }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
-				Assert.Equal(new object[] { "115", "108", "108", "118" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[StepList.AC_VLOLT].Value));
+				Assert.Equal(new object[] { "115", "108", "108", "118" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[StepList.AC_VOLT].Value));
 				Type(grid, StepList.JUMP, 3, "3");
 				Select(grid, 1, 0);
 				Ui.Find<Button>(editor, "btnDel").PerformClick();
-				Assert.Equal(new object[] { "108", "108", "118" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[StepList.AC_VLOLT].Value));
+				Assert.Equal(new object[] { "108", "108", "118" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[StepList.AC_VOLT].Value));
 				Ui.Find<Button>(editor, "OKButton").PerformClick();
 				Ui.WaitFor(() => seen.Count == 5);
 				Assert.True(editor.Visible);
@@ -131,7 +131,7 @@ namespace Tests
 		public void AnEditClosedWithOkIsKeptInAUserCopyOfTheBuiltInCategoryAndStaysTheCurrentTest()
 		{
 			// The user copy goes into the patterns that all tests share: WithMainForm loads them again afterwards.
-			Edit(new List<string>(), 1, editor => Type(Grid(editor), StepList.DC_VLOLT, 0, "20"), DialogResult.OK, form =>
+			Edit(new List<string>(), 1, editor => Type(Grid(editor), StepList.DC_VOLT, 0, "20"), DialogResult.OK, form =>
 			{
 				var bindings = Kept(form, 1, "dcVoltageDataGridViewTextBoxColumn", 20m);
 				Assert.Equal(28m, bindings.CurrentCategories2.Single(c => !c.IsUser).Test[1].StepData[0].DcVoltage);

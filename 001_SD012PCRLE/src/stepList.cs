@@ -742,17 +742,17 @@ namespace  SD012_PCR_LE
                     case "AC":
                         switch (col)
                         {
-                            case U_VLOLT:
+                            case U_VOLT:
                                 result = VoltRangeCheck(value, false);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
-                            case V_VLOLT:
+                            case V_VOLT:
                                 result = VoltRangeCheck(value, false);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
-                            case W_VLOLT:
+                            case W_VOLT:
                                 result = VoltRangeCheck(value, false);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
@@ -796,32 +796,32 @@ namespace  SD012_PCR_LE
                     case "AC+DC":
                         switch (col)
                         {
-                            case U_VLOLT:
+                            case U_VOLT:
                                 result = VoltRangeCheck(value, false);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
-                            case V_VLOLT:
+                            case V_VOLT:
                                 result = VoltRangeCheck(value, false);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
-                            case W_VLOLT:
+                            case W_VOLT:
                                 result = VoltRangeCheck(value, false);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
-                            case DC_VLOLT:
+                            case DC_VOLT:
                                 result = VoltRangeCheck(value, true);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
-                            case DC_VLOLTV:
+                            case DC_VOLTV:
                                 result = VoltRangeCheck(value, true);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
-                            case DC_VLOLTW:
+                            case DC_VOLTW:
                                 result = VoltRangeCheck(value, true);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
@@ -871,7 +871,7 @@ namespace  SD012_PCR_LE
                     case "AC":
                         switch (col)
                         {
-                            case AC_VLOLT:
+                            case AC_VOLT:
                                 result = VoltRangeCheck(value, false);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
@@ -912,7 +912,7 @@ namespace  SD012_PCR_LE
                     case "DC":
                         switch (col)
                         {
-                            case DC_VLOLT:
+                            case DC_VOLT:
                                 result = VoltRangeCheck(value, true);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
@@ -944,12 +944,12 @@ namespace  SD012_PCR_LE
                     case "AC+DC":
                         switch (col)
                         {
-                            case AC_VLOLT:
+                            case AC_VOLT:
                                 result = VoltRangeCheck(value, false);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
-                            case DC_VLOLT:
+                            case DC_VOLT:
                                 result = VoltRangeCheck(value, true);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
@@ -1053,7 +1053,7 @@ namespace  SD012_PCR_LE
                 {
                     // Column 2 binds AcVoltageU in every layout. So the V and W DC columns are
                     // also checked against the U-phase AC voltage.
-                    object val_obj = dataGrid_StepListEdit.Rows[nIndex].Cells[AC_VLOLT].Value;
+                    object val_obj = dataGrid_StepListEdit.Rows[nIndex].Cells[AC_VOLT].Value;
 
                     double ACVol;
 
@@ -1143,7 +1143,7 @@ namespace  SD012_PCR_LE
                 {
                     // Column 6 holds the U-phase DC value, and V- and W-phase AC edits are checked
                     // against it as well.
-                    object val_obj = dataGrid_StepListEdit.Rows[nIndex].Cells[DC_VLOLT].Value;
+                    object val_obj = dataGrid_StepListEdit.Rows[nIndex].Cells[DC_VOLT].Value;
 
                     double DCVol;
 

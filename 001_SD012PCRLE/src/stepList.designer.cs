@@ -6,13 +6,13 @@ namespace SD012_PCR_LE
         /// 必要なデザイナ変数です。
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        public const int AC_VLOLT = 2;
-        public const int U_VLOLT = 3;
-        public const int V_VLOLT = 4;
-        public const int W_VLOLT = 5;
-        public const int DC_VLOLT = 6;
-        public const int DC_VLOLTV = 7;
-        public const int DC_VLOLTW = 8;
+        public const int AC_VOLT = 2;
+        public const int U_VOLT = 3;
+        public const int V_VOLT = 4;
+        public const int W_VOLT = 5;
+        public const int DC_VOLT = 6;
+        public const int DC_VOLTV = 7;
+        public const int DC_VOLTW = 8;
         public const int TIME = 9;
         public const int FREQ = 12;
         public const int WAVENO = 15;

@@ -758,7 +758,7 @@ namespace  SD012_PCR_LE
                                 _bChange = true;
                                 break;
                             case TIME:
-                                result = TimeRangeCheck(value); ;
+                                result = TimeRangeCheck(value);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f4");
                                 _bChange = true;
                                 break;
@@ -827,7 +827,7 @@ namespace  SD012_PCR_LE
                                 _bChange = true;
                                 break;
                             case TIME:
-                                result = TimeRangeCheck(value); ;
+                                result = TimeRangeCheck(value);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f4");
                                 _bChange = true;
                                 break;
@@ -877,7 +877,7 @@ namespace  SD012_PCR_LE
                                 _bChange = true;
                                 break;
                             case TIME:
-                                result = TimeRangeCheck(value); ;
+                                result = TimeRangeCheck(value);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f4");
                                 _bChange = true;
                                 break;
@@ -918,7 +918,7 @@ namespace  SD012_PCR_LE
                                 _bChange = true;
                                 break;
                             case TIME:
-                                result = TimeRangeCheck(value); ;
+                                result = TimeRangeCheck(value);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f4");
                                 _bChange = true;
                                 break;
@@ -955,7 +955,7 @@ namespace  SD012_PCR_LE
                                 _bChange = true;
                                 break;
                             case TIME:
-                                result = TimeRangeCheck(value); ;
+                                result = TimeRangeCheck(value);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f4");
                                 _bChange = true;
                                 break;
@@ -1468,7 +1468,7 @@ namespace  SD012_PCR_LE
 
             // The grid is rebound to fresh binding models over the same step objects.
             // CurrentTest.StepData is replaced, so _steps and the test share one array.
-            currentStepsBindingSource.DataSource = steps.Select(data => new StepDataBindingModel(data)).ToArray(); ;
+            currentStepsBindingSource.DataSource = steps.Select(data => new StepDataBindingModel(data)).ToArray();
             _bindings.CurrentTest.StepData = steps.ToArray();
             _bindings.CurrentTest.StepDataCount = steps.Count;
             _bindings.IsEdit = true;

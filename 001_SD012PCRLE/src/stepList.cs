@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using FileIO;
 using System.Drawing;
 using SD012_PCR_LE.Controls;
+using Common;
 
 namespace  SD012_PCR_LE
 {
@@ -26,8 +27,8 @@ namespace  SD012_PCR_LE
         int _stepcount;
         bool _isSeqView;
         double _timeMax;
-        int _index;
-        int _rowindex;
+        int _editColumn;
+        int _editRow;
         bool _bChange;
 
         public StepList()
@@ -71,17 +72,6 @@ namespace  SD012_PCR_LE
                 {
                     this._bIsEditError[i, j] = false;
                 }
-            }
-
-            foreach (var c in dataGrid_StepListEdit.Columns.OfType<DataGridViewTextBoxColumn>())
-            {
-            }
-
-            foreach (var j in dataGrid_StepListEdit.Columns.OfType<DataGridViewTextBoxColumn>())
-            {
-                var k = j;
-                var col = this.numberDataGridViewTextBoxColumn;
-
             }
 
             if (this._bindings != null)
@@ -370,17 +360,17 @@ namespace  SD012_PCR_LE
         /// Close and OK are locked while an edit error is pending. Cancel stays usable, so edits
         /// can still be discarded.
         /// </summary>
-        public void EditGmnControl(bool ismesure)
+        public void EditGmnControl(bool hasError)
         {
-            if (!ismesure)
+            if (!hasError)
             {
-                this.CloseEnabled = !ismesure;
-                OKButton.Enabled = !ismesure;
+                this.CloseEnabled = !hasError;
+                OKButton.Enabled = !hasError;
             }
-            else if (ismesure)
+            else if (hasError)
             {
-                this.CloseEnabled = !ismesure;
-                OKButton.Enabled = !ismesure;
+                this.CloseEnabled = !hasError;
+                OKButton.Enabled = !hasError;
             }
         }
 
@@ -464,10 +454,10 @@ namespace  SD012_PCR_LE
 
         /// <summary>
         /// This ends the measurement, reports a connection failure and shows output OFF; text is
-        /// not used. MerrorError2 does the same without a dialog, and ExecError shows the given
-        /// text instead.
+        /// not used. ConnectionErrorSilent does the same without a dialog, and ExecError shows the
+        /// given text instead.
         /// </summary>
-        internal void MerrorError(string text)
+        internal void ConnectionError(string text)
         {
             _bindings.EndMeasure();
             MessageBox.Show(this, Properties.Resources.FailedConnectError,
@@ -475,7 +465,7 @@ namespace  SD012_PCR_LE
             this.ChangeOutputStatus(false);
         }
 
-        internal void MerrorError2(string text)
+        internal void ConnectionErrorSilent(string text)
         {
             _bindings.EndMeasure();
             this.ChangeOutputStatus(false);
@@ -567,9 +557,9 @@ namespace  SD012_PCR_LE
                 }
             }
 
-            int msg = _bindings.StartMeasure();
+            int result = _bindings.StartMeasure();
             // A return of −1 from StartMeasure is reported as an invalid wiring method.
-            if (msg == -1)
+            if (result == -1)
             {
                 MessageBox.Show(this, Properties.Resources.InvalidWiringMethod, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -672,26 +662,26 @@ namespace  SD012_PCR_LE
             {
                 return;
             }
-            object vvalue = dataGrid_StepListEdit.CurrentCell.Value;
+            object cellValue = dataGrid_StepListEdit.CurrentCell.Value;
 
             // A null cell value throws on ToString and is treated as blank below. A check-box
             // value (bool) fails the parse, skips the error marking, and carries on with value 0;
             // no case below matches those columns.
             try
             {
-                value = double.Parse(vvalue.ToString());//float
+                value = double.Parse(cellValue.ToString());//float
             }
             catch
             {
-                if (!(vvalue is bool))//除くCheckBox
+                if (!(cellValue is bool))//除くCheckBox
                 {
-                    string val = (string)vvalue;
+                    string val = (string)cellValue;
                     if (string.IsNullOrWhiteSpace(val))//nullか空白
                     {
-                        // Column 16 is JUMP. Jump and Loop may be left blank without an edit
+                        // Jump and Loop may be left blank without an edit
                         // error. Any other blank or non-numeric entry flags the cell and locks OK
                         // and close.
-                        if ((col != 16) && (col != LOOP))
+                        if ((col != JUMP) && (col != LOOP))
                         {
                             _bIsEditError[row, col] = true;
                             EditGmnControl(true);
@@ -722,8 +712,8 @@ namespace  SD012_PCR_LE
 
             // These are remembered so SelectionChanged can pull the selection back to this cell
             // after the clamped value is written.
-            _index = col;
-            _rowindex = row;
+            _editColumn = col;
+            _editRow = row;
             _bChange = false;
 
             // All flags are rescanned, so fixing one cell does not re-enable OK while another cell
@@ -752,23 +742,23 @@ namespace  SD012_PCR_LE
                     case "AC":
                         switch (col)
                         {
-                            case U_VLOLT:
+                            case U_VOLT:
                                 result = VoltRangeCheck(value, false);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
-                            case V_VLOLT:
+                            case V_VOLT:
                                 result = VoltRangeCheck(value, false);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
-                            case W_VLOLT:
+                            case W_VOLT:
                                 result = VoltRangeCheck(value, false);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
                             case TIME:
-                                result = TimeRangeCheck(value); ;
+                                result = TimeRangeCheck(value);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f4");
                                 _bChange = true;
                                 break;
@@ -806,38 +796,38 @@ namespace  SD012_PCR_LE
                     case "AC+DC":
                         switch (col)
                         {
-                            case U_VLOLT:
+                            case U_VOLT:
                                 result = VoltRangeCheck(value, false);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
-                            case V_VLOLT:
+                            case V_VOLT:
                                 result = VoltRangeCheck(value, false);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
-                            case W_VLOLT:
+                            case W_VOLT:
                                 result = VoltRangeCheck(value, false);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
-                            case DC_VLOLT:
+                            case DC_VOLT:
                                 result = VoltRangeCheck(value, true);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
-                            case DC_VLOLTV:
+                            case DC_VOLTV:
                                 result = VoltRangeCheck(value, true);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
-                            case DC_VLOLTW:
+                            case DC_VOLTW:
                                 result = VoltRangeCheck(value, true);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
                             case TIME:
-                                result = TimeRangeCheck(value); ;
+                                result = TimeRangeCheck(value);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f4");
                                 _bChange = true;
                                 break;
@@ -881,13 +871,13 @@ namespace  SD012_PCR_LE
                     case "AC":
                         switch (col)
                         {
-                            case AC_VLOLT:
+                            case AC_VOLT:
                                 result = VoltRangeCheck(value, false);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
                             case TIME:
-                                result = TimeRangeCheck(value); ;
+                                result = TimeRangeCheck(value);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f4");
                                 _bChange = true;
                                 break;
@@ -922,13 +912,13 @@ namespace  SD012_PCR_LE
                     case "DC":
                         switch (col)
                         {
-                            case DC_VLOLT:
+                            case DC_VOLT:
                                 result = VoltRangeCheck(value, true);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
                             case TIME:
-                                result = TimeRangeCheck(value); ;
+                                result = TimeRangeCheck(value);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f4");
                                 _bChange = true;
                                 break;
@@ -954,18 +944,18 @@ namespace  SD012_PCR_LE
                     case "AC+DC":
                         switch (col)
                         {
-                            case AC_VLOLT:
+                            case AC_VOLT:
                                 result = VoltRangeCheck(value, false);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
-                            case DC_VLOLT:
+                            case DC_VOLT:
                                 result = VoltRangeCheck(value, true);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f1");
                                 _bChange = true;
                                 break;
                             case TIME:
-                                result = TimeRangeCheck(value); ;
+                                result = TimeRangeCheck(value);
                                 dataGrid_StepListEdit.CurrentCell.Value = result.ToString("f4");
                                 _bChange = true;
                                 break;
@@ -1019,11 +1009,11 @@ namespace  SD012_PCR_LE
             // Normal range allows 0–152.5 for AC and ±215.5 for DC. Any other OutputRange allows
             // 0–305 and ±431. isDc matters only in AC+DC; the AC and DC branches pick their limits
             // from the mode alone.
-            limit = 152.5;              //AC/U/V/W Voltage
-            Under_limit = 0.0;
+            limit = CONST.VOLT_RENGE_L;              //AC/U/V/W Voltage
+            Under_limit = CONST.MIN_ACVOLT_DBL;
 
-            Outlimit = 305.0;
-            OutUnder_limit = 0.0;
+            Outlimit = CONST.MAX_ACVOLT_DBL;
+            OutUnder_limit = CONST.MIN_ACVOLT_DBL;
 
             DcLimit = 215.5;            //DC Voltage
             DcUnder_limit = -215.5;
@@ -1063,7 +1053,7 @@ namespace  SD012_PCR_LE
                 {
                     // Column 2 binds AcVoltageU in every layout. So the V and W DC columns are
                     // also checked against the U-phase AC voltage.
-                    object val_obj = dataGrid_StepListEdit.Rows[nIndex].Cells[2].Value;
+                    object val_obj = dataGrid_StepListEdit.Rows[nIndex].Cells[AC_VOLT].Value;
 
                     double ACVol;
 
@@ -1153,7 +1143,7 @@ namespace  SD012_PCR_LE
                 {
                     // Column 6 holds the U-phase DC value, and V- and W-phase AC edits are checked
                     // against it as well.
-                    object val_obj = dataGrid_StepListEdit.Rows[nIndex].Cells[6].Value;
+                    object val_obj = dataGrid_StepListEdit.Rows[nIndex].Cells[DC_VOLT].Value;
 
                     double DCVol;
 
@@ -1478,7 +1468,7 @@ namespace  SD012_PCR_LE
 
             // The grid is rebound to fresh binding models over the same step objects.
             // CurrentTest.StepData is replaced, so _steps and the test share one array.
-            currentStepsBindingSource.DataSource = steps.Select(data => new StepDataBindingModel(data)).ToArray(); ;
+            currentStepsBindingSource.DataSource = steps.Select(data => new StepDataBindingModel(data)).ToArray();
             _bindings.CurrentTest.StepData = steps.ToArray();
             _bindings.CurrentTest.StepDataCount = steps.Count;
             _bindings.IsEdit = true;
@@ -1602,8 +1592,7 @@ namespace  SD012_PCR_LE
             }
             MainForm._waveFrm.Wiring(wiring);
 
-            var names = wnames.ToArray();
-            MainForm._waveFrm.CheckWave(wnos.ToArray(), unames.ToArray(), vnames.ToArray(), names);
+            MainForm._waveFrm.CheckWave(wnos.ToArray(), unames.ToArray(), vnames.ToArray(), wnames.ToArray());
 
             var no = _steps[index].WaveTypeNumber.ToString();
             var fname = _steps[index].UphaseFileName;
@@ -1695,16 +1684,16 @@ namespace  SD012_PCR_LE
                 MainForm._waveFrm.StepCount(count);
                 // Every array holds 600 entries, so _steps must not have more than 600 items.
                 var time = new string[600];
-                var volU = new string[600];
-                var volV = new string[600];
-                var volW = new string[600];
-                var volDC = new string[600];
-                var volDCV = new string[600];
-                var volDCW = new string[600];
-                var volRampAC = new string[600];
-                var volRampDC = new string[600];
-                var freq = new string[600];
+                var dcU = new string[600];
+                var acU = new string[600];
+                var acV = new string[600];
+                var acW = new string[600];
+                var dcV = new string[600];
+                var dcW = new string[600];
                 var freqRamp = new string[600];
+                var acRamp = new string[600];
+                var freq = new string[600];
+                var dcRamp = new string[600];
                 var output = new string[600];
                 var wno = new string[600];
                 var wname = new string[600];
@@ -1721,34 +1710,30 @@ namespace  SD012_PCR_LE
                     time[i] = data.Time.ToString();
                     if (_bindings.CurrentTest.OutputMode == "DC")
                     {
-                        // In DC mode, volU carries DcVoltage and volV carries AcVoltageU. freqRamp
-                        // carries the DC ramp and volRampDC the AC ramp. Below they go to
+                        // In DC mode, dcU carries DcVoltage and acU carries AcVoltageU. dcRamp
+                        // carries the DC ramp and acRamp the AC ramp. Below they go to
                         // StepVoltU, StepDcU, StepVoltRamp and StepDcRamp.
-                        volU[i] = data.DcVoltage.ToString();
-                        volV[i] = data.AcVoltageU.ToString();
-                        freqRamp[i] = data.DcVoltageRamp.ToString();
+                        dcU[i] = data.DcVoltage.ToString();
+                        acU[i] = data.AcVoltageU.ToString();
+                        dcRamp[i] = data.DcVoltageRamp.ToString();
                         // Step 0 goes to the preview without a DC ramp, in line with the rule that
                         // the first step may not ramp.
                         if ((i == 0) && (data.DcVoltageRamp))
                         {
-                            freqRamp[i] = "false";
+                            dcRamp[i] = "false";
                         }
-                        volRampDC[i] = data.AcVoltageRamp.ToString();
+                        acRamp[i] = data.AcVoltageRamp.ToString();
                     }
                     else
                     {
-                        // Here the array names do not follow their content. volV carries the
-                        // U-phase AC voltage, volW the V phase, and volDC the W phase. volRampDC
-                        // carries the AC ramp and volRampAC the frequency ramp, while volU and
-                        // freqRamp carry the DC value and the DC ramp.
-                        volV[i] = data.AcVoltageU.ToString();
-                        volRampDC[i] = data.AcVoltageRamp.ToString();
+                        acU[i] = data.AcVoltageU.ToString();
+                        acRamp[i] = data.AcVoltageRamp.ToString();
                         wno[i] = data.WaveTypeNumber.ToString();
                         wname[i] = data.UphaseFileName;
                         if (_bindings.IsThreePhase)
                         {
-                            volW[i] = data.AcVoltageV.ToString();
-                            volDC[i] = data.AcVoltageW.ToString();
+                            acV[i] = data.AcVoltageV.ToString();
+                            acW[i] = data.AcVoltageW.ToString();
 
                             // An unspecified phase angle is sent as "-1".
                             if (data.UVphaseSpecified)
@@ -1768,17 +1753,17 @@ namespace  SD012_PCR_LE
                         }
                         if (_bindings.CurrentTest.OutputMode == "AC+DC")
                         {
-                            volU[i] = data.DcVoltage.ToString();
-                            freqRamp[i] = data.DcVoltageRamp.ToString();
+                            dcU[i] = data.DcVoltage.ToString();
+                            dcRamp[i] = data.DcVoltageRamp.ToString();
 
                             if (_bindings.IsThreePhase)
                             {
-                                volDCV[i] = data.DcVoltageV.ToString();
-                                volDCW[i] = data.DcVoltageW.ToString();
+                                dcV[i] = data.DcVoltageV.ToString();
+                                dcW[i] = data.DcVoltageW.ToString();
                             }
                         }
                         freq[i] = data.Frequency.ToString();
-                        volRampAC[i] = data.FrequencyRamp.ToString();
+                        freqRamp[i] = data.FrequencyRamp.ToString();
                     }
                     output[i] = data.Output.ToString();
                     i++;
@@ -1786,21 +1771,21 @@ namespace  SD012_PCR_LE
                 MainForm._waveFrm.StepTime(time);
                 if (_bindings.CurrentTest.OutputMode == "DC")
                 {
-                    MainForm._waveFrm.StepVoltU(volU);
-                    MainForm._waveFrm.StepDcU(volV);
-                    MainForm._waveFrm.StepVoltRamp(freqRamp);
-                    MainForm._waveFrm.StepDcRamp(volRampDC);
+                    MainForm._waveFrm.StepVoltU(dcU);
+                    MainForm._waveFrm.StepDcU(acU);
+                    MainForm._waveFrm.StepVoltRamp(dcRamp);
+                    MainForm._waveFrm.StepDcRamp(acRamp);
                 }
                 else
                 {
-                    MainForm._waveFrm.StepVoltU(volV);
-                    MainForm._waveFrm.StepVoltRamp(volRampDC);
+                    MainForm._waveFrm.StepVoltU(acU);
+                    MainForm._waveFrm.StepVoltRamp(acRamp);
                     MainForm._waveFrm.StepWaveNoU(wno);
                     MainForm._waveFrm.StepWaveNameU(wname);
                     if (_bindings.IsThreePhase)
                     {
-                        MainForm._waveFrm.StepVoltV(volW);
-                        MainForm._waveFrm.StepVoltW(volDC);
+                        MainForm._waveFrm.StepVoltV(acV);
+                        MainForm._waveFrm.StepVoltW(acW);
                         MainForm._waveFrm.StepPhaseUV(phU);
                         MainForm._waveFrm.StepPhaseUW(phW);
                         MainForm._waveFrm.StepWaveNoV(wnoV);
@@ -1810,16 +1795,16 @@ namespace  SD012_PCR_LE
                     }
                     if (_bindings.CurrentTest.OutputMode == "AC+DC")
                     {
-                        MainForm._waveFrm.StepDcU(volU);
-                        MainForm._waveFrm.StepDcRamp(freqRamp);
+                        MainForm._waveFrm.StepDcU(dcU);
+                        MainForm._waveFrm.StepDcRamp(dcRamp);
                         if (_bindings.IsThreePhase)
                         {
-                            MainForm._waveFrm.StepDcV(volDCV);
-                            MainForm._waveFrm.StepDcW(volDCW);
+                            MainForm._waveFrm.StepDcV(dcV);
+                            MainForm._waveFrm.StepDcW(dcW);
                         }
                     }
                     MainForm._waveFrm.StepFreq(freq);
-                    MainForm._waveFrm.StepFreqRamp(volRampAC);
+                    MainForm._waveFrm.StepFreqRamp(freqRamp);
                 }
                 MainForm._waveFrm.StepOutOnOff(output);
                 MainForm._waveFrm.UpdateSeqView();
@@ -2002,7 +1987,7 @@ namespace  SD012_PCR_LE
             if (_bChange)
             {
                 _bChange = false;
-                dataGrid_StepListEdit.CurrentCell = dataGrid_StepListEdit[_index, _rowindex];
+                dataGrid_StepListEdit.CurrentCell = dataGrid_StepListEdit[_editColumn, _editRow];
             }
         }
 

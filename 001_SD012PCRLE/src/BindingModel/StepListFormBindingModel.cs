@@ -97,8 +97,8 @@ namespace SD012_PCR_LE.BindingModel
             this._originalTest = targetTest;
             // Edits are made on a clone marked as a user test, so the original stays available
             // through OriginalTest.
-            this._currentTest = (TestType)this._originalTest.Clone();
-            ((TestType)this._currentTest).IsUser = true;
+            this._currentTest = this._originalTest.Clone();
+            this._currentTest.IsUser = true;
 
             //生テストデータを複製して設定用クラスに適用
 
@@ -148,9 +148,9 @@ namespace SD012_PCR_LE.BindingModel
         /// <summary>
         /// Copies the step list's current display values into this model's fields by reference.
         /// </summary>
-        public void SetStepList(StepList obj)
+        public void SetStepList(StepList stepList)
         {
-            this._stepList = obj;
+            this._stepList = stepList;
             if (_stepList != null)
             {
                 _stepList.MesureValue(ref _voltageU, ref _voltageV, ref _voltageW, ref _currentU, ref _currentV, ref _currentW, ref _powerU, ref _powerV, ref _powerW, ref _frequency, ref _powerTotal);
@@ -528,9 +528,9 @@ namespace SD012_PCR_LE.BindingModel
                         // A reported range above 152.5 is treated as the high range. OutputRange 0
                         // asks for the low range and 1 for the high range. The range is only
                         // switched when the device and the test disagree.
-                        if (dRenge > 152.5)
+                        if (dRenge > CONST.VOLT_RENGE_L)
                         {
-                            if (this.CurrentTest.OutputRange == 0)
+                            if (this.CurrentTest.OutputRange == FileIO.OutputRange.Normal)
                             {
                                 // The range cannot be changed with the output on, so the user must
                                 // agree to switch the output off, or the test is cancelled. The
@@ -669,7 +669,7 @@ namespace SD012_PCR_LE.BindingModel
                     // contiguous even when rows in between are unselected. Jump targets are still
                     // passed as step.Number.
                     int nStep = 0;
-                    string fFname = Properties.Settings.Default.strFolder;
+                    string waveFolder = Properties.Settings.Default.strFolder;
                     string WaveFname = "";
                     var charSpace = new char[] { ',', '\t' };
 
@@ -695,7 +695,7 @@ namespace SD012_PCR_LE.BindingModel
                                     }
                                     else
                                     {
-                                        WaveFname = Path.Combine(fFname, step.UphaseFileName);
+                                        WaveFname = Path.Combine(waveFolder, step.UphaseFileName);
                                     }
 
                                     if (!File.Exists(WaveFname))
@@ -715,12 +715,12 @@ namespace SD012_PCR_LE.BindingModel
                                     {
                                         var buf = fs.ReadLine().Split(charSpace);
                                         int mod = int.Parse(buf[0], CultureInfo.InvariantCulture);
-                                        if (mod == 4)
+                                        if (mod == CONST._PEAKCLIP)
                                         {
                                             double d_cf = double.Parse(buf[1], CultureInfo.InvariantCulture);
                                             this.CreatePeakSine(d_cf, nWave);
                                         }
-                                        else if (mod == 5)
+                                        else if (mod == CONST._HARMONIC)
                                         {
                                             var d_amp = new double[50];
                                             var d_pha = new double[50];
@@ -733,7 +733,7 @@ namespace SD012_PCR_LE.BindingModel
 
                                             this.CreateHarm(d_amp, d_pha, nWave);
                                         }
-                                        else if (mod == 7)
+                                        else if (mod == CONST._ANY)
                                         {
                                             for (int j = 0; j < 1024; j++)
                                             {
@@ -774,7 +774,7 @@ namespace SD012_PCR_LE.BindingModel
                                         }
                                         else
                                         {
-                                            WaveFname = Path.Combine(fFname, WaveFname);
+                                            WaveFname = Path.Combine(waveFolder, WaveFname);
                                         }
 
                                         if (!File.Exists(WaveFname))
@@ -788,12 +788,12 @@ namespace SD012_PCR_LE.BindingModel
                                         {
                                             var buf = fs.ReadLine().Split(charSpace);
                                             int mod = int.Parse(buf[0], CultureInfo.InvariantCulture);
-                                            if (mod == 4)
+                                            if (mod == CONST._PEAKCLIP)
                                             {
                                                 var d_cf = double.Parse(buf[1], CultureInfo.InvariantCulture);
                                                 this.CreatePeakSine(d_cf, nWave);
                                             }
-                                            else if (mod == 5)
+                                            else if (mod == CONST._HARMONIC)
                                             {
                                                 var d_amp = new double[50];
                                                 var d_pha = new double[50];
@@ -806,7 +806,7 @@ namespace SD012_PCR_LE.BindingModel
 
                                                 this.CreateHarm(d_amp, d_pha, nWave);
                                             }
-                                            else if (mod == 7)
+                                            else if (mod == CONST._ANY)
                                             {
                                                 for (int j = 0; j < 1024; j++)
                                                 {
@@ -828,7 +828,7 @@ namespace SD012_PCR_LE.BindingModel
 
                             // Every step is checked against the 305 V limit before it is written
                             // to the device. A step above the limit aborts the upload part-way.
-                            if (step.AcVoltageU > 305.0M)
+                            if (step.AcVoltageU > CONST.MAX_ACVOLT)
                             {
                                 this._stepList.Invoke(new DelTestStart(this._stepList.TestControl), true);
                                 throw new SystemErrorException(Resources.VoltMaxMsg);
@@ -856,7 +856,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (this.IsThreePhase)
                             {
                                 //電圧設定
-                                if (step.AcVoltageV > 305.0M || step.AcVoltageW > 305.0M)
+                                if (step.AcVoltageV > CONST.MAX_ACVOLT || step.AcVoltageW > CONST.MAX_ACVOLT)
                                 {
                                     this._stepList.Invoke(new DelTestStart(this._stepList.TestControl), true);
                                     throw new SystemErrorException(Resources.VoltMaxMsg);
@@ -869,7 +869,7 @@ namespace SD012_PCR_LE.BindingModel
                                 //V,Wの位相角設定
                                 if (step.UVphase != -1)
                                 {
-                                    this._controller.SetProgEditUvPhase(nStep, (decimal)step.UVphase);
+                                    this._controller.SetProgEditUvPhase(nStep, step.UVphase);
                                 }
                                 else
                                 {
@@ -878,7 +878,7 @@ namespace SD012_PCR_LE.BindingModel
 
                                 if (step.UWphase != -1)
                                 {
-                                    this._controller.SetProgEditUwPhase(nStep, (decimal)step.UWphase);
+                                    this._controller.SetProgEditUwPhase(nStep, step.UWphase);
                                 }
                                 else
                                 {
@@ -966,7 +966,7 @@ namespace SD012_PCR_LE.BindingModel
             // has just been configured above.
             if (!this.IsMeasuring)
             {
-                this.StartMeasure2();
+                this.StartMeasureWithoutChecks();
             }
 
             _stopEvent.WaitOne();
@@ -1346,7 +1346,7 @@ namespace SD012_PCR_LE.BindingModel
         /// Variant used from TestImpl, with no device checks or dialogs, because the device has
         /// just been configured for the run.
         /// </summary>
-        internal int StartMeasure2()
+        internal int StartMeasureWithoutChecks()
         {
             this._isRestart = true;
             _iscnncterr = false;
@@ -1439,18 +1439,18 @@ namespace SD012_PCR_LE.BindingModel
                     //MEASURE?確認を確認
                     int nRt = this._controller.GetFetchStatus();
                     // A fetch status of -1 is a communication failure. The first failure shows
-                    // MerrorError; every repeat shows MerrorError2 until _iscnncterr is cleared by
-                    // starting a measurement.
+                    // ConnectionError; every repeat shows ConnectionErrorSilent until _iscnncterr is
+                    // cleared by starting a measurement.
                     if (nRt == -1)
                     {
                         if (!_iscnncterr)
                         {
                             _iscnncterr = true;
-                            _stepList.Invoke(new SetMesureError(_stepList.MerrorError), "");
+                            _stepList.Invoke(new SetMesureError(_stepList.ConnectionError), "");
                         }
                         else
                         {
-                            _stepList.Invoke(new SetMesureError(_stepList.MerrorError2), "");
+                            _stepList.Invoke(new SetMesureError(_stepList.ConnectionErrorSilent), "");
                         }
                         return;
                     }
@@ -1462,28 +1462,28 @@ namespace SD012_PCR_LE.BindingModel
                         var dMeasureVol = new string[ 4];
                         var dMeasurecurr = new string[ 3];
                         var dMeasurePower = new string[ 4];
-                        string strSimMode = this._currentTest.OutputMode; 
+                        string strMode = this._currentTest.OutputMode; 
                         string strwiring = this.IsThreePhase ? "3P" : "1P";
 
                         //計測値を取得
                         if (!_isSimlation)
                         {
-                            nRt = this._controller.GetAcVoltageFreq(ref dMeasureVol, strSimMode, strwiring, ref dMeasurecurr,ref dMeasurePower);                            
+                            nRt = this._controller.GetAcVoltageFreq(ref dMeasureVol, strMode, strwiring, ref dMeasurecurr,ref dMeasurePower);                            
                         }
                         else
                         {
-                             nRt = this.GetAcVoltageFreqSim(ref dMeasureVol, strSimMode, strwiring, ref dMeasurecurr, ref dMeasurePower);
+                             nRt = this.GetAcVoltageFreqSim(ref dMeasureVol, strMode, strwiring, ref dMeasurecurr, ref dMeasurePower);
                         }
                         if (nRt == -1)
                         {
                             if (!_iscnncterr)
                             {
                                 _iscnncterr = true;
-                                _stepList.Invoke(new SetMesureError(_stepList.MerrorError), "");
+                                _stepList.Invoke(new SetMesureError(_stepList.ConnectionError), "");
                             }
                             else
                             {
-                                _stepList.Invoke(new SetMesureError(_stepList.MerrorError2), "");
+                                _stepList.Invoke(new SetMesureError(_stepList.ConnectionErrorSilent), "");
                             }
                             return;
                         }
@@ -1569,7 +1569,7 @@ namespace SD012_PCR_LE.BindingModel
                         if (!_iscnncterr)
                         {
                             _stopEvent.Set();
-                            _stepList.Invoke(new SetMesureError(_stepList.MerrorError), "");
+                            _stepList.Invoke(new SetMesureError(_stepList.ConnectionError), "");
                         }
                     }
 
@@ -1583,7 +1583,7 @@ namespace SD012_PCR_LE.BindingModel
                             if (!_iscnncterr)
                             {
                                 _iscnncterr = true;
-                                _stepList.Invoke(new SetMesureError(_stepList.MerrorError), "");
+                                _stepList.Invoke(new SetMesureError(_stepList.ConnectionError), "");
                             }
                         }
                     }
@@ -1662,28 +1662,28 @@ namespace SD012_PCR_LE.BindingModel
 
             if (Mode != "DC")
             {
-                strFreq = ((double)this._dfreqSm + ((double)rd.NextDouble()) * 0.01).ToString();
-                strV1 = ((double)this._dUvoltSm + ((double)rd.NextDouble()) * 0.01).ToString();
+                strFreq = ((double)this._dfreqSm + rd.NextDouble() * 0.01).ToString();
+                strV1 = ((double)this._dUvoltSm + rd.NextDouble() * 0.01).ToString();
 
                 if (wiring == "3P")
-                { strV2 = ((double)this._dVvoltSm + ((double)rd.NextDouble()) * 0.01).ToString(); }
+                { strV2 = ((double)this._dVvoltSm + rd.NextDouble() * 0.01).ToString(); }
                 else
                 { strV2 = "---"; }
 
                 if (wiring == "3P")
-                { strV3 = ((double)this._dWvoltSm + ((double)rd.NextDouble()) * 0.01).ToString(); }
+                { strV3 = ((double)this._dWvoltSm + rd.NextDouble() * 0.01).ToString(); }
                 else
                 { strV3 = "---"; }
 
-                strAmp1 = (dDef + ((double)rd.NextDouble() * 0.01)).ToString();
+                strAmp1 = (dDef + (rd.NextDouble() * 0.01)).ToString();
 
                 if (wiring == "3P")
-                { strAmp2 = ((double)dDef + ((double)rd.NextDouble() * 0.01)).ToString(); }
+                { strAmp2 = (dDef + (rd.NextDouble() * 0.01)).ToString(); }
                 else
                 { strAmp2 = "---"; }
 
                 if (wiring == "3P")
-                { strAmp3 = ((double)dDef + ((double)rd.NextDouble() * 0.01)).ToString(); }
+                { strAmp3 = (dDef + (rd.NextDouble() * 0.01)).ToString(); }
                 else
                 { strAmp3 = "---"; }
 
@@ -1713,8 +1713,8 @@ namespace SD012_PCR_LE.BindingModel
                 strP2 = "---";
                 strP3 = "---";
 
-                strV1 = ((double)this._ddcvoltSm + ((double)rd.NextDouble()) * 0.01).ToString();
-                strAmp1 = (dDef + ((double)rd.NextDouble() * 0.01)).ToString();
+                strV1 = ((double)this._ddcvoltSm + rd.NextDouble() * 0.01).ToString();
+                strAmp1 = (dDef + (rd.NextDouble() * 0.01)).ToString();
                 strP1 = (double.Parse(strV1) * double.Parse(strAmp1)).ToString();
                 strTolPw = strP1;
             }

@@ -11,11 +11,12 @@ namespace Common
 		/// </summary>
 		public const double VOLT_RENGE_L = MAX_ACVOLT_DBL / 2.0; // max 305
 
-		// # of peaks
+		// wave file kind: peak-clipped sine
 		public const int _PEAKCLIP = 4;
-		// # of harmonics
+		// wave file kind: harmonics
 		public const int _HARMONIC = 5;
 
+		// wave file kind: arbitrary data
 		public const int _ANY = 7;
 		public const int MAXCOUNT = 1024; // 2^3 * 2^7
 	}

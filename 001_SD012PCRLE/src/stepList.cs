@@ -600,7 +600,7 @@ namespace  SD012_PCR_LE
             }
         }
         #endregion
-        private void FromActived(object sender, EventArgs e)
+        private void FormActivated(object sender, EventArgs e)
         {
             //focusがtextboxにあるときは値変更を適応
             this.ActiveControl = null;

@@ -783,7 +783,7 @@ namespace SD012_PCR_LE
             this.MinimizeBox = false;
             this.Name = "StepList";
             this.ShowIcon = false;
-            this.Activated += new System.EventHandler(this.FromActived);
+            this.Activated += new System.EventHandler(this.FormActivated);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.StepList_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.currentStepsBindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.stepListFormBindingModelBindingSource)).EndInit();

@@ -14,10 +14,6 @@ namespace SD012_PCR_LE
 {
     public partial class MainForm : CloseDisablableForm
     {
-        #region 変数宣言
-
-        
-        #endregion
         #region ライフサイクル
         protected override void OnLoad(EventArgs e)
         {

@@ -17,7 +17,7 @@ namespace SD012_PCR_LE
     /// </summary>
     public partial class MainForm : CloseDisablableForm
     {
-        internal void MeasureError3(string text)
+        internal void MeasureErrorWithText(string text)
         {
             // The hand-stop flag is raised before AbortProgram so that the abort is treated as a
             // manual stop. It is set again after the call, so it is still true once the abort

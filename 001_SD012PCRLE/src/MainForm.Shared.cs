@@ -13,7 +13,7 @@ namespace SD012_PCR_LE
         /// <summary>
         /// Other property names leave both selections unchanged.
         /// </summary>
-        void cs(object sender, System.ComponentModel.PropertyChangedEventArgs epc)
+        void _bindings_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs epc)
         {
             if (epc.PropertyName == "CurrentStepNumber")
             {

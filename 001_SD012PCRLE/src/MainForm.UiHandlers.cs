@@ -12,9 +12,6 @@ namespace SD012_PCR_LE
 {
     public partial class MainForm : CloseDisablableForm 
     {
-        #region "Dclarations for Viewing waveform"
-        #endregion
-
         //--------------------------------------------------------------------
         #region UI向けイベントハンドラ。Setterは他の場所でも使われている
         private void DCVoltage_Leave(object sender, EventArgs e)

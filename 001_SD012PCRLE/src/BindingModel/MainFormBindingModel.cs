@@ -2108,7 +2108,7 @@ namespace SD012_PCR_LE.BindingModel {
 					if (strTokens.Length != 4) {
 						_controller.StepProgStop();					
 						_controller.OutputOff();
-						_main.Invoke(new SetMainMesureError(_main.MeasureError3), "Invalid Status " + strstat + " PROG:EXEC?");
+						_main.Invoke(new SetMainMesureError(_main.MeasureErrorWithText), "Invalid Status " + strstat + " PROG:EXEC?");
 						ExecutingStatus = Properties.Resources.ErrStatus;
 						return;
 					}
@@ -2117,7 +2117,7 @@ namespace SD012_PCR_LE.BindingModel {
 					if (!int.TryParse(strTokens[3] , NumberStyles.Number | NumberStyles.AllowExponent, CultureInfo.InvariantCulture , out nstepnumber)) {
 						_controller.StepProgStop();					
 						_controller.OutputOff();
-						_main.Invoke(new SetMainMesureError(_main.MeasureError3), "Invalid Status " + strstat + " PROG:EXEC?");
+						_main.Invoke(new SetMainMesureError(_main.MeasureErrorWithText), "Invalid Status " + strstat + " PROG:EXEC?");
 						ExecutingStatus = Properties.Resources.ErrStatus;
 						return;
 					}
@@ -2165,7 +2165,7 @@ namespace SD012_PCR_LE.BindingModel {
 					if (!double.TryParse(strTokens[1], NumberStyles.Number | NumberStyles.AllowExponent, CultureInfo.InvariantCulture, out elapesedTime)) {
 						_controller.StepProgStop();					
 						_controller.OutputOff();
-						_main.Invoke(new SetMainMesureError(_main.MeasureError3), "Invalid elapsed time. " + strstat + " PROG:EXEC?");
+						_main.Invoke(new SetMainMesureError(_main.MeasureErrorWithText), "Invalid elapsed time. " + strstat + " PROG:EXEC?");
 						ExecutingStatus = Properties.Resources.ErrStatus;
 						return;
 					}

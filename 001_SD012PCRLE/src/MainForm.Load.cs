@@ -38,7 +38,7 @@ namespace SD012_PCR_LE
                 // Using the designer width as the fill weight keeps the columns' relative
                 // proportions when the grid stretches; the minimum width stops them shrinking
                 // below the designer size.
-                c.FillWeight = (float)c.Width;
+                c.FillWeight = c.Width;
             }
             // The transfer progress bar takes the same place and size as the status progress bar
             // and stays hidden until a transfer shows it in place of the status bar.

@@ -134,8 +134,8 @@ namespace SD012_PCR_LE
                 try
                 {
                     this.m_Interface.VisaOpen();
-                    string errmsg = null;
-                    int i = this.m_PcrControl.IsOutPut(out errmsg);
+                    string outputValue = null;
+                    int i = this.m_PcrControl.IsOutPut(out outputValue);
                     // A return of -1 means the remote/local state could not be read, so the
                     // buttons are shown as OFF.
                     if (i == -1)
@@ -143,11 +143,11 @@ namespace SD012_PCR_LE
                         this.OutputbottonControl(0);
                     }
 
-                    if (errmsg != null)
+                    if (outputValue != null)
                     {
-                        // errmsg holds the output state as text. int.Parse throws on anything that
+                        // outputValue holds the output state as text. int.Parse throws on anything that
                         // is not a number, and 1 means ON.
-                        this.OutputbottonControl(int.Parse(errmsg));
+                        this.OutputbottonControl(int.Parse(outputValue));
                     }
                 }
                 finally
@@ -400,16 +400,16 @@ namespace SD012_PCR_LE
 					
 					this.m_PcrControl.OutputOff();
 
-	                string errmsg = null;
-	                int x = this.m_PcrControl.IsOutPut(out errmsg);		// 出力ON/OFF状態取得
-	                if (x == -1)                                        // リモート/ローカル異常
+	                string outputValue = null;
+	                int resultValue = this.m_PcrControl.IsOutPut(out outputValue);		// 出力ON/OFF状態取得
+	                if (resultValue == -1)                                        // リモート/ローカル異常
 	                {
 	                    this.OutputbottonControl(0);
 	                }
 					
-	                if (errmsg != null)
+	                if (outputValue != null)
 	                {
-	                    this.OutputbottonControl(int.Parse(errmsg));
+	                    this.OutputbottonControl(int.Parse(outputValue));
 	                }
 				}
 				else
@@ -426,16 +426,16 @@ namespace SD012_PCR_LE
                         this.m_Interface.VisaOpen();
                     }
 
-	                string errmsg = null;
-	                int x = this.m_PcrControl.IsOutPut(out errmsg);		// 出力ON/OFF状態取得
-	                if (x == -1)                                        // リモート/ローカル異常
+	                string outputValue = null;
+	                int resultValue = this.m_PcrControl.IsOutPut(out outputValue);		// 出力ON/OFF状態取得
+	                if (resultValue == -1)                                        // リモート/ローカル異常
 	                {
 	                    this.OutputbottonControl(0);
 	                }
 					
-	                if (errmsg != null)
+	                if (outputValue != null)
 	                {
-	                    this.OutputbottonControl(int.Parse(errmsg));				
+	                    this.OutputbottonControl(int.Parse(outputValue));				
 					}
 				}
 				else
@@ -511,8 +511,8 @@ namespace SD012_PCR_LE
                         return;
                     }
                 }
-                int n2 = this.m_Interface.GetWirMethod();		// 配線方式取得
-                switch (n2)
+                int wiringMethod = this.m_Interface.GetWirMethod();		// 配線方式取得
+                switch (wiringMethod)
                 {
                 // Wiring method 2 is refused here. Any other value becomes the wiring used for the
                 // output controls.
@@ -520,7 +520,7 @@ namespace SD012_PCR_LE
                     MessageBox.Show(this, Properties.Resources.InvalidModeMethod2, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 default:
-                    this._isOutWire = n2;
+                    this._isOutWire = wiringMethod;
                     break;
                 }
             }
@@ -972,7 +972,7 @@ namespace SD012_PCR_LE
             this._sRepeatCount = this.NumUpDown.Value.ToString();
             this._bindings._transTestNo = 0;
             this._finalTestNo = 0;
-            Boolean flag = false;
+            Boolean enabledFound = false;
 
             // This loop sets _transTestNo to the index of the first enabled test and _finalTestNo
             // to the index of the last one. For example, with Enabled = F, T, F, T, the result is
@@ -982,12 +982,12 @@ namespace SD012_PCR_LE
             {
                 if (this._bindings.CurrentTests[i].Enabled)
                 {
-                    flag = true;
+                    enabledFound = true;
                     this._finalTestNo = i;
                 }
                 else
                 {
-                    if (!flag)
+                    if (!enabledFound)
                     {
                         this._bindings._transTestNo++;
                     }
@@ -1082,7 +1082,7 @@ namespace SD012_PCR_LE
                     String buf = System.IO.Path.GetFileName(dialog.FileName);
                     Text = Properties.Resources.MainTitle + " - " + buf;
 
-                    int num = 0;
+                    int iRow = 0;
                     // The check boxes in grid column 0 are set from IsSelect. A row is indexed by
                     // its position in CurrentTests, so the grid rows must be in the same order.
                     // Only true values are written.
@@ -1090,9 +1090,9 @@ namespace SD012_PCR_LE
                     {
                         if (item.IsSelect)
                         {
-                            this.dataGrid_TestList[0, num].Value = true;
+                            this.dataGrid_TestList[0, iRow].Value = true;
                         }
-                        num++;
+                        iRow++;
                     }
                     this.TransBottonControl();          // テスト項目の選択状態によってボタンを有効／無効にする
                 }
@@ -1180,12 +1180,12 @@ namespace SD012_PCR_LE
 
         private void SetCheckBoxStatus()
         {
-            int num = 0;
+            int iRow = 0;
             foreach (var item in this._bindings.CurrentTests)
             {
                 // The cast expects every row in column 0 to hold a bool; a null value makes the
                 // cast throw. Rows are matched to CurrentTests by position.
-                if((bool)this.dataGrid_TestList[0, num].Value == true)
+                if((bool)this.dataGrid_TestList[0, iRow].Value == true)
                 {
                     item.IsSelect = true;                
                 }
@@ -1193,7 +1193,7 @@ namespace SD012_PCR_LE
                 {
                     item.IsSelect = false;
                 }
-                num++;
+                iRow++;
             }
         }
         #endregion

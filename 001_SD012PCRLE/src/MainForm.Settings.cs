@@ -26,7 +26,7 @@ namespace SD012_PCR_LE
         /// <param name="e">イベント引数</param>
         private void interfaceSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var bMethod = false; 
+            var bInstrument = false; 
             // The dialog starts from the current simulation checkbox state. When it closes, its
             // selected resource and simulation flag are copied back whatever the dialog result
             // was.
@@ -52,8 +52,8 @@ namespace SD012_PCR_LE
             }
             // The instrument is queried before the saved settings change. If the query fails, the
             // resource is stored as single-phase instead of taking its own IsThreePhase.
-            bMethod = GetMachineWireMode();
-            if (m_Interface.CurrentResource != null && bMethod != false)
+            bInstrument = GetMachineWireMode();
+            if (m_Interface.CurrentResource != null && bInstrument != false)
             {
                 toolStripStatusConnect2.Text = m_Interface.CurrentResource.ConnectionType;
                 SaveDataType.Current.ResourceSettings.Name =
@@ -61,7 +61,7 @@ namespace SD012_PCR_LE
                 SaveDataType.Current.ResourceSettings.IsThreePhase = m_Interface.CurrentResource.IsThreePhase;
 
             }
-            else if (m_Interface.CurrentResource != null && bMethod == false)
+            else if (m_Interface.CurrentResource != null && bInstrument == false)
             {
                 toolStripStatusConnect2.Text = m_Interface.CurrentResource.ConnectionType;
                 SaveDataType.Current.ResourceSettings.Name =
@@ -104,18 +104,17 @@ namespace SD012_PCR_LE
                 }
 
                 int i;
-                string str2;
-                string str5;
-                int n;
+                string sIdn;
+                string sMode;
                 try
                 {
                     string outputValue = null;
-                    if (m_PcrControl.IsIDN2(out str2))
+                    if (m_PcrControl.IsIDN2(out sIdn))
                     {
                         // The identity reply must contain both "PCR" and "LE". Otherwise
                         // outputValue stays null and no further queries run. The error box is
                         // suppressed in simulation.
-                        if (str2.IndexOf("PCR") == -1 || str2.IndexOf("LE") == -1)
+                        if (sIdn.IndexOf("PCR") == -1 || sIdn.IndexOf("LE") == -1)
                         {
                             if (!chb_sim.Checked)
                             {
@@ -162,9 +161,9 @@ namespace SD012_PCR_LE
                     if (outputValue != null)
                     {
                         bInstrument = true;
-                        str5 = null;
-                        m_PcrControl.IsMode(ref str5);
-                        if (str5 == null)
+                        sMode = null;
+                        m_PcrControl.IsMode(ref sMode);
+                        if (sMode == null)
                         {
                             MessageBox.Show(
                                 this,
@@ -184,10 +183,9 @@ namespace SD012_PCR_LE
                         // The mode is later compared against plain words such as "AC" and "ACDC".
                         // Whitespace and double quotes are removed first, e.g. a quoted ACDC with
                         // a trailing newline becomes ACDC.
-                        str5 = str5.Trim().Replace("\"", "");
-                        _isOutMode = str5;
-                        n = m_Interface.GetWirMethod();
-                        _isOutWire = n;
+                        sMode = sMode.Trim().Replace("\"", "");
+                        _isOutMode = sMode;
+                        _isOutWire = m_Interface.GetWirMethod();
                         // int.Parse throws on a non-numeric reply. The finally block still closes
                         // the session and the exception reaches the caller.
                         OutputbottonControl(int.Parse(outputValue));
@@ -651,10 +649,10 @@ namespace SD012_PCR_LE
                         return;
                     }
                 }
-                int mode = m_Interface.GetWirMethod();
+                int wiringMethod = m_Interface.GetWirMethod();
                 // Wiring method 2 (single-phase three-wire) is refused, and the dialog does not
                 // open.
-                if (mode == 2)
+                if (wiringMethod == 2)
                 {
                     MessageBox.Show(
                         this,
@@ -666,7 +664,7 @@ namespace SD012_PCR_LE
                 }
                 else
                 {
-                    _isOutWire = mode;
+                    _isOutWire = wiringMethod;
                 }
             }
 

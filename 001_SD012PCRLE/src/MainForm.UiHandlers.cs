@@ -363,7 +363,6 @@ namespace SD012_PCR_LE
         {
             decimal outVolt = 0.0m;
             decimal transRevision = 0.0m;
-            decimal d_tmp = 0.0m;
             // With the transformer in use, a phase other than 0, 1 or 2 returns 0. Without it, the
             // input comes back unchanged.
             if (SaveDataType.Current.ResourceSettings.IsTransUse)
@@ -373,20 +372,17 @@ namespace SD012_PCR_LE
                     // The divisor is the phase's own scale plus the common scale. For example, 115
                     // V with scales 4.5 and 0.5 gives 115 / 5.0 = 23 V.
                     transRevision = decimal.Parse(SaveDataType.Current.ResourceSettings.TransScaleU) + decimal.Parse(SaveDataType.Current.ResourceSettings.TransScale);
-                    d_tmp = inVolt / transRevision;
-                    outVolt = d_tmp;
+                    outVolt = inVolt / transRevision;
                 }
                 else if (Phase == 1)
                 {
                     transRevision = decimal.Parse(SaveDataType.Current.ResourceSettings.TransScaleV) + decimal.Parse(SaveDataType.Current.ResourceSettings.TransScale);
-                    d_tmp = inVolt / transRevision;
-                    outVolt = d_tmp;
+                    outVolt = inVolt / transRevision;
                 }
                 else if (Phase == 2)
                 {
                     transRevision = decimal.Parse(SaveDataType.Current.ResourceSettings.TransScaleW) + decimal.Parse(SaveDataType.Current.ResourceSettings.TransScale);
-                    d_tmp = inVolt / transRevision;
-                    outVolt = d_tmp;
+                    outVolt = inVolt / transRevision;
                 }
             }
             else

@@ -1674,10 +1674,8 @@ namespace SD012_PCR_LE.BindingModel {
 		/// </summary>
 		private TimeSpan GetTotalTimeCal(int sStepNumber, decimal[] stime, int[] sJump, int[] sLoop, bool[] sJumpEble)
 		{
-			decimal sbuff = 0, s;
+			decimal sbuff = 0;
 			int[] sloop = (int[])sLoop.Clone();
-
-           TimeSpan ts;
 
             for (int loop = 0; loop < sStepNumber; loop++)
 			{
@@ -1696,10 +1694,7 @@ namespace SD012_PCR_LE.BindingModel {
 				}
 			}
 
-			s = (decimal)sbuff;
-            ts = TimeSpan.FromSeconds((double)s);
-
-			return ts;
+			return TimeSpan.FromSeconds((double)sbuff);
 		}
 
 		// 転送後のフィニッシュ処理
@@ -1969,7 +1964,7 @@ namespace SD012_PCR_LE.BindingModel {
 			if(_isRunSet == false)
 				return;
 	
-			ReportInfo.Mode trias = new ReportInfo.Mode();
+			ReportInfo.Mode reportMode = new ReportInfo.Mode();
 
 			try {
 				lock (_accessLock) {
@@ -2003,24 +1998,24 @@ namespace SD012_PCR_LE.BindingModel {
 						{
 							if (IsAcDc)
 							{
-								trias = ReportInfo.Mode.ACDC3P;
+								reportMode = ReportInfo.Mode.ACDC3P;
 							}
 							else
 							{
-								trias = ReportInfo.Mode.AC3P;
+								reportMode = ReportInfo.Mode.AC3P;
 							}
 						}
 						else if (IsAcSinglePhase)
 						{
-							trias = ReportInfo.Mode.AC1P;
+							reportMode = ReportInfo.Mode.AC1P;
 						}
 						else if (IsDc)
 						{
-							trias = ReportInfo.Mode.DC1P;
+							reportMode = ReportInfo.Mode.DC1P;
 						}
 						else
 						{
-							trias = ReportInfo.Mode.ACDC1P;
+							reportMode = ReportInfo.Mode.ACDC1P;
 						}
 
 						this._report = new ReportInfo(
@@ -2029,7 +2024,7 @@ namespace SD012_PCR_LE.BindingModel {
 							CurrentCategory1.Name,
 							CurrentCategory2.Name,
 							IsThreePhase ? Properties.Resources.RepThreePhase : Properties.Resources.RepSinglePhase,
-							trias,
+							reportMode,
 							_currentTest.OutputRangeString,
 							CurrentTest.TestName,
 							DateTime.Now,
@@ -2486,8 +2481,8 @@ namespace SD012_PCR_LE.BindingModel {
             // _curstepSm must be 1 or more.
             if ((int)d.TotalSeconds >= (int)this._stimeSpanSm[_maxstepSm - 1])
             {
-                int sagsg = 0;
-                string strThiktime = sagsg.ToString("E", format);
+                int stepSeconds = 0;
+                string strThiktime = stepSeconds.ToString("E", format);
                 thikStatus = Properties.Resources.StopStatus + "," + strThiktime + ",1," + (_maxstepSm - 1).ToString();
             }
             else
@@ -2495,8 +2490,8 @@ namespace SD012_PCR_LE.BindingModel {
                 TimeSpan elp = ElapsedTime;
                 // Seconds into the current step, written in exponent format like the instrument's
                 // reply.
-                decimal sagsg = ((int)elp.TotalSeconds - this._stimeSm[_curstepSm - 1]);
-                string strThiktime = sagsg.ToString("E", format);
+                decimal stepSeconds = ((int)elp.TotalSeconds - this._stimeSm[_curstepSm - 1]);
+                string strThiktime = stepSeconds.ToString("E", format);
 
                 thikStatus = Properties.Resources.RunStatus + "," + strThiktime + ",1," + (_curstepSm-1).ToString();
             }
@@ -2542,7 +2537,7 @@ namespace SD012_PCR_LE.BindingModel {
 					// one-based here.
 					for (i = 0; i < 600; i++)
 					{
-						if (this._stimeSpanSm[i] > (decimal)(int)this.ElapsedTime.TotalSeconds)
+						if (this._stimeSpanSm[i] > (int)this.ElapsedTime.TotalSeconds)
 						{
 							this._curstepSm = (i + 1);
 							break;
@@ -2662,10 +2657,10 @@ namespace SD012_PCR_LE.BindingModel {
 
                 if (wiring == "3P")
                 {
-                    double aaa = double.Parse(power1Str, CultureInfo.InvariantCulture) +
+                    double powerTotal = double.Parse(power1Str, CultureInfo.InvariantCulture) +
                                  double.Parse(power2Str, CultureInfo.InvariantCulture) +
                                  double.Parse(power3Str, CultureInfo.InvariantCulture);
-                    powerTStr = aaa.ToString("G", format);
+                    powerTStr = powerTotal.ToString("G", format);
                 }
                 else
                 {

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using Common;
 using FileIO;
 using PCR;
 using SD012_PCR_LE.BindingModel;
@@ -136,7 +137,7 @@ namespace SD012_PCR_LE {
                     // range 1 for the high one, so the range is switched only when they differ,
                     // and the 700 ms wait gives the source time to settle before the mode and
                     // voltages are sent.
-                    if (volt > 152.5) {
+                    if (volt > CONST.VOLT_RENGE_L) {
                         if (ccSettings.OutputRange == 0) {
                             m_PcrControl.SetVoltageRangeMin();
                             Thread.Sleep(700);

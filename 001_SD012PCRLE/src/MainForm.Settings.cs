@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Common;
 using FileIO;
 using PCR;
 using SD012_PCR_LE.BindingModel;
@@ -1031,9 +1032,9 @@ namespace SD012_PCR_LE
 
                 if (ctest.OutputMode == "AC")
                 {
-                    if (Voltvalue > new decimal(152.5))
+                    if (Voltvalue > new decimal(CONST.VOLT_RENGE_L))
                     {
-                        Voltvalue = new decimal(152.5);
+                        Voltvalue = new decimal(CONST.VOLT_RENGE_L);
                     }
                 }
                 else if (ctest.OutputMode == "AC+DC")
@@ -1052,13 +1053,13 @@ namespace SD012_PCR_LE
             {
                 if (ctest.OutputMode == "AC")
                 {
-                    if (new decimal(0.0) > Voltvalue)
+                    if (CONST.MIN_ACVOLT > Voltvalue)
                     {
-                        Voltvalue = new decimal(0.0);
+                        Voltvalue = CONST.MIN_ACVOLT;
                     }
-                    if (Voltvalue > new decimal(305))
+                    if (Voltvalue > CONST.MAX_ACVOLT)
                     {
-                        Voltvalue = new decimal(305);
+                        Voltvalue = CONST.MAX_ACVOLT;
                     }
                 }
                 else if (ctest.OutputMode == "AC+DC")
@@ -1103,9 +1104,9 @@ namespace SD012_PCR_LE
 
                 if (ctest.OutputMode == "AC")
                 {
-                    if (Voltvalue > new decimal(152.5))
+                    if (Voltvalue > new decimal(CONST.VOLT_RENGE_L))
                     {
-                        Voltvalue = new decimal(152.5);
+                        Voltvalue = new decimal(CONST.VOLT_RENGE_L);
                     }
                 }
                 else if (ctest.OutputMode == "AC+DC")
@@ -1122,13 +1123,13 @@ namespace SD012_PCR_LE
             {
                 if (ctest.OutputMode == "AC")
                 {
-                    if (new decimal(0.0) > Voltvalue)
+                    if (CONST.MIN_ACVOLT > Voltvalue)
                     {
-                        Voltvalue = new decimal(0.0);
+                        Voltvalue = CONST.MIN_ACVOLT;
                     }
-                    if (Voltvalue > new decimal(305))
+                    if (Voltvalue > CONST.MAX_ACVOLT)
                     {
-                        Voltvalue = new decimal(305);
+                        Voltvalue = CONST.MAX_ACVOLT;
                     }
                 }
                 else if (ctest.OutputMode == "AC+DC")
@@ -1172,9 +1173,9 @@ namespace SD012_PCR_LE
 
                 if (ctest.OutputMode == "AC")
                 {
-                    if (Voltvalue > new decimal(152.5))
+                    if (Voltvalue > new decimal(CONST.VOLT_RENGE_L))
                     {
-                        Voltvalue = new decimal(152.5);
+                        Voltvalue = new decimal(CONST.VOLT_RENGE_L);
                     }
                 }
                 else if (ctest.OutputMode == "AC+DC")
@@ -1191,13 +1192,13 @@ namespace SD012_PCR_LE
             {
                 if (ctest.OutputMode == "AC")
                 {
-                    if (new decimal(0.0) > Voltvalue)
+                    if (CONST.MIN_ACVOLT > Voltvalue)
                     {
-                        Voltvalue = new decimal(0.0);
+                        Voltvalue = CONST.MIN_ACVOLT;
                     }
-                    if (Voltvalue > new decimal(305))
+                    if (Voltvalue > CONST.MAX_ACVOLT)
                     {
-                        Voltvalue = new decimal(305);
+                        Voltvalue = CONST.MAX_ACVOLT;
                     }
                 }
                 else if (ctest.OutputMode == "AC+DC")

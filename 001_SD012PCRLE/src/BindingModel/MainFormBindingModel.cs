@@ -906,7 +906,7 @@ namespace SD012_PCR_LE.BindingModel {
 						// A present range reading above 152.5 is taken to mean the high range.
 						// OutputRange 0 needs the low range and 1 needs the high range. The range
 						// is only changed with the output off, after the user confirms.
-						if (dvtemp > 152.5)
+						if (dvtemp > CONST.VOLT_RENGE_L)
 						{
 							if (test.OutputRange == 0)
 							{ 
@@ -1077,7 +1077,7 @@ namespace SD012_PCR_LE.BindingModel {
 
 					}
 
-					int [] nWaveData = new int [1024];
+					int [] nWaveData = new int [CONST.MAXCOUNT];
 					int iStepNo = 0;
 					int outputNo = 0;
                     string strFilePath = Settings.Default.strFolder;
@@ -1133,12 +1133,12 @@ namespace SD012_PCR_LE.BindingModel {
 										string[] nBuffstrWave = sr.ReadLine().Split(delimiterChars);
 
 										int nkind = int.Parse(nBuffstrWave[0], CultureInfo.InvariantCulture);
-										if (nkind == 4)
+										if (nkind == CONST._PEAKCLIP)
 										{
 											double amp = double.Parse(nBuffstrWave[1], CultureInfo.InvariantCulture);
 											CreatePeakSine(amp, nWaveData);
 										}
-										else if (nkind == 5)
+										else if (nkind == CONST._HARMONIC)
 										{
 											double[] Amp = new double[50];
 											double[] Pha = new double[50];
@@ -1151,9 +1151,9 @@ namespace SD012_PCR_LE.BindingModel {
 											CreateHarm(Amp, Pha, nWaveData);
 
 										}
-										else if (nkind == 7)
+										else if (nkind == CONST._ANY)
 										{
-											for (int a = 0; a < 1024; a++)
+											for (int a = 0; a < CONST.MAXCOUNT; a++)
 											{
 												nWaveData[a] = int.Parse(sr.ReadLine());
 											}
@@ -1236,12 +1236,12 @@ namespace SD012_PCR_LE.BindingModel {
 											string[] nBuffstrWave = (sr.ReadLine()).Split(delimiterChars);
 											int nkind = int.Parse(nBuffstrWave[0], CultureInfo.InvariantCulture);
 								
-											if (nkind == 4) 			//	数式データの時.
+											if (nkind == CONST._PEAKCLIP) 			//	数式データの時.
 											{
 												double amp = double.Parse(nBuffstrWave[1], CultureInfo.InvariantCulture);
 												CreatePeakSine(amp, nWaveData);
 											}
-											else if (nkind == 5)		//ハーモニクス.
+											else if (nkind == CONST._HARMONIC)		//ハーモニクス.
 											{
 												double[] Amp = new double[50];
 												double[] Pha = new double[50];
@@ -1253,9 +1253,9 @@ namespace SD012_PCR_LE.BindingModel {
 												}
 												CreateHarm(Amp, Pha, nWaveData);
 											}
-											else if (nkind == 7) 		//ARBデータ.
+											else if (nkind == CONST._ANY) 		//ARBデータ.
 											{
-												for (int a = 0; a < 1024; a++) 
+												for (int a = 0; a < CONST.MAXCOUNT; a++) 
 												{
 													nWaveData[a] = int.Parse(sr.ReadLine(), CultureInfo.InvariantCulture);
 												}
@@ -1297,7 +1297,7 @@ namespace SD012_PCR_LE.BindingModel {
 						}
 
 						//電圧チェック
-						if (step.AcVoltageU > 305)
+						if (step.AcVoltageU > CONST.MAX_ACVOLT)
 						{
 							IsRunning = false;
 							_isTestCancel = true;
@@ -1338,7 +1338,7 @@ namespace SD012_PCR_LE.BindingModel {
 
 						if (strWiringmet == "3P3W") 					//三相出力.
 						{
-							if ((step.AcVoltageV > 305) || (step.AcVoltageW > 305))
+							if ((step.AcVoltageV > CONST.MAX_ACVOLT) || (step.AcVoltageW > CONST.MAX_ACVOLT))
 							{
 								IsRunning = false;
 								_isTestCancel = true;
@@ -1535,15 +1535,15 @@ namespace SD012_PCR_LE.BindingModel {
 			double angle = 0;
 			double dpi = 3.1415926535;					//円周率.
 			dpi = dpi * 2;
-			double [] dDataWave = new double [1024];
+			double [] dDataWave = new double [CONST.MAXCOUNT];
 
 		 
 			// マックス値検索
 			double dMaxWave = 0;
-			for (int iLoop = 0; iLoop < 1024; iLoop++)
+			for (int iLoop = 0; iLoop < CONST.MAXCOUNT; iLoop++)
 			{
 
-				angle = dpi * iLoop / (double)1024;
+				angle = dpi * iLoop / (double)CONST.MAXCOUNT;
 				// Sine with peak 100/dCf, clipped to ±1 below. A crest factor above 100 leaves the
 				// wave unclipped. A smaller crest factor flattens the peaks into a trapezoid
 				// before the rescale to ±8191.
@@ -1560,7 +1560,7 @@ namespace SD012_PCR_LE.BindingModel {
 				}
 			}
 
-			for (int i = 0; i < 1024; i++)
+			for (int i = 0; i < CONST.MAXCOUNT; i++)
 			{
 				// dMaxWave is taken before clipping, so when clipping occurred the final peak is
 				// below 8191. Example: dCf 50 gives a raw peak of 2, clipped to 1, so the output
@@ -1578,13 +1578,13 @@ namespace SD012_PCR_LE.BindingModel {
 			double angle = 0;
 			double dpi = 3.1415926535;					//円周率.
 			dpi = dpi * 2;
-			double[] dDataWave = new double [1024];
-			double[] dDataBase = new double [1024]; 
+			double[] dDataWave = new double [CONST.MAXCOUNT];
+			double[] dDataBase = new double [CONST.MAXCOUNT]; 
 			double[] dDataMax = new double[50]; 
 			int[] nNum = new int [50];
 			double dMaxWave = 0;
 			double olddata = 0;
-			for (int p = 0; p < 1024; p++)
+			for (int p = 0; p < CONST.MAXCOUNT; p++)
 			{
 				dDataWave[p] = 0;
 			}
@@ -1597,12 +1597,12 @@ namespace SD012_PCR_LE.BindingModel {
 			{
    				for (int k = 0; k < 50; k++)
 				{
-					for (int i = 0; i < 1024; i++)
+					for (int i = 0; i < CONST.MAXCOUNT; i++)
 					{
 						// In this branch the phase is added as a fraction of one period: i/1024 +
 						// phase/360. The 359.9 check can never trip, because dWave stays below
 						// about 2 for phases up to 360.
-						double dWave = (i + dPha[k] * 1024 / (double)360) / (double)1024;      
+						double dWave = (i + dPha[k] * CONST.MAXCOUNT / (double)360) / (double)CONST.MAXCOUNT;      
 						if (dWave > 359.9)
 						{
 							dWave = dWave-360;
@@ -1611,7 +1611,7 @@ namespace SD012_PCR_LE.BindingModel {
 						dDataBase[i] = Math.Sin(angle);
 						dDataMax[k] = Math.Max(Math.Abs(dDataBase[i]), dDataMax[k]);
 					}
-					for (int i = 0; i < 1024; i++)
+					for (int i = 0; i < CONST.MAXCOUNT; i++)
 					{
 						// Each harmonic k+1 is normalised to unit peak and then weighted by its
 						// amplitude percentage. Example: Amp 50 adds a sine of peak 0.5.
@@ -1624,16 +1624,16 @@ namespace SD012_PCR_LE.BindingModel {
 			{
    				for (int k = 0; k < 50; k++ )
 				{
-					for (int i = 0; i < 1024; i++)
+					for (int i = 0; i < CONST.MAXCOUNT; i++)
 					{
 						// In this branch the phase is added directly as an angle in radians,
 						// phase/360 * 2π. It differs from the other branch only in whether the
 						// phase is scaled by the harmonic order.
-						angle = ((nNum[k] * dpi) * i / (double)1024)+ ((dPha[k] / (double)360) * dpi) ;      
+						angle = ((nNum[k] * dpi) * i / (double)CONST.MAXCOUNT)+ ((dPha[k] / (double)360) * dpi) ;      
 						dDataBase[i] = Math.Sin(angle);
 						dDataMax[k] = Math.Max(Math.Abs(dDataBase[i]), dDataMax[k]);
 					}
-					for (int i = 0; i < 1024; i++)
+					for (int i = 0; i < CONST.MAXCOUNT; i++)
 					{
 						double buf = dDataBase[i] / dDataMax[k] * dAmp[k] / 100;      
 						dDataWave[i] = dDataWave[i] + buf;
@@ -1642,7 +1642,7 @@ namespace SD012_PCR_LE.BindingModel {
    
 			}
 
-			for (int LoopA = 0; LoopA < 1024; LoopA++)
+			for (int LoopA = 0; LoopA < CONST.MAXCOUNT; LoopA++)
 			{
 				dMaxWave = Math.Max(Math.Abs(dDataWave[LoopA]), dMaxWave);
 			}
@@ -1651,14 +1651,14 @@ namespace SD012_PCR_LE.BindingModel {
 			// all-zero amplitude file from dividing by zero and gives a flat wave instead.
 			if (dMaxWave != 0)
 			{
-				for (int LoopA = 0; LoopA < 1024; LoopA++)
+				for (int LoopA = 0; LoopA < CONST.MAXCOUNT; LoopA++)
 				{
 					nWave[LoopA] = (int)(dDataWave[LoopA] / dMaxWave * 8191);
 				}
 			}
 			else
 			{
-				for (int LoopA = 0; LoopA < 1024; LoopA++)
+				for (int LoopA = 0; LoopA < CONST.MAXCOUNT; LoopA++)
 				{
 					nWave[LoopA] = 0;
 				}

@@ -174,12 +174,12 @@ namespace SD012_PCR_LE
 
                     try
                     {
-                        string sT = "";
+                        string sIdn = "";
                         // The identification reply must contain both "PCR" and "LE"; any other
                         // instrument, or no reply, is treated as a connection error.
-                        if (m_PcrControl.IsIDN2(out sT))
+                        if (m_PcrControl.IsIDN2(out sIdn))
                         {
-                            if ((sT.IndexOf("PCR") == -1) || (sT.IndexOf("LE") == -1))
+                            if ((sIdn.IndexOf("PCR") == -1) || (sIdn.IndexOf("LE") == -1))
                             {
                               _isConnectError = true;
                             }

@@ -753,16 +753,16 @@ namespace SD012_PCR_LE
                 String[] ufreqstep = new String[600];
                 String[] uvsteptime = new String[600];
                 String[] uwsteptime = new String[600];
-                String[] acu   = new String[600];
+                String[] outonoff = new String[600];
                 String[] acudcramp = new String[600];
                 String[] vdcramp = new String[600];
-                String[] adcramp = new String[600];
-                String[] UFilecrc = new String[600];
-                String[] UCrcWave = new String[600];
-                String[] WaveCrc = new String[600];
-                String[] VFilecrc = new String[600];
-                String[] UCrcMag = new String[600];
-                String[] WFilecrc = new String[600];
+                String[] freqramp = new String[600];
+                String[] uwaveno = new String[600];
+                String[] uwavename = new String[600];
+                String[] vwaveno = new String[600];
+                String[] vwavename = new String[600];
+                String[] wwaveno = new String[600];
+                String[] wwavename = new String[600];
 
                 ushort c = 0;   
 
@@ -785,8 +785,8 @@ namespace SD012_PCR_LE
                         usteptime[c] = stepdata.AcVoltageU.ToString();      // AC印加電圧U
                         acudcramp[c] = stepdata.AcVoltageRamp.ToString();   // AC印加電圧u Ramp
                         // The same WaveTypeNumber fills the wave number for the U, V and W phases.
-                        UFilecrc[c] = stepdata.WaveTypeNumber.ToString();
-                        UCrcWave[c] = stepdata.UphaseFileName;
+                        uwaveno[c] = stepdata.WaveTypeNumber.ToString();
+                        uwavename[c] = stepdata.UphaseFileName;
                         if (!this._bindings.IsSinglePhase)
                         {
                             vsteptime[c] = stepdata.AcVoltageV.ToString();      // AC印加電圧V
@@ -808,13 +808,13 @@ namespace SD012_PCR_LE
                             {
                                 uwsteptime[c] = "-1";
                             }
-                            WaveCrc[c] = stepdata.WaveTypeNumber.ToString();
-                            VFilecrc[c] = stepdata.VphaseFileName;
-                            UCrcMag[c] = stepdata.WaveTypeNumber.ToString();
-                            WFilecrc[c] = stepdata.WphaseFileName;
+                            vwaveno[c] = stepdata.WaveTypeNumber.ToString();
+                            vwavename[c] = stepdata.VphaseFileName;
+                            wwaveno[c] = stepdata.WaveTypeNumber.ToString();
+                            wwavename[c] = stepdata.WphaseFileName;
                         }
                         ufreqstep[c] = stepdata.Frequency.ToString();       // 周波数
-                        adcramp[c] = stepdata.FrequencyRamp.ToString();     // 周波数 Ramp
+                        freqramp[c] = stepdata.FrequencyRamp.ToString();     // 周波数 Ramp
 
                         if (this._bindings.IsAcDc)
                         {
@@ -829,7 +829,7 @@ namespace SD012_PCR_LE
                     }
 
                     // The output on/off value is sent for every step, in all modes.
-                    acu[c] = stepdata.Output.ToString();                // 出力
+                    outonoff[c] = stepdata.Output.ToString();                // 出力
 
                     c++;        // ステップ数分最大600(step)まで＋＋
                 }
@@ -848,21 +848,21 @@ namespace SD012_PCR_LE
                 {
                     _waveFrm.StepVoltU(usteptime);
                     _waveFrm.StepVoltRamp(acudcramp);
-                    _waveFrm.StepWaveNoU(UFilecrc);
-                    _waveFrm.StepWaveNameU(UCrcWave);
+                    _waveFrm.StepWaveNoU(uwaveno);
+                    _waveFrm.StepWaveNameU(uwavename);
                     if (!this._bindings.IsSinglePhase)
                     {
                         _waveFrm.StepVoltV(vsteptime);
                         _waveFrm.StepVoltW(wsteptime);
                         _waveFrm.StepPhaseUV(uvsteptime);
                         _waveFrm.StepPhaseUW(uwsteptime);
-                        _waveFrm.StepWaveNoV(WaveCrc);
-                        _waveFrm.StepWaveNameV(VFilecrc);
-                        _waveFrm.StepWaveNoW(UCrcMag);
-                        _waveFrm.StepWaveNameW(WFilecrc);
+                        _waveFrm.StepWaveNoV(vwaveno);
+                        _waveFrm.StepWaveNameV(vwavename);
+                        _waveFrm.StepWaveNoW(wwaveno);
+                        _waveFrm.StepWaveNameW(wwavename);
                     }
                     _waveFrm.StepFreq(ufreqstep);
-                    _waveFrm.StepFreqRamp(adcramp);
+                    _waveFrm.StepFreqRamp(freqramp);
 
                     if (this._bindings.IsAcDc)
                     {
@@ -875,7 +875,7 @@ namespace SD012_PCR_LE
                         }
                     }
                 }
-                _waveFrm.StepOutOnOff(acu);
+                _waveFrm.StepOutOnOff(outonoff);
                 _waveFrm.UpdateSeqView();
             }
 		}

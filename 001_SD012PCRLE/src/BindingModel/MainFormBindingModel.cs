@@ -906,7 +906,7 @@ namespace SD012_PCR_LE.BindingModel {
 						// A present range reading above 152.5 is taken to mean the high range.
 						// OutputRange 0 needs the low range and 1 needs the high range. The range
 						// is only changed with the output off, after the user confirms.
-						if (dvtemp > 152.5)
+						if (dvtemp > CONST.VOLT_RENGE_L)
 						{
 							if (test.OutputRange == 0)
 							{ 
@@ -1077,7 +1077,7 @@ namespace SD012_PCR_LE.BindingModel {
 
 					}
 
-					int [] nWaveData = new int [1024];
+					int [] nWaveData = new int [CONST.MAXCOUNT];
 					int iStepNo = 0;
 					int outputNo = 0;
                     string strFilePath = Settings.Default.strFolder;
@@ -1133,12 +1133,12 @@ namespace SD012_PCR_LE.BindingModel {
 										string[] nBuffstrWave = sr.ReadLine().Split(delimiterChars);
 
 										int nkind = int.Parse(nBuffstrWave[0], CultureInfo.InvariantCulture);
-										if (nkind == 4)
+										if (nkind == CONST._PEAKCLIP)
 										{
 											double amp = double.Parse(nBuffstrWave[1], CultureInfo.InvariantCulture);
 											CreatePeakSine(amp, nWaveData);
 										}
-										else if (nkind == 5)
+										else if (nkind == CONST._HARMONIC)
 										{
 											double[] Amp = new double[50];
 											double[] Pha = new double[50];
@@ -1151,9 +1151,9 @@ namespace SD012_PCR_LE.BindingModel {
 											CreateHarm(Amp, Pha, nWaveData);
 
 										}
-										else if (nkind == 7)
+										else if (nkind == CONST._ANY)
 										{
-											for (int a = 0; a < 1024; a++)
+											for (int a = 0; a < CONST.MAXCOUNT; a++)
 											{
 												nWaveData[a] = int.Parse(sr.ReadLine());
 											}
@@ -1236,12 +1236,12 @@ namespace SD012_PCR_LE.BindingModel {
 											string[] nBuffstrWave = (sr.ReadLine()).Split(delimiterChars);
 											int nkind = int.Parse(nBuffstrWave[0], CultureInfo.InvariantCulture);
 								
-											if (nkind == 4) 			//	数式データの時.
+											if (nkind == CONST._PEAKCLIP) 			//	数式データの時.
 											{
 												double amp = double.Parse(nBuffstrWave[1], CultureInfo.InvariantCulture);
 												CreatePeakSine(amp, nWaveData);
 											}
-											else if (nkind == 5)		//ハーモニクス.
+											else if (nkind == CONST._HARMONIC)		//ハーモニクス.
 											{
 												double[] Amp = new double[50];
 												double[] Pha = new double[50];
@@ -1253,9 +1253,9 @@ namespace SD012_PCR_LE.BindingModel {
 												}
 												CreateHarm(Amp, Pha, nWaveData);
 											}
-											else if (nkind == 7) 		//ARBデータ.
+											else if (nkind == CONST._ANY) 		//ARBデータ.
 											{
-												for (int a = 0; a < 1024; a++) 
+												for (int a = 0; a < CONST.MAXCOUNT; a++) 
 												{
 													nWaveData[a] = int.Parse(sr.ReadLine(), CultureInfo.InvariantCulture);
 												}
@@ -1297,7 +1297,7 @@ namespace SD012_PCR_LE.BindingModel {
 						}
 
 						//電圧チェック
-						if (step.AcVoltageU > 305)
+						if (step.AcVoltageU > CONST.MAX_ACVOLT)
 						{
 							IsRunning = false;
 							_isTestCancel = true;
@@ -1338,7 +1338,7 @@ namespace SD012_PCR_LE.BindingModel {
 
 						if (strWiringmet == "3P3W") 					//三相出力.
 						{
-							if ((step.AcVoltageV > 305) || (step.AcVoltageW > 305))
+							if ((step.AcVoltageV > CONST.MAX_ACVOLT) || (step.AcVoltageW > CONST.MAX_ACVOLT))
 							{
 								IsRunning = false;
 								_isTestCancel = true;
@@ -1535,15 +1535,15 @@ namespace SD012_PCR_LE.BindingModel {
 			double angle = 0;
 			double dpi = 3.1415926535;					//円周率.
 			dpi = dpi * 2;
-			double [] dDataWave = new double [1024];
+			double [] dDataWave = new double [CONST.MAXCOUNT];
 
 		 
 			// マックス値検索
 			double dMaxWave = 0;
-			for (int iLoop = 0; iLoop < 1024; iLoop++)
+			for (int iLoop = 0; iLoop < CONST.MAXCOUNT; iLoop++)
 			{
 
-				angle = dpi * iLoop / (double)1024;
+				angle = dpi * iLoop / (double)CONST.MAXCOUNT;
 				// Sine with peak 100/dCf, clipped to ±1 below. A crest factor above 100 leaves the
 				// wave unclipped. A smaller crest factor flattens the peaks into a trapezoid
 				// before the rescale to ±8191.
@@ -1560,7 +1560,7 @@ namespace SD012_PCR_LE.BindingModel {
 				}
 			}
 
-			for (int i = 0; i < 1024; i++)
+			for (int i = 0; i < CONST.MAXCOUNT; i++)
 			{
 				// dMaxWave is taken before clipping, so when clipping occurred the final peak is
 				// below 8191. Example: dCf 50 gives a raw peak of 2, clipped to 1, so the output
@@ -1578,13 +1578,13 @@ namespace SD012_PCR_LE.BindingModel {
 			double angle = 0;
 			double dpi = 3.1415926535;					//円周率.
 			dpi = dpi * 2;
-			double[] dDataWave = new double [1024];
-			double[] dDataBase = new double [1024]; 
+			double[] dDataWave = new double [CONST.MAXCOUNT];
+			double[] dDataBase = new double [CONST.MAXCOUNT]; 
 			double[] dDataMax = new double[50]; 
 			int[] nNum = new int [50];
 			double dMaxWave = 0;
 			double olddata = 0;
-			for (int p = 0; p < 1024; p++)
+			for (int p = 0; p < CONST.MAXCOUNT; p++)
 			{
 				dDataWave[p] = 0;
 			}
@@ -1597,12 +1597,12 @@ namespace SD012_PCR_LE.BindingModel {
 			{
    				for (int k = 0; k < 50; k++)
 				{
-					for (int i = 0; i < 1024; i++)
+					for (int i = 0; i < CONST.MAXCOUNT; i++)
 					{
 						// In this branch the phase is added as a fraction of one period: i/1024 +
 						// phase/360. The 359.9 check can never trip, because dWave stays below
 						// about 2 for phases up to 360.
-						double dWave = (i + dPha[k] * 1024 / (double)360) / (double)1024;      
+						double dWave = (i + dPha[k] * CONST.MAXCOUNT / (double)360) / (double)CONST.MAXCOUNT;      
 						if (dWave > 359.9)
 						{
 							dWave = dWave-360;
@@ -1611,7 +1611,7 @@ namespace SD012_PCR_LE.BindingModel {
 						dDataBase[i] = Math.Sin(angle);
 						dDataMax[k] = Math.Max(Math.Abs(dDataBase[i]), dDataMax[k]);
 					}
-					for (int i = 0; i < 1024; i++)
+					for (int i = 0; i < CONST.MAXCOUNT; i++)
 					{
 						// Each harmonic k+1 is normalised to unit peak and then weighted by its
 						// amplitude percentage. Example: Amp 50 adds a sine of peak 0.5.
@@ -1624,16 +1624,16 @@ namespace SD012_PCR_LE.BindingModel {
 			{
    				for (int k = 0; k < 50; k++ )
 				{
-					for (int i = 0; i < 1024; i++)
+					for (int i = 0; i < CONST.MAXCOUNT; i++)
 					{
 						// In this branch the phase is added directly as an angle in radians,
 						// phase/360 * 2π. It differs from the other branch only in whether the
 						// phase is scaled by the harmonic order.
-						angle = ((nNum[k] * dpi) * i / (double)1024)+ ((dPha[k] / (double)360) * dpi) ;      
+						angle = ((nNum[k] * dpi) * i / (double)CONST.MAXCOUNT)+ ((dPha[k] / (double)360) * dpi) ;      
 						dDataBase[i] = Math.Sin(angle);
 						dDataMax[k] = Math.Max(Math.Abs(dDataBase[i]), dDataMax[k]);
 					}
-					for (int i = 0; i < 1024; i++)
+					for (int i = 0; i < CONST.MAXCOUNT; i++)
 					{
 						double buf = dDataBase[i] / dDataMax[k] * dAmp[k] / 100;      
 						dDataWave[i] = dDataWave[i] + buf;
@@ -1642,7 +1642,7 @@ namespace SD012_PCR_LE.BindingModel {
    
 			}
 
-			for (int LoopA = 0; LoopA < 1024; LoopA++)
+			for (int LoopA = 0; LoopA < CONST.MAXCOUNT; LoopA++)
 			{
 				dMaxWave = Math.Max(Math.Abs(dDataWave[LoopA]), dMaxWave);
 			}
@@ -1651,14 +1651,14 @@ namespace SD012_PCR_LE.BindingModel {
 			// all-zero amplitude file from dividing by zero and gives a flat wave instead.
 			if (dMaxWave != 0)
 			{
-				for (int LoopA = 0; LoopA < 1024; LoopA++)
+				for (int LoopA = 0; LoopA < CONST.MAXCOUNT; LoopA++)
 				{
 					nWave[LoopA] = (int)(dDataWave[LoopA] / dMaxWave * 8191);
 				}
 			}
 			else
 			{
-				for (int LoopA = 0; LoopA < 1024; LoopA++)
+				for (int LoopA = 0; LoopA < CONST.MAXCOUNT; LoopA++)
 				{
 					nWave[LoopA] = 0;
 				}
@@ -1674,10 +1674,8 @@ namespace SD012_PCR_LE.BindingModel {
 		/// </summary>
 		private TimeSpan GetTotalTimeCal(int sStepNumber, decimal[] stime, int[] sJump, int[] sLoop, bool[] sJumpEble)
 		{
-			decimal sbuff = 0, s;
+			decimal sbuff = 0;
 			int[] sloop = (int[])sLoop.Clone();
-
-           TimeSpan ts;
 
             for (int loop = 0; loop < sStepNumber; loop++)
 			{
@@ -1696,10 +1694,7 @@ namespace SD012_PCR_LE.BindingModel {
 				}
 			}
 
-			s = (decimal)sbuff;
-            ts = TimeSpan.FromSeconds((double)s);
-
-			return ts;
+			return TimeSpan.FromSeconds((double)sbuff);
 		}
 
 		// 転送後のフィニッシュ処理
@@ -1969,7 +1964,7 @@ namespace SD012_PCR_LE.BindingModel {
 			if(_isRunSet == false)
 				return;
 	
-			ReportInfo.Mode trias = new ReportInfo.Mode();
+			ReportInfo.Mode reportMode = new ReportInfo.Mode();
 
 			try {
 				lock (_accessLock) {
@@ -2003,24 +1998,24 @@ namespace SD012_PCR_LE.BindingModel {
 						{
 							if (IsAcDc)
 							{
-								trias = ReportInfo.Mode.ACDC3P;
+								reportMode = ReportInfo.Mode.ACDC3P;
 							}
 							else
 							{
-								trias = ReportInfo.Mode.AC3P;
+								reportMode = ReportInfo.Mode.AC3P;
 							}
 						}
 						else if (IsAcSinglePhase)
 						{
-							trias = ReportInfo.Mode.AC1P;
+							reportMode = ReportInfo.Mode.AC1P;
 						}
 						else if (IsDc)
 						{
-							trias = ReportInfo.Mode.DC1P;
+							reportMode = ReportInfo.Mode.DC1P;
 						}
 						else
 						{
-							trias = ReportInfo.Mode.ACDC1P;
+							reportMode = ReportInfo.Mode.ACDC1P;
 						}
 
 						this._report = new ReportInfo(
@@ -2029,7 +2024,7 @@ namespace SD012_PCR_LE.BindingModel {
 							CurrentCategory1.Name,
 							CurrentCategory2.Name,
 							IsThreePhase ? Properties.Resources.RepThreePhase : Properties.Resources.RepSinglePhase,
-							trias,
+							reportMode,
 							_currentTest.OutputRangeString,
 							CurrentTest.TestName,
 							DateTime.Now,
@@ -2108,7 +2103,7 @@ namespace SD012_PCR_LE.BindingModel {
 					if (strTokens.Length != 4) {
 						_controller.StepProgStop();					
 						_controller.OutputOff();
-						_main.Invoke(new SetMainMesureError(_main.MeasureError3), "Invalid Status " + strstat + " PROG:EXEC?");
+						_main.Invoke(new SetMainMesureError(_main.MeasureErrorWithText), "Invalid Status " + strstat + " PROG:EXEC?");
 						ExecutingStatus = Properties.Resources.ErrStatus;
 						return;
 					}
@@ -2117,7 +2112,7 @@ namespace SD012_PCR_LE.BindingModel {
 					if (!int.TryParse(strTokens[3] , NumberStyles.Number | NumberStyles.AllowExponent, CultureInfo.InvariantCulture , out nstepnumber)) {
 						_controller.StepProgStop();					
 						_controller.OutputOff();
-						_main.Invoke(new SetMainMesureError(_main.MeasureError3), "Invalid Status " + strstat + " PROG:EXEC?");
+						_main.Invoke(new SetMainMesureError(_main.MeasureErrorWithText), "Invalid Status " + strstat + " PROG:EXEC?");
 						ExecutingStatus = Properties.Resources.ErrStatus;
 						return;
 					}
@@ -2165,7 +2160,7 @@ namespace SD012_PCR_LE.BindingModel {
 					if (!double.TryParse(strTokens[1], NumberStyles.Number | NumberStyles.AllowExponent, CultureInfo.InvariantCulture, out elapesedTime)) {
 						_controller.StepProgStop();					
 						_controller.OutputOff();
-						_main.Invoke(new SetMainMesureError(_main.MeasureError3), "Invalid elapsed time. " + strstat + " PROG:EXEC?");
+						_main.Invoke(new SetMainMesureError(_main.MeasureErrorWithText), "Invalid elapsed time. " + strstat + " PROG:EXEC?");
 						ExecutingStatus = Properties.Resources.ErrStatus;
 						return;
 					}
@@ -2486,8 +2481,8 @@ namespace SD012_PCR_LE.BindingModel {
             // _curstepSm must be 1 or more.
             if ((int)d.TotalSeconds >= (int)this._stimeSpanSm[_maxstepSm - 1])
             {
-                int sagsg = 0;
-                string strThiktime = sagsg.ToString("E", format);
+                int stepSeconds = 0;
+                string strThiktime = stepSeconds.ToString("E", format);
                 thikStatus = Properties.Resources.StopStatus + "," + strThiktime + ",1," + (_maxstepSm - 1).ToString();
             }
             else
@@ -2495,8 +2490,8 @@ namespace SD012_PCR_LE.BindingModel {
                 TimeSpan elp = ElapsedTime;
                 // Seconds into the current step, written in exponent format like the instrument's
                 // reply.
-                decimal sagsg = ((int)elp.TotalSeconds - this._stimeSm[_curstepSm - 1]);
-                string strThiktime = sagsg.ToString("E", format);
+                decimal stepSeconds = ((int)elp.TotalSeconds - this._stimeSm[_curstepSm - 1]);
+                string strThiktime = stepSeconds.ToString("E", format);
 
                 thikStatus = Properties.Resources.RunStatus + "," + strThiktime + ",1," + (_curstepSm-1).ToString();
             }
@@ -2542,7 +2537,7 @@ namespace SD012_PCR_LE.BindingModel {
 					// one-based here.
 					for (i = 0; i < 600; i++)
 					{
-						if (this._stimeSpanSm[i] > (decimal)(int)this.ElapsedTime.TotalSeconds)
+						if (this._stimeSpanSm[i] > (int)this.ElapsedTime.TotalSeconds)
 						{
 							this._curstepSm = (i + 1);
 							break;
@@ -2662,10 +2657,10 @@ namespace SD012_PCR_LE.BindingModel {
 
                 if (wiring == "3P")
                 {
-                    double aaa = double.Parse(power1Str, CultureInfo.InvariantCulture) +
+                    double powerTotal = double.Parse(power1Str, CultureInfo.InvariantCulture) +
                                  double.Parse(power2Str, CultureInfo.InvariantCulture) +
                                  double.Parse(power3Str, CultureInfo.InvariantCulture);
-                    powerTStr = aaa.ToString("G", format);
+                    powerTStr = powerTotal.ToString("G", format);
                 }
                 else
                 {

@@ -17,7 +17,7 @@ namespace SD012_PCR_LE
     /// </summary>
     public partial class MainForm : CloseDisablableForm
     {
-        internal void MeasureError3(string text)
+        internal void MeasureErrorWithText(string text)
         {
             // The hand-stop flag is raised before AbortProgram so that the abort is treated as a
             // manual stop. It is set again after the call, so it is still true once the abort
@@ -134,8 +134,8 @@ namespace SD012_PCR_LE
                 try
                 {
                     this.m_Interface.VisaOpen();
-                    string errmsg = null;
-                    int i = this.m_PcrControl.IsOutPut(out errmsg);
+                    string outputValue = null;
+                    int i = this.m_PcrControl.IsOutPut(out outputValue);
                     // A return of -1 means the remote/local state could not be read, so the
                     // buttons are shown as OFF.
                     if (i == -1)
@@ -143,11 +143,11 @@ namespace SD012_PCR_LE
                         this.OutputbottonControl(0);
                     }
 
-                    if (errmsg != null)
+                    if (outputValue != null)
                     {
-                        // errmsg holds the output state as text. int.Parse throws on anything that
+                        // outputValue holds the output state as text. int.Parse throws on anything that
                         // is not a number, and 1 means ON.
-                        this.OutputbottonControl(int.Parse(errmsg));
+                        this.OutputbottonControl(int.Parse(outputValue));
                     }
                 }
                 finally
@@ -400,16 +400,16 @@ namespace SD012_PCR_LE
 					
 					this.m_PcrControl.OutputOff();
 
-	                string errmsg = null;
-	                int x = this.m_PcrControl.IsOutPut(out errmsg);		// 出力ON/OFF状態取得
-	                if (x == -1)                                        // リモート/ローカル異常
+	                string outputValue = null;
+	                int resultValue = this.m_PcrControl.IsOutPut(out outputValue);		// 出力ON/OFF状態取得
+	                if (resultValue == -1)                                        // リモート/ローカル異常
 	                {
 	                    this.OutputbottonControl(0);
 	                }
 					
-	                if (errmsg != null)
+	                if (outputValue != null)
 	                {
-	                    this.OutputbottonControl(int.Parse(errmsg));
+	                    this.OutputbottonControl(int.Parse(outputValue));
 	                }
 				}
 				else
@@ -426,16 +426,16 @@ namespace SD012_PCR_LE
                         this.m_Interface.VisaOpen();
                     }
 
-	                string errmsg = null;
-	                int x = this.m_PcrControl.IsOutPut(out errmsg);		// 出力ON/OFF状態取得
-	                if (x == -1)                                        // リモート/ローカル異常
+	                string outputValue = null;
+	                int resultValue = this.m_PcrControl.IsOutPut(out outputValue);		// 出力ON/OFF状態取得
+	                if (resultValue == -1)                                        // リモート/ローカル異常
 	                {
 	                    this.OutputbottonControl(0);
 	                }
 					
-	                if (errmsg != null)
+	                if (outputValue != null)
 	                {
-	                    this.OutputbottonControl(int.Parse(errmsg));				
+	                    this.OutputbottonControl(int.Parse(outputValue));				
 					}
 				}
 				else
@@ -511,8 +511,8 @@ namespace SD012_PCR_LE
                         return;
                     }
                 }
-                int n2 = this.m_Interface.GetWirMethod();		// 配線方式取得
-                switch (n2)
+                int wiringMethod = this.m_Interface.GetWirMethod();		// 配線方式取得
+                switch (wiringMethod)
                 {
                 // Wiring method 2 is refused here. Any other value becomes the wiring used for the
                 // output controls.
@@ -520,7 +520,7 @@ namespace SD012_PCR_LE
                     MessageBox.Show(this, Properties.Resources.InvalidModeMethod2, Properties.Resources.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 default:
-                    this._isOutWire = n2;
+                    this._isOutWire = wiringMethod;
                     break;
                 }
             }
@@ -753,16 +753,16 @@ namespace SD012_PCR_LE
                 String[] ufreqstep = new String[600];
                 String[] uvsteptime = new String[600];
                 String[] uwsteptime = new String[600];
-                String[] acu   = new String[600];
+                String[] outonoff = new String[600];
                 String[] acudcramp = new String[600];
                 String[] vdcramp = new String[600];
-                String[] adcramp = new String[600];
-                String[] UFilecrc = new String[600];
-                String[] UCrcWave = new String[600];
-                String[] WaveCrc = new String[600];
-                String[] VFilecrc = new String[600];
-                String[] UCrcMag = new String[600];
-                String[] WFilecrc = new String[600];
+                String[] freqramp = new String[600];
+                String[] uwaveno = new String[600];
+                String[] uwavename = new String[600];
+                String[] vwaveno = new String[600];
+                String[] vwavename = new String[600];
+                String[] wwaveno = new String[600];
+                String[] wwavename = new String[600];
 
                 ushort c = 0;   
 
@@ -785,8 +785,8 @@ namespace SD012_PCR_LE
                         usteptime[c] = stepdata.AcVoltageU.ToString();      // AC印加電圧U
                         acudcramp[c] = stepdata.AcVoltageRamp.ToString();   // AC印加電圧u Ramp
                         // The same WaveTypeNumber fills the wave number for the U, V and W phases.
-                        UFilecrc[c] = stepdata.WaveTypeNumber.ToString();
-                        UCrcWave[c] = stepdata.UphaseFileName;
+                        uwaveno[c] = stepdata.WaveTypeNumber.ToString();
+                        uwavename[c] = stepdata.UphaseFileName;
                         if (!this._bindings.IsSinglePhase)
                         {
                             vsteptime[c] = stepdata.AcVoltageV.ToString();      // AC印加電圧V
@@ -808,13 +808,13 @@ namespace SD012_PCR_LE
                             {
                                 uwsteptime[c] = "-1";
                             }
-                            WaveCrc[c] = stepdata.WaveTypeNumber.ToString();
-                            VFilecrc[c] = stepdata.VphaseFileName;
-                            UCrcMag[c] = stepdata.WaveTypeNumber.ToString();
-                            WFilecrc[c] = stepdata.WphaseFileName;
+                            vwaveno[c] = stepdata.WaveTypeNumber.ToString();
+                            vwavename[c] = stepdata.VphaseFileName;
+                            wwaveno[c] = stepdata.WaveTypeNumber.ToString();
+                            wwavename[c] = stepdata.WphaseFileName;
                         }
                         ufreqstep[c] = stepdata.Frequency.ToString();       // 周波数
-                        adcramp[c] = stepdata.FrequencyRamp.ToString();     // 周波数 Ramp
+                        freqramp[c] = stepdata.FrequencyRamp.ToString();     // 周波数 Ramp
 
                         if (this._bindings.IsAcDc)
                         {
@@ -829,7 +829,7 @@ namespace SD012_PCR_LE
                     }
 
                     // The output on/off value is sent for every step, in all modes.
-                    acu[c] = stepdata.Output.ToString();                // 出力
+                    outonoff[c] = stepdata.Output.ToString();                // 出力
 
                     c++;        // ステップ数分最大600(step)まで＋＋
                 }
@@ -848,21 +848,21 @@ namespace SD012_PCR_LE
                 {
                     _waveFrm.StepVoltU(usteptime);
                     _waveFrm.StepVoltRamp(acudcramp);
-                    _waveFrm.StepWaveNoU(UFilecrc);
-                    _waveFrm.StepWaveNameU(UCrcWave);
+                    _waveFrm.StepWaveNoU(uwaveno);
+                    _waveFrm.StepWaveNameU(uwavename);
                     if (!this._bindings.IsSinglePhase)
                     {
                         _waveFrm.StepVoltV(vsteptime);
                         _waveFrm.StepVoltW(wsteptime);
                         _waveFrm.StepPhaseUV(uvsteptime);
                         _waveFrm.StepPhaseUW(uwsteptime);
-                        _waveFrm.StepWaveNoV(WaveCrc);
-                        _waveFrm.StepWaveNameV(VFilecrc);
-                        _waveFrm.StepWaveNoW(UCrcMag);
-                        _waveFrm.StepWaveNameW(WFilecrc);
+                        _waveFrm.StepWaveNoV(vwaveno);
+                        _waveFrm.StepWaveNameV(vwavename);
+                        _waveFrm.StepWaveNoW(wwaveno);
+                        _waveFrm.StepWaveNameW(wwavename);
                     }
                     _waveFrm.StepFreq(ufreqstep);
-                    _waveFrm.StepFreqRamp(adcramp);
+                    _waveFrm.StepFreqRamp(freqramp);
 
                     if (this._bindings.IsAcDc)
                     {
@@ -875,7 +875,7 @@ namespace SD012_PCR_LE
                         }
                     }
                 }
-                _waveFrm.StepOutOnOff(acu);
+                _waveFrm.StepOutOnOff(outonoff);
                 _waveFrm.UpdateSeqView();
             }
 		}
@@ -972,7 +972,7 @@ namespace SD012_PCR_LE
             this._sRepeatCount = this.NumUpDown.Value.ToString();
             this._bindings._transTestNo = 0;
             this._finalTestNo = 0;
-            Boolean flag = false;
+            Boolean enabledFound = false;
 
             // This loop sets _transTestNo to the index of the first enabled test and _finalTestNo
             // to the index of the last one. For example, with Enabled = F, T, F, T, the result is
@@ -982,12 +982,12 @@ namespace SD012_PCR_LE
             {
                 if (this._bindings.CurrentTests[i].Enabled)
                 {
-                    flag = true;
+                    enabledFound = true;
                     this._finalTestNo = i;
                 }
                 else
                 {
-                    if (!flag)
+                    if (!enabledFound)
                     {
                         this._bindings._transTestNo++;
                     }
@@ -1082,7 +1082,7 @@ namespace SD012_PCR_LE
                     String buf = System.IO.Path.GetFileName(dialog.FileName);
                     Text = Properties.Resources.MainTitle + " - " + buf;
 
-                    int num = 0;
+                    int iRow = 0;
                     // The check boxes in grid column 0 are set from IsSelect. A row is indexed by
                     // its position in CurrentTests, so the grid rows must be in the same order.
                     // Only true values are written.
@@ -1090,9 +1090,9 @@ namespace SD012_PCR_LE
                     {
                         if (item.IsSelect)
                         {
-                            this.dataGrid_TestList[0, num].Value = true;
+                            this.dataGrid_TestList[0, iRow].Value = true;
                         }
-                        num++;
+                        iRow++;
                     }
                     this.TransBottonControl();          // テスト項目の選択状態によってボタンを有効／無効にする
                 }
@@ -1180,12 +1180,12 @@ namespace SD012_PCR_LE
 
         private void SetCheckBoxStatus()
         {
-            int num = 0;
+            int iRow = 0;
             foreach (var item in this._bindings.CurrentTests)
             {
                 // The cast expects every row in column 0 to hold a bool; a null value makes the
                 // cast throw. Rows are matched to CurrentTests by position.
-                if((bool)this.dataGrid_TestList[0, num].Value == true)
+                if((bool)this.dataGrid_TestList[0, iRow].Value == true)
                 {
                     item.IsSelect = true;                
                 }
@@ -1193,7 +1193,7 @@ namespace SD012_PCR_LE
                 {
                     item.IsSelect = false;
                 }
-                num++;
+                iRow++;
             }
         }
         #endregion

@@ -14,10 +14,6 @@ namespace SD012_PCR_LE
 {
     public partial class MainForm : CloseDisablableForm
     {
-        #region 変数宣言
-
-        
-        #endregion
         #region ライフサイクル
         protected override void OnLoad(EventArgs e)
         {
@@ -42,7 +38,7 @@ namespace SD012_PCR_LE
                 // Using the designer width as the fill weight keeps the columns' relative
                 // proportions when the grid stretches; the minimum width stops them shrinking
                 // below the designer size.
-                c.FillWeight = (float)c.Width;
+                c.FillWeight = c.Width;
             }
             // The transfer progress bar takes the same place and size as the status progress bar
             // and stays hidden until a transfer shows it in place of the status bar.
@@ -178,12 +174,12 @@ namespace SD012_PCR_LE
 
                     try
                     {
-                        string sT = "";
+                        string sIdn = "";
                         // The identification reply must contain both "PCR" and "LE"; any other
                         // instrument, or no reply, is treated as a connection error.
-                        if (m_PcrControl.IsIDN2(out sT))
+                        if (m_PcrControl.IsIDN2(out sIdn))
                         {
-                            if ((sT.IndexOf("PCR") == -1) || (sT.IndexOf("LE") == -1))
+                            if ((sIdn.IndexOf("PCR") == -1) || (sIdn.IndexOf("LE") == -1))
                             {
                               _isConnectError = true;
                             }

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Common;
 using FileIO;
 using PCR;
 using SD012_PCR_LE.BindingModel;
@@ -26,7 +27,7 @@ namespace SD012_PCR_LE
         /// <param name="e">イベント引数</param>
         private void interfaceSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var bMethod = false; 
+            var bInstrument = false; 
             // The dialog starts from the current simulation checkbox state. When it closes, its
             // selected resource and simulation flag are copied back whatever the dialog result
             // was.
@@ -52,8 +53,8 @@ namespace SD012_PCR_LE
             }
             // The instrument is queried before the saved settings change. If the query fails, the
             // resource is stored as single-phase instead of taking its own IsThreePhase.
-            bMethod = GetMachineWireMode();
-            if (m_Interface.CurrentResource != null && bMethod != false)
+            bInstrument = GetMachineWireMode();
+            if (m_Interface.CurrentResource != null && bInstrument != false)
             {
                 toolStripStatusConnect2.Text = m_Interface.CurrentResource.ConnectionType;
                 SaveDataType.Current.ResourceSettings.Name =
@@ -61,7 +62,7 @@ namespace SD012_PCR_LE
                 SaveDataType.Current.ResourceSettings.IsThreePhase = m_Interface.CurrentResource.IsThreePhase;
 
             }
-            else if (m_Interface.CurrentResource != null && bMethod == false)
+            else if (m_Interface.CurrentResource != null && bInstrument == false)
             {
                 toolStripStatusConnect2.Text = m_Interface.CurrentResource.ConnectionType;
                 SaveDataType.Current.ResourceSettings.Name =
@@ -104,18 +105,17 @@ namespace SD012_PCR_LE
                 }
 
                 int i;
-                string str2;
-                string str5;
-                int n;
+                string sIdn;
+                string sMode;
                 try
                 {
                     string outputValue = null;
-                    if (m_PcrControl.IsIDN2(out str2))
+                    if (m_PcrControl.IsIDN2(out sIdn))
                     {
                         // The identity reply must contain both "PCR" and "LE". Otherwise
                         // outputValue stays null and no further queries run. The error box is
                         // suppressed in simulation.
-                        if (str2.IndexOf("PCR") == -1 || str2.IndexOf("LE") == -1)
+                        if (sIdn.IndexOf("PCR") == -1 || sIdn.IndexOf("LE") == -1)
                         {
                             if (!chb_sim.Checked)
                             {
@@ -162,9 +162,9 @@ namespace SD012_PCR_LE
                     if (outputValue != null)
                     {
                         bInstrument = true;
-                        str5 = null;
-                        m_PcrControl.IsMode(ref str5);
-                        if (str5 == null)
+                        sMode = null;
+                        m_PcrControl.IsMode(ref sMode);
+                        if (sMode == null)
                         {
                             MessageBox.Show(
                                 this,
@@ -184,10 +184,9 @@ namespace SD012_PCR_LE
                         // The mode is later compared against plain words such as "AC" and "ACDC".
                         // Whitespace and double quotes are removed first, e.g. a quoted ACDC with
                         // a trailing newline becomes ACDC.
-                        str5 = str5.Trim().Replace("\"", "");
-                        _isOutMode = str5;
-                        n = m_Interface.GetWirMethod();
-                        _isOutWire = n;
+                        sMode = sMode.Trim().Replace("\"", "");
+                        _isOutMode = sMode;
+                        _isOutWire = m_Interface.GetWirMethod();
                         // int.Parse throws on a non-numeric reply. The finally block still closes
                         // the session and the exception reaches the caller.
                         OutputbottonControl(int.Parse(outputValue));
@@ -651,10 +650,10 @@ namespace SD012_PCR_LE
                         return;
                     }
                 }
-                int mode = m_Interface.GetWirMethod();
+                int wiringMethod = m_Interface.GetWirMethod();
                 // Wiring method 2 (single-phase three-wire) is refused, and the dialog does not
                 // open.
-                if (mode == 2)
+                if (wiringMethod == 2)
                 {
                     MessageBox.Show(
                         this,
@@ -666,7 +665,7 @@ namespace SD012_PCR_LE
                 }
                 else
                 {
-                    _isOutWire = mode;
+                    _isOutWire = wiringMethod;
                 }
             }
 
@@ -1033,9 +1032,9 @@ namespace SD012_PCR_LE
 
                 if (ctest.OutputMode == "AC")
                 {
-                    if (Voltvalue > new decimal(152.5))
+                    if (Voltvalue > new decimal(CONST.VOLT_RENGE_L))
                     {
-                        Voltvalue = new decimal(152.5);
+                        Voltvalue = new decimal(CONST.VOLT_RENGE_L);
                     }
                 }
                 else if (ctest.OutputMode == "AC+DC")
@@ -1054,13 +1053,13 @@ namespace SD012_PCR_LE
             {
                 if (ctest.OutputMode == "AC")
                 {
-                    if (new decimal(0.0) > Voltvalue)
+                    if (CONST.MIN_ACVOLT > Voltvalue)
                     {
-                        Voltvalue = new decimal(0.0);
+                        Voltvalue = CONST.MIN_ACVOLT;
                     }
-                    if (Voltvalue > new decimal(305))
+                    if (Voltvalue > CONST.MAX_ACVOLT)
                     {
-                        Voltvalue = new decimal(305);
+                        Voltvalue = CONST.MAX_ACVOLT;
                     }
                 }
                 else if (ctest.OutputMode == "AC+DC")
@@ -1105,9 +1104,9 @@ namespace SD012_PCR_LE
 
                 if (ctest.OutputMode == "AC")
                 {
-                    if (Voltvalue > new decimal(152.5))
+                    if (Voltvalue > new decimal(CONST.VOLT_RENGE_L))
                     {
-                        Voltvalue = new decimal(152.5);
+                        Voltvalue = new decimal(CONST.VOLT_RENGE_L);
                     }
                 }
                 else if (ctest.OutputMode == "AC+DC")
@@ -1124,13 +1123,13 @@ namespace SD012_PCR_LE
             {
                 if (ctest.OutputMode == "AC")
                 {
-                    if (new decimal(0.0) > Voltvalue)
+                    if (CONST.MIN_ACVOLT > Voltvalue)
                     {
-                        Voltvalue = new decimal(0.0);
+                        Voltvalue = CONST.MIN_ACVOLT;
                     }
-                    if (Voltvalue > new decimal(305))
+                    if (Voltvalue > CONST.MAX_ACVOLT)
                     {
-                        Voltvalue = new decimal(305);
+                        Voltvalue = CONST.MAX_ACVOLT;
                     }
                 }
                 else if (ctest.OutputMode == "AC+DC")
@@ -1174,9 +1173,9 @@ namespace SD012_PCR_LE
 
                 if (ctest.OutputMode == "AC")
                 {
-                    if (Voltvalue > new decimal(152.5))
+                    if (Voltvalue > new decimal(CONST.VOLT_RENGE_L))
                     {
-                        Voltvalue = new decimal(152.5);
+                        Voltvalue = new decimal(CONST.VOLT_RENGE_L);
                     }
                 }
                 else if (ctest.OutputMode == "AC+DC")
@@ -1193,13 +1192,13 @@ namespace SD012_PCR_LE
             {
                 if (ctest.OutputMode == "AC")
                 {
-                    if (new decimal(0.0) > Voltvalue)
+                    if (CONST.MIN_ACVOLT > Voltvalue)
                     {
-                        Voltvalue = new decimal(0.0);
+                        Voltvalue = CONST.MIN_ACVOLT;
                     }
-                    if (Voltvalue > new decimal(305))
+                    if (Voltvalue > CONST.MAX_ACVOLT)
                     {
-                        Voltvalue = new decimal(305);
+                        Voltvalue = CONST.MAX_ACVOLT;
                     }
                 }
                 else if (ctest.OutputMode == "AC+DC")

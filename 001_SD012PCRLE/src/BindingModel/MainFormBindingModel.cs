@@ -33,16 +33,16 @@ namespace SD012_PCR_LE.BindingModel {
 		/// Maps each protection flag in the questionable status register to the short name shown as
 		/// the run status. Several set bits are listed together.
 		/// </summary>
-		private static readonly Dictionary<PcrControl.StatusQuestionalbeRegister, string> _questionableRegisterStatuses =
-			new Dictionary<PcrControl.StatusQuestionalbeRegister, string>
+		private static readonly Dictionary<PcrControl.StatusQuestionableRegister, string> _questionableRegisterStatuses =
+			new Dictionary<PcrControl.StatusQuestionableRegister, string>
 			{
-				{ PcrControl.StatusQuestionalbeRegister.Ov, "OVP" },
-				{ PcrControl.StatusQuestionalbeRegister.Oc, "OCP" },
-				{ PcrControl.StatusQuestionalbeRegister.Pu, "UNIT FAIL" },
-				{ PcrControl.StatusQuestionalbeRegister.Uv, "UVP" },
-				{ PcrControl.StatusQuestionalbeRegister.Ohp, "OHP" },
-				{ PcrControl.StatusQuestionalbeRegister.Ocp2, "OCP2" },
-				{ PcrControl.StatusQuestionalbeRegister.Op, "OPP" }
+				{ PcrControl.StatusQuestionableRegister.Ov, "OVP" },
+				{ PcrControl.StatusQuestionableRegister.Oc, "OCP" },
+				{ PcrControl.StatusQuestionableRegister.Pu, "UNIT FAIL" },
+				{ PcrControl.StatusQuestionableRegister.Uv, "UVP" },
+				{ PcrControl.StatusQuestionableRegister.Ohp, "OHP" },
+				{ PcrControl.StatusQuestionableRegister.Ocp2, "OCP2" },
+				{ PcrControl.StatusQuestionableRegister.Op, "OPP" }
 			};
 
 		private readonly TestsType _data;
@@ -2455,7 +2455,7 @@ namespace SD012_PCR_LE.BindingModel {
 					return -1;
 
 				int nquestat = int.Parse(tempstat, CultureInfo.InvariantCulture);
-				PcrControl.StatusQuestionalbeRegister ques = (PcrControl.StatusQuestionalbeRegister)nquestat;
+				PcrControl.StatusQuestionableRegister ques = (PcrControl.StatusQuestionableRegister)nquestat;
 				// Every protection bit set in the register is listed, joined with " / ". Example:
 				// OVP and OCP set give "OVP / OCP". An unparsable reply throws into the tick's
 				// catch.

@@ -515,7 +515,7 @@ namespace SD012_PCR_LE.BindingModel
             if (result == null) return -1;
             int currentStatus = int.Parse(result);
 
-            PcrControl.StatusQuestionalbeRegister ques = (PcrControl.StatusQuestionalbeRegister)currentStatus;
+            PcrControl.StatusQuestionableRegister ques = (PcrControl.StatusQuestionableRegister)currentStatus;
 
             // A status flag counts only when all bits of its key are set. For example, with OVP
             // and OCP both set the text becomes "OVP / OCP".
@@ -884,16 +884,16 @@ namespace SD012_PCR_LE.BindingModel
         }
         #endregion
 
-        static readonly Dictionary<PcrControl.StatusQuestionalbeRegister, string> _questionableRegisterStatuses
-            = new Dictionary<PcrControl.StatusQuestionalbeRegister, string>
+        static readonly Dictionary<PcrControl.StatusQuestionableRegister, string> _questionableRegisterStatuses
+            = new Dictionary<PcrControl.StatusQuestionableRegister, string>
             {
-            { PcrControl.StatusQuestionalbeRegister.Ov ,"OVP" },
-            { PcrControl.StatusQuestionalbeRegister.Oc ,"OCP" },
-            {PcrControl.StatusQuestionalbeRegister.Pu ,"UNIT FAIL"},
-            { PcrControl.StatusQuestionalbeRegister.Uv ,"UVP" },
-            { PcrControl.StatusQuestionalbeRegister.Ohp , "OHP" },
-            { PcrControl.StatusQuestionalbeRegister.Ocp2 ,"OCP2"},
-            { PcrControl.StatusQuestionalbeRegister.Op ,"OPP" },
+            { PcrControl.StatusQuestionableRegister.Ov ,"OVP" },
+            { PcrControl.StatusQuestionableRegister.Oc ,"OCP" },
+            {PcrControl.StatusQuestionableRegister.Pu ,"UNIT FAIL"},
+            { PcrControl.StatusQuestionableRegister.Uv ,"UVP" },
+            { PcrControl.StatusQuestionableRegister.Ohp , "OHP" },
+            { PcrControl.StatusQuestionableRegister.Ocp2 ,"OCP2"},
+            { PcrControl.StatusQuestionableRegister.Op ,"OPP" },
             };
     }
 }

@@ -69,16 +69,16 @@ namespace SD012_PCR_LE.BindingModel
         private MainForm _main;
         private CultureInfo _culture;
         public bool IsEdit = false;
-        private readonly static Dictionary<PcrControl.StatusQuestionalbeRegister, string> _questionableRegisterStatuses =
-                     new Dictionary<PcrControl.StatusQuestionalbeRegister, string>()
+        private readonly static Dictionary<PcrControl.StatusQuestionableRegister, string> _questionableRegisterStatuses =
+                     new Dictionary<PcrControl.StatusQuestionableRegister, string>()
                      {
-                         { PcrControl.StatusQuestionalbeRegister.Ov, "OVP" },
-                         { PcrControl.StatusQuestionalbeRegister.Oc, "OCP" },
-                         { PcrControl.StatusQuestionalbeRegister.Pu, "UNIT FAIL" },
-                         { PcrControl.StatusQuestionalbeRegister.Uv, "UVP" },
-                         { PcrControl.StatusQuestionalbeRegister.Ohp, "OHP" },
-                         { PcrControl.StatusQuestionalbeRegister.Ocp2, "OCP2" },
-                         { PcrControl.StatusQuestionalbeRegister.Op, "OPP" }
+                         { PcrControl.StatusQuestionableRegister.Ov, "OVP" },
+                         { PcrControl.StatusQuestionableRegister.Oc, "OCP" },
+                         { PcrControl.StatusQuestionableRegister.Pu, "UNIT FAIL" },
+                         { PcrControl.StatusQuestionableRegister.Uv, "UVP" },
+                         { PcrControl.StatusQuestionableRegister.Ohp, "OHP" },
+                         { PcrControl.StatusQuestionableRegister.Ocp2, "OCP2" },
+                         { PcrControl.StatusQuestionableRegister.Op, "OPP" }
                      };
         public bool _executing = false;
 
@@ -1740,7 +1740,7 @@ namespace SD012_PCR_LE.BindingModel
             string strQues = this._controller.QueryStatQues();
             if (strQues == null) { return -1; }
             var intQues = int.Parse(strQues);
-            PcrControl.StatusQuestionalbeRegister ques = (PcrControl.StatusQuestionalbeRegister)intQues;
+            PcrControl.StatusQuestionableRegister ques = (PcrControl.StatusQuestionableRegister)intQues;
 
             string strSbuf = string.Join(" / ", _questionableRegisterStatuses
                                                         .Where(q => (ques & q.Key) == q.Key)

@@ -14,7 +14,7 @@ namespace PCR
     public class PcrControl
     {
         [Flags]
-        public enum StatusQuestionalbeRegister
+        public enum StatusQuestionableRegister
         {
             None = 0,
             Ov = 0x0001, // (0x0001)

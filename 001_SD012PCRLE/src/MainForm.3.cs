@@ -388,7 +388,7 @@ namespace SD012_PCR_LE {
                 // While a run is active, Start works as pause and resume; it never starts a second
                 // run.
                 if (_isPause) {
-                    m_PcrControl.StepProgContimue();
+                    m_PcrControl.StepProgContinue();
                     _bindings._isPause = false;
                 } else {
                     m_PcrControl.StepProgPause();

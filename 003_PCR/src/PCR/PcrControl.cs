@@ -58,7 +58,7 @@ namespace PCR
         string m_ProgRun      = "PROG:STAT RUN";
         string m_ProgSTOP     = "PROG:STAT STOP";
         string m_ProgPause    = "PROG:STAT PAUS";
-        string m_ProgContimue = "PROG:STAT CONT";
+        string m_ProgContinue = "PROG:STAT CONT";
         #endregion
 
         #region 取得用メッセージリスト
@@ -741,9 +741,9 @@ namespace PCR
         /// 一時停止解除
         /// カラム［PROGL:STAT CONT］
         /// </summary>
-        public void StepProgContimue()
+        public void StepProgContinue()
         {
-            m_Interface.VisaWriteAsync(m_ProgContimue);
+            m_Interface.VisaWriteAsync(m_ProgContinue);
         }
 
         /// <summary>

@@ -518,7 +518,7 @@ namespace SD012_PCR_LE.BindingModel
                         }
 
                         // 峰值電流限制值
-                        _controller.IsCurrPeekUppDir(ref tempString);
+                        _controller.IsCurrPeakUppDir(ref tempString);
                         if (tempString == null)
                         {
                             MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -545,7 +545,7 @@ namespace SD012_PCR_LE.BindingModel
                         {
                             _limitAndProtection.CurrentPositivePeakU = decimal.Parse(tempArray[0], NumberStyles.Number | NumberStyles.AllowExponent, CultureInfo.InvariantCulture).ToString("f2");
                         }
-                        _controller.IsCurrPeekLowDir(ref tempString);
+                        _controller.IsCurrPeakLowDir(ref tempString);
                         if (tempString == null)
                         {
                             MessageBox.Show(_mainform, SettingFormResources.NoConnect, "SD012-PCR-LE", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -451,7 +451,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定している電流ピークの緯度</param>
         /// <returns></returns>
-        public int IsCurrPeekUppDir(ref String response)
+        public int IsCurrPeakUppDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsCurrPeakUppDir, out response);
             return ret;
@@ -463,7 +463,7 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定している電流トリップの緯度</param>
         /// <returns></returns>
-        public int IsCurrPeekLowDir(ref String response)
+        public int IsCurrPeakLowDir(ref String response)
         {
             int ret = m_Interface.VisaWriteSyncfarst(m_IsCurrPeakLowDir, out response);
             return ret;

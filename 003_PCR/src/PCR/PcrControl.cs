@@ -827,26 +827,26 @@ namespace PCR
             string powerW = null;
             string powerTotal = null;
 
-            int flag;
-            String resPonse;
+            int ret;
+            String response;
             do
             {
                 // Any Mode other than "DC", including null or unknown text, takes the AC path.
                 if (Mode != "DC") /// AC or (AC + DC)
                 {
-                    flag = m_Interface.VisaWriteSync(m_IsFreq, out frequency);
-                    if (flag == -1)
+                    ret = m_Interface.VisaWriteSync(m_IsFreq, out frequency);
+                    if (ret == -1)
                     {
                         return -1;
                     }
-                    flag = m_Interface.VisaWriteSync(m_IsVoltAC, out resPonse);
-                    if (flag == -1)
+                    ret = m_Interface.VisaWriteSync(m_IsVoltAC, out response);
+                    if (ret == -1)
                     {
                         return -1;
                     }
                     // The AC reply is comma-separated per phase, and empty fields are dropped.
                     // "230.1, 229.8 ,230.0" gives U, V and W in that order.
-                    var vltag = resPonse.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
+                    var vltag = response.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
 
                     if (vltag.Length > 0)
                     {
@@ -885,12 +885,12 @@ namespace PCR
                         dataW = "---";
                     }
 
-                    flag = m_Interface.VisaWriteSync(m_IsCurrAC, out resPonse);
-                    if (flag == -1)
+                    ret = m_Interface.VisaWriteSync(m_IsCurrAC, out response);
+                    if (ret == -1)
                     {
                         return -1;
                     }
-                    var currtag = resPonse.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
+                    var currtag = response.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
 
                     if (currtag.Length > 0)
                     {
@@ -927,12 +927,12 @@ namespace PCR
                         currW = "---";
                     }
 
-                    flag = m_Interface.VisaWriteSync(m_IsPowerAC, out resPonse);
-                    if (flag == -1)
+                    ret = m_Interface.VisaWriteSync(m_IsPowerAC, out response);
+                    if (ret == -1)
                     {
                         return -1;
                     }
-                    var powtag = resPonse.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
+                    var powtag = response.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
 
                     ///橈数のデータを導入
                     if (powtag.Length > 0)
@@ -974,12 +974,12 @@ namespace PCR
                     // as the total. If the total reply is empty, powerTotal stays null.
                     if (wiring == "3P")
                     {
-                        flag = m_Interface.VisaWriteSync(m_IsPowerTotalAC, out resPonse);
-                        if (flag == -1)
+                        ret = m_Interface.VisaWriteSync(m_IsPowerTotalAC, out response);
+                        if (ret == -1)
                         {
                             return -1;
                         }
-                        var totaltag = resPonse.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
+                        var totaltag = response.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
 
                         ///総計数のデータを導入
                         if (totaltag.Length > 0)
@@ -1004,17 +1004,17 @@ namespace PCR
                     powerV = "---";
                     powerW = "---";
 
-                    flag = m_Interface.VisaWriteSync(m_IsVoltDC, out dataU);
-                    if (flag == -1)
+                    ret = m_Interface.VisaWriteSync(m_IsVoltDC, out dataU);
+                    if (ret == -1)
                     {
                         return -1;
                     }
-                    flag = m_Interface.VisaWriteSync(m_IsCurrDC, out resPonse);
-                    if (flag == -1)
+                    ret = m_Interface.VisaWriteSync(m_IsCurrDC, out response);
+                    if (ret == -1)
                     {
                         return -1;
                     }
-                    var currtag = resPonse.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
+                    var currtag = response.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
                     // If the DC current or power reply is empty, U current or U power is left null
                     // instead of "0", unlike the AC path.
                     if (currtag.Length > 0)
@@ -1022,12 +1022,12 @@ namespace PCR
                         currU = currtag[0];
                     }
 
-                    flag = m_Interface.VisaWriteSync(m_IsPowerDC, out resPonse);
-                    if (flag == -1)
+                    ret = m_Interface.VisaWriteSync(m_IsPowerDC, out response);
+                    if (ret == -1)
                     {
                         return -1;
                     }
-                    var powtag = resPonse.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
+                    var powtag = response.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
 
                     ///橈数のデータを導入
                     if (powtag.Length > 0)

@@ -2112,12 +2112,12 @@ namespace PCR
         /// <summary>
         /// 任意波データをバンクに登録する。
         /// </summary>
-        /// <param name="arbitaryBlockData">波形データ配位</param>
-        public bool SetWaveEditUserData(int waveno, int bank, bool isNormal, int[] arbitaryBlockData)
+        /// <param name="arbitraryBlockData">波形データ配位</param>
+        public bool SetWaveEditUserData(int waveno, int bank, bool isNormal, int[] arbitraryBlockData)
         {
             // Format: WAVE<no>:GEN:USER:DATA <BankNo>,#<N><K><Data1><Data2><Data3>,<T>, 含まれている区切り文字を反映しなければならない
             // * <no>     = 波形ナンバー、1または2
-            // * <arbitaryBlockData>  = データ点数、1Kまたは2K
+            // * <arbitraryBlockData>  = データ点数、1Kまたは2K
             // * <Data>　= 波形データ、
             //   ノーマルのフォーマット = 14bits、ビットバスは0～13、波形データ位置=  bit0 ～ 13
             //   スワップフォーマット = 14bits、ビットバスは 2～15、波形データ位置=  bit2 ～ 15
@@ -2125,7 +2125,7 @@ namespace PCR
             // * <K>	= 波形データ数
 
             // Msg は、要求提出のバイト配位を送信する
-            int waveDataLen = 2 * arbitaryBlockData.Length; // 1波形データ = 2 バイト
+            int waveDataLen = 2 * arbitraryBlockData.Length; // 1波形データ = 2 バイト
             // Header digit count for the block length, e.g. 1024 points give 2048 bytes, so the
             // count is 4; an empty array gives 0 bytes and a count of 1.
             int waveDataLenLen = waveDataLen.ToString(CultureInfo.InvariantCulture).Length; // 波形データ長さの長さ
@@ -2162,9 +2162,9 @@ namespace PCR
             // 8, so bits 8 to 13 are moved down into one byte.
             int fieldShiftInv = 8 - fieldShift;
 
-            for (int i = 0; i < arbitaryBlockData.Length; i++)
+            for (int i = 0; i < arbitraryBlockData.Length; i++)
             {
-                uint oneDataPoint = (uint)arbitaryBlockData[i];
+                uint oneDataPoint = (uint)arbitraryBlockData[i];
 
                 // Each point takes two bytes placed straight after the ASCII header. Point i lands
                 // at header length plus 2i, so the buffer size must stay header plus 2 times the
@@ -2184,12 +2184,12 @@ namespace PCR
         /// <param name="waveno">波形データがロングナンバー</param>
         /// <param name="bank">波形データ</param>
         /// <param name="isNormal">現在、ノーマルフォーマットならtrueです。</param>
-        /// <param name="arbitaryBlockData">任意波形データの列挙</param>
-        public void SetWaveEditUserData(int waveno, int bank, bool isNormal, IEnumerable<int> arbitaryBlockData)
+        /// <param name="arbitraryBlockData">任意波形データの列挙</param>
+        public void SetWaveEditUserData(int waveno, int bank, bool isNormal, IEnumerable<int> arbitraryBlockData)
         {
             // The sequence is read into an array once, because the packing needs the length before
             // it writes the bytes.
-            SetWaveEditUserData(waveno, bank, isNormal, arbitaryBlockData.ToArray());
+            SetWaveEditUserData(waveno, bank, isNormal, arbitraryBlockData.ToArray());
         }
 
         /// <summary>
@@ -2197,24 +2197,24 @@ namespace PCR
         /// </summary>
         /// <param name="waveno">ステップ（番号）</param>
         /// <param name="bank">電圧</param>
-        /// <param name="arbitaryBlockData">任意波形データの配位</param>
-        public void SetWaveEditUserData(int waveno, int bank, int[] arbitaryBlockData)
+        /// <param name="arbitraryBlockData">任意波形データの配位</param>
+        public void SetWaveEditUserData(int waveno, int bank, int[] arbitraryBlockData)
         {
             var form = this.QueryWaveEditUserDataFormBord();
             // The byte order is asked of the device each time. Any reply other than "SWAP",
             // including null, selects normal packing.
-            this.SetWaveEditUserData(waveno, bank, form != "SWAP", arbitaryBlockData);
+            this.SetWaveEditUserData(waveno, bank, form != "SWAP", arbitraryBlockData);
         }
 
         /// <summary>
         /// 任意波データをバンクに登録する。
         /// </summary>
         /// <param name="bank">電圧</param>
-        /// <param name="arbitaryBlockData">任意波形データの配位</param>
-        public void SetWaveEditUserData(int bank, IEnumerable<int> arbitaryBlockData)
+        /// <param name="arbitraryBlockData">任意波形データの配位</param>
+        public void SetWaveEditUserData(int bank, IEnumerable<int> arbitraryBlockData)
         {
             // Wave number 0, as for single-phase wiring; the byte order is asked of the device.
-            this.SetWaveEditUserData(0, bank, arbitaryBlockData.ToArray());
+            this.SetWaveEditUserData(0, bank, arbitraryBlockData.ToArray());
         }
 
 #region クエリー

@@ -109,7 +109,7 @@ namespace Tests
 			StartedWith("USB0::0x0000::0x0000::NONE::INSTR", form =>
 			{
 				Assert.True(Ui.Find<CheckBox>(form, "chb_sim").Checked);
-				Assert.True(form.m_PcrControl.BaseInterface.IsSimrationed);
+				Assert.True(form.m_PcrControl.BaseInterface.IsSimulated);
 				var notice = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Notice"); // the preview's simulation notice
 				Assert.Contains("simulation", notice.Controls.OfType<Label>().Single().Text);
 				notice.Close();
@@ -179,12 +179,12 @@ namespace Tests
 				var on = Ui.Find<Button>(form, "button_On");
 				sim.Checked = true;
 				Assert.True(Ui.Find<Label>(form, "lbl_sim").Visible);
-				Assert.True(form.m_PcrControl.BaseInterface.IsSimrationed);
+				Assert.True(form.m_PcrControl.BaseInterface.IsSimulated);
 				on.PerformClick(); // no instrument and no USB key: the buttons change after the confirmation
 				Assert.Equal(Color.Red, on.BackColor);
 				sim.Checked = false;
 				Assert.False(Ui.Find<Label>(form, "lbl_sim").Visible);
-				Assert.False(form.m_PcrControl.BaseInterface.IsSimrationed);
+				Assert.False(form.m_PcrControl.BaseInterface.IsSimulated);
 			}, seen);
 			Assert.Equal(new[] { Resources.MessageBoxTitle + ": " + Resources.OutputOnMsg }, seen);
 		}

@@ -298,10 +298,10 @@ namespace Tests
 				{
 					var monitor = new SettingBindingModel(pcr, null).MonitorTab;
 					monitor.Interval = "0.5";
-					pcr.BaseInterface.IsSimrationed = true;
+					pcr.BaseInterface.IsSimulated = true;
 					monitor.Start(messages.Add); // simulated: nothing to measure
 					Assert.False(monitor.IsMonitoring);
-					pcr.BaseInterface.IsSimrationed = false;
+					pcr.BaseInterface.IsSimulated = false;
 
 					monitor.Start(messages.Add);
 					Assert.True(Ui.WaitFor(() => monitor.VoltageU == "100.000"));

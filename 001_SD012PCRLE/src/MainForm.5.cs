@@ -41,13 +41,13 @@ namespace SD012_PCR_LE
                 {
                     this.lbl_sim.Visible = true;
                     _bindings.IsSimrationed = true;
-                    m_Interface.IsSimrationed = true;
+                    m_Interface.IsSimulated = true;
                 }
                 else
                 {
                     this.lbl_sim.Visible = false;
                     _bindings.IsSimrationed = false;
-                    m_Interface.IsSimrationed = false;
+                    m_Interface.IsSimulated = false;
                 }
             }
             // The instrument is queried before the saved settings change. If the query fails, the
@@ -619,13 +619,13 @@ namespace SD012_PCR_LE
             {
                 this.lbl_sim.Visible = true;
                 _bindings.IsSimrationed = true;
-                m_Interface.IsSimrationed = true;
+                m_Interface.IsSimulated = true;
             }
             else
             {
                 this.lbl_sim.Visible = false;
                 _bindings.IsSimrationed = false;
-                m_Interface.IsSimrationed = false;
+                m_Interface.IsSimulated = false;
             }
         }
 

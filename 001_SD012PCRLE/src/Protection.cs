@@ -157,7 +157,7 @@ MessageBoxButtons.OK, MessageBoxIcon.Error);
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            else if (_controller.BaseInterface._isSimratin)
+            else if (_controller.BaseInterface._isSimulated)
             {
                 return;
             }

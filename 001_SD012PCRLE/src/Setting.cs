@@ -198,8 +198,8 @@ namespace SD012_PCR_LE
           MessageBoxIcon.Error);
         return;
       }
-      // When _isSimratin is set, nothing is sent and no message is shown.
-      if (_controller.BaseInterface._isSimratin)
+      // When _isSimulated is set, nothing is sent and no message is shown.
+      if (_controller.BaseInterface._isSimulated)
       {
         return;
       }

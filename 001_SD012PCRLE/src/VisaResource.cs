@@ -251,12 +251,12 @@ namespace SD012_PCR_LE
             if (  chb_sim.Checked )
             {
                 bSim = true;
-                m_Interface._isSimratin = true;
+                m_Interface._isSimulated = true;
             }
             else
             {
                 bSim = false;
-                m_Interface._isSimratin = false;
+                m_Interface._isSimulated = false;
             }
         }
     }

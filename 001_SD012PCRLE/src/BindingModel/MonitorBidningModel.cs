@@ -230,7 +230,7 @@ namespace SD012_PCR_LE.BindingModel
         public void Start(Action<string> exceptionCallback)
         {
             // In simulation nothing is monitored and nothing is left set, so Start may be called again.
-            if (_controller.BaseInterface._isSimratin) return;
+            if (_controller.BaseInterface._isSimulated) return;
 
             lock (_ctsLocker)
             {

@@ -75,7 +75,7 @@ namespace SD012_PCR_LE.BindingModel
 			Validate();
 
             // 非模擬模式下，主程式啟動時，自動讀取機台目前的設定值
-            if (!_controller.m_Interface.IsSimrationed)
+            if (!_controller.m_Interface.IsSimulated)
             {
                 bool opened = false;
                 try

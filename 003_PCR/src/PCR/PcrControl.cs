@@ -250,7 +250,7 @@ namespace PCR
         /// <exception cref="SystemErrorException">システムエラーが発生していた場合</exception>
         public int RaiseSystemErrorIfExists()
         {
-            if (!m_Interface._isSimratin)
+            if (!m_Interface._isSimulated)
             {
                 string str = GetSystemError();
                 // The device reports "no error" as a reply starting with "+0,". Any other reply is
@@ -278,7 +278,7 @@ namespace PCR
         /// <exception cref="SystemErrorException">システムエラーが発生していた場合</exception>
         public void RaiseSystemErrorIfExists(string pos)
         {
-            if (!m_Interface._isSimratin)
+            if (!m_Interface._isSimulated)
             {
                 string str = GetSystemError();
                 // pos is not used. It names the caller only for readers of the call site.
@@ -309,7 +309,7 @@ namespace PCR
         {
             // This differs from the other overloads only on a null reply: it returns -1 instead of
             // throwing. A real device error is still thrown.
-            if (!m_Interface._isSimratin)
+            if (!m_Interface._isSimulated)
             {
                 string str = GetSystemError();
                 if (str != null && str.StartsWith("+0,"))

@@ -15,7 +15,7 @@ namespace PCR.Interface
         IMessage m_msg;
         bool m_IsConnect;
         string m_IsSysWirMeth = "SYST:CONF:WIR:METH?";
-        public bool _isSimratin;
+        public bool _isSimulated;
         private ResourceInformation _currentResource;
         string m_SystRem = "SYST:REM";
         #region スレッド同期用オブジェクト
@@ -65,9 +65,9 @@ namespace PCR.Interface
         /// <summary>
         /// シミュレーションを行うかどうかを取得・設定します
         /// </summary>
-        public bool IsSimrationed {
-            get { return this._isSimratin; }
-            set { this._isSimratin = value; }
+        public bool IsSimulated {
+            get { return this._isSimulated; }
+            set { this._isSimulated = value; }
         }
         
         /// <summary>
@@ -78,7 +78,7 @@ namespace PCR.Interface
         public int VisaOpen(string param)
         {
             // In simulation no session is opened and success is returned.
-            if (!_isSimratin)
+            if (!_isSimulated)
             {
                 try
                 {
@@ -223,7 +223,7 @@ namespace PCR.Interface
         public string VisaWriteSync(string data)
         {
             // In simulation every query answers "1" without touching the device.
-            if (!_isSimratin)
+            if (!_isSimulated)
             {
                 if (!m_IsConnect)
                 {
@@ -262,7 +262,7 @@ namespace PCR.Interface
         /// <returns>0:成功</returns>
         public int VisaWriteSync(string data,out string output)
         {
-            if (!_isSimratin)
+            if (!_isSimulated)
             {
                 try
                 {

@@ -14,7 +14,7 @@ namespace Tests
 		static PcrControl OpenSinglePhase()
 		{
 			var visa = new PCR.Interface.Interface();
-			visa.KIVisa_Initalise();
+			visa.KIVisa_Initialise();
 			foreach (var name in visa.FindRsrc())
 			{
 				visa.VisaOpen(name);
@@ -30,7 +30,7 @@ namespace Tests
 		public void OpensIdentifiesReadsTheWiringAndSwitchesTheOutput()
 		{
 			var visa = new PCR.Interface.Interface();
-			visa.KIVisa_Initalise();
+			visa.KIVisa_Initialise();
 			var pcr = new PcrControl(visa);
 			var wirings = new List<int>();
 			foreach (var name in visa.FindRsrc())

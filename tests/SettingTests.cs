@@ -24,7 +24,7 @@ namespace Tests
 		internal static PcrControl Connect(string wiring, params string[] commands)
 		{
 			var visa = new PCR.Interface.Interface();
-			visa.KIVisa_Initalise();
+			visa.KIVisa_Initialise();
 			visa.CurrentResource = new ResourceInformation(visa.FindRsrc().Single(r => r.Contains(wiring)));
 			visa.VisaOpen();
 			foreach (var command in commands)

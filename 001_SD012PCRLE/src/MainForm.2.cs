@@ -535,7 +535,7 @@ namespace SD012_PCR_LE
                 // Creating the interface, initialising the VISA layer and creating the controller
                 // must happen in this order, since the controller wraps the initialised interface.
                 m_Interface = new Interface();
-                m_Interface.KIVisa_Initalise();
+                m_Interface.KIVisa_Initialise();
                 m_PcrControl = new PcrControl(m_Interface);
                 button_Start.Enabled = true;
                 button_Abort.Enabled = false;

@@ -25,7 +25,7 @@ namespace PCR.Interface
         private readonly object _accessLock = new object();
         #endregion
         //初期化
-        public int KIVisa_Initalise()
+        public int KIVisa_Initialise()
         {
             // Creates the VISA resource manager; every other method uses rm, so this must run first.
             rm = new ResourceManager();

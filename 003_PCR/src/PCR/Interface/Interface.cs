@@ -35,8 +35,7 @@ namespace PCR.Interface
         public string[] FindRsrc()
         {
             // The "?*" pattern asks VISA for every resource it can find.
-            string[] s = rm.FindRsrc("?*");
-            return s;
+            return rm.FindRsrc("?*");
 
         }
         /// <summary>
@@ -82,7 +81,6 @@ namespace PCR.Interface
             {
                 try
                 {
-                    string adrr;
                     ISerial rs;
                     // 接続していた場合、閉じる
                     lock (_accessLock)
@@ -101,10 +99,10 @@ namespace PCR.Interface
                     m_msg = (IMessage)rm.Open(param, AccessMode.NO_LOCK, 0);
                     m_IsConnect = true;
                     Thread.Sleep(100);
-                    short visaNum = m_msg.HardwareInterfaceType;
+                    short interfaceType = m_msg.HardwareInterfaceType;
                     // Hardware interface type 4 is serial; these settings must match the supply's
                     // serial port, and line 220 ends each write with the termination character.
-                    if (4 == visaNum) //RS232C
+                    if (4 == interfaceType) //RS232C
                     {
                         rs = (ISerial)m_msg;
                         rs.BaudRate = 19200;
@@ -340,7 +338,7 @@ namespace PCR.Interface
                 return -1;
             }
         }
-        private const int TRIFAZIERT = 1;
+        private const int THREE_PHASE = 1;
         private const int MONOPHASE = 2;
         private const int ERR = 0;
         /// <summary>
@@ -358,7 +356,7 @@ namespace PCR.Interface
             // comparing.
             if (wiremethod.Trim() == "\"3P3W\"")
             {
-                return TRIFAZIERT;
+                return THREE_PHASE;
             }
             if (wiremethod.Trim() == "\"1P3W\"")
             {

@@ -17,7 +17,7 @@ namespace PCR
         public SystemErrorException( string errorMessage )
             : base( errorMessage ?? "Failed. (Unknown error)" )
         {
-            // Line 20 spells the fallback differently from the base message, so ErrorMessage and
+            // The next line spells the fallback differently from the base message, so ErrorMessage and
             // Message can differ for a null input.
             this._errorMessage = errorMessage ?? "Failed. (Unkwnon error)";
             this._errorPosition = null;

@@ -101,7 +101,7 @@ namespace PCR.Interface
                     Thread.Sleep(100);
                     short interfaceType = m_msg.HardwareInterfaceType;
                     // Hardware interface type 4 is serial; these settings must match the supply's
-                    // serial port, and line 220 ends each write with the termination character.
+                    // serial port, and EndOut ends each write with the termination character.
                     if (4 == interfaceType) //RS232C
                     {
                         rs = (ISerial)m_msg;

@@ -147,8 +147,7 @@ namespace PCR
         /// </summary>
         public int OutputOn()
         {
-            int ret = m_Interface.VisaWriteAsync(m_output_On);
-            return ret;
+            return m_Interface.VisaWriteAsync(m_output_On);
         }
 
         /// <summary>
@@ -156,8 +155,7 @@ namespace PCR
         /// </summary>
         public int OutputOff()
         {
-            int ret = m_Interface.VisaWriteAsync(m_output_Off);
-            return ret;
+            return m_Interface.VisaWriteAsync(m_output_Off);
         }
 
         /// <summary>
@@ -333,8 +331,7 @@ namespace PCR
         /// </summary>
         public int ClearInterface()
         {
-            int ret = m_Interface.VisaWriteAsync(m_CLS);
-            return ret;
+            return m_Interface.VisaWriteAsync(m_CLS);
         }
 
         /// <summary>
@@ -342,8 +339,7 @@ namespace PCR
         /// </summary>
         public int AbortSequence()
         {
-            int ret = m_Interface.VisaWriteAsync(m_ABORT);
-            return ret;
+            return m_Interface.VisaWriteAsync(m_ABORT);
         }
 
         /// <summary>
@@ -368,8 +364,7 @@ namespace PCR
         /// <returns></returns>
         public int ClearStepData()
         {
-            int ret = m_Interface.VisaWriteAsync(m_CLSSTEP);
-            return ret;
+            return m_Interface.VisaWriteAsync(m_CLSSTEP);
         }
 
         /// <summary>
@@ -379,8 +374,7 @@ namespace PCR
         /// <returns></returns>
         public int ClearAlarm()
         {
-            int ret = m_Interface.VisaWriteAsync(m_CLSARM);
-            return ret;
+            return m_Interface.VisaWriteAsync(m_CLSARM);
         }
 
         /// <summary>
@@ -391,8 +385,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltageRange(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsvoltRange, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsvoltRange, out response);
         }
 
         /// <summary>
@@ -404,8 +397,7 @@ namespace PCR
         /// <returns></returns>
         public int IsMode(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsMode, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsMode, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -416,8 +408,7 @@ namespace PCR
         /// <returns></returns>
         public int IsAcVoltDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltDir, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -428,8 +419,7 @@ namespace PCR
         /// <returns></returns>
         public int IsAcLimCurrDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsCurrLimAcDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsCurrLimAcDir, out response);
         }
 
         /// <summary>
@@ -441,8 +431,7 @@ namespace PCR
         /// <returns></returns>
         public int IsDcLimCurrDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsCurrLimDcDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsCurrLimDcDir, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -453,8 +442,7 @@ namespace PCR
         /// <returns></returns>
         public int IsCurrPeakUppDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsCurrPeakUppDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsCurrPeakUppDir, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -465,8 +453,7 @@ namespace PCR
         /// <returns></returns>
         public int IsCurrPeakLowDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsCurrPeakLowDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsCurrPeakLowDir, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -477,8 +464,7 @@ namespace PCR
         /// <returns></returns>
         public int IsCurrTripDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsTrip, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsTrip, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -489,8 +475,7 @@ namespace PCR
         /// <returns></returns>
         public int IsCurrTripTimeDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsTripTime, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsTripTime, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -501,8 +486,7 @@ namespace PCR
         /// <returns></returns>
         public int IsFreqLimUppDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsFreqLimUpp, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsFreqLimUpp, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -513,8 +497,7 @@ namespace PCR
         /// <returns></returns>
         public int IsFreqLimLowDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsFreqLimLow, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsFreqLimLow, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -525,8 +508,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltLimAcUppDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltLimAcUpp, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltLimAcUpp, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -537,8 +519,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltLimAcLowDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltLimAcLow, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltLimAcLow, out response);
         }
 
         /// <summary>
@@ -550,8 +531,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltLimDcUppDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltLimDcUpp, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltLimDcUpp, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -562,8 +542,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltLimDcLowDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltLimDcLow, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltLimDcLow, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -574,8 +553,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltOvpAc(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltOvpAc, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltOvpAc, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -586,8 +564,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltUvpAc(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltUvpAc, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltUvpAc, out response);
         }
 
         /// <summary>
@@ -599,8 +576,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltOvpDc(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltOvpDc, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltOvpDc, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -611,8 +587,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltUvpDc(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltUvpDc, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltUvpDc, out response);
         }
 
         /// <summary>
@@ -624,8 +599,7 @@ namespace PCR
         /// <returns></returns>
         public int IsCurrOcp2Time(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsCurrOcpTime, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsCurrOcpTime, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -636,8 +610,7 @@ namespace PCR
         /// <returns></returns>	
         public int IsDcVoltDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsDcVoltDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsDcVoltDir, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -648,8 +621,7 @@ namespace PCR
         /// <returns></returns>
         public int IsFreqDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsFreqDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsFreqDir, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -660,8 +632,7 @@ namespace PCR
         /// <returns></returns>
         public int IsUvPhaseDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsUvPhaseDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsUvPhaseDir, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -672,8 +643,7 @@ namespace PCR
         /// <returns></returns>
         public int IsUwPhaseDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsUwPhaseDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsUwPhaseDir, out response);
         }
 
         #region レンジ設定・出力モード設定・インターロック設定・テスト実行・
@@ -793,8 +763,7 @@ namespace PCR
         /// </summary>
         public int IsOutPut(out String IsOutputData)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsOutPut, out IsOutputData);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsOutPut, out IsOutputData);
         }
         #endregion
 

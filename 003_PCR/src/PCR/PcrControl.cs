@@ -1636,8 +1636,7 @@ namespace PCR
         /// false : トリップ いいえ</param>
         public void SetCurrProtStat(bool isTrip)
         {
-            String isTripstr;
-            isTripstr = isTrip ? "ON" : "OFF";
+            String isTripstr = isTrip ? "ON" : "OFF";
             // The format has no culture, but it only inserts "ON" or "OFF", so locale does not
             // matter.
             m_Interface.VisaWriteAsync(String.Format("CURR:PROT:STAT {0}", isTripstr));
@@ -2065,13 +2064,13 @@ namespace PCR
             else
             {
                 // When jumping is disabled, the count is forced to 1 whatever jumpCount holds.
-                String outcom2 = String.Format(CultureInfo.InvariantCulture,
+                String outcom = String.Format(CultureInfo.InvariantCulture,
                                               "PROG:EDIT:JUMP {0},{1},{2},{3}",
                                               stepNumber,
                                               jumpEnable ? "ON" : "OFF", jumpStep,
                                               1);  //   ジャンプを実行したくない場合、ループの回数を 1 に設定お願いします。
 
-                m_Interface.VisaWriteAsync(outcom2);
+                m_Interface.VisaWriteAsync(outcom);
             }
         }
         #endregion
@@ -2126,7 +2125,7 @@ namespace PCR
 
             // The second byte's mask is the rest of the 14-bit field, so the two masks together
             // cover bits 0 to 13 with no overlap. Bits 14 and up of a point are never sent.
-            uint fieldMaskInv = (uint)0x3FFF - fieldMask;
+            uint fieldMaskInv = 0x3FFF - fieldMask;
             // With isNormal the shift is 0, so the low byte stays in place. Otherwise the shift is
             // 8, so bits 8 to 13 are moved down into one byte.
             int fieldShiftInv = 8 - fieldShift;
@@ -2399,10 +2398,10 @@ namespace PCR
 
             // The parsed integer is read as operation status flags. Only the Meas bit, value 16,
             // is tested.
-            StatusOperationRegister stop = (StatusOperationRegister)stat;
+            StatusOperationRegister operStatus = (StatusOperationRegister)stat;
             // The flag is rearmed only when Meas is clear. The next CallInitSeq3 then sends
             // INIT:SEQ3 again, while a measurement still in progress suppresses a repeat.
-            _isInitSeq3ed = (stop & StatusOperationRegister.Meas) == StatusOperationRegister.Meas;
+            _isInitSeq3ed = (operStatus & StatusOperationRegister.Meas) == StatusOperationRegister.Meas;
 
             if (!_isInitSeq3ed)
             {

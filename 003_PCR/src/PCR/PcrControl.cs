@@ -124,10 +124,10 @@ namespace PCR
         /// <summary>
         /// PCR本体操作インスタンスの作成
         /// </summary>
-        /// <param name="rm">通信処理クラスのインスタンス</param>
-        public PcrControl(PCR.Interface.Interface rm)
+        /// <param name="visaInterface">通信処理クラスのインスタンス</param>
+        public PcrControl(PCR.Interface.Interface visaInterface)
         {
-            m_Interface = rm;
+            m_Interface = visaInterface;
         }
 
         #region パブリック関数

@@ -14,7 +14,7 @@ namespace PCR
     public class PcrControl
     {
         [Flags]
-        public enum StatusQuestionalbeRegister
+        public enum StatusQuestionableRegister
         {
             None = 0,
             Ov = 0x0001, // (0x0001)
@@ -58,7 +58,7 @@ namespace PCR
         string m_ProgRun      = "PROG:STAT RUN";
         string m_ProgSTOP     = "PROG:STAT STOP";
         string m_ProgPause    = "PROG:STAT PAUS";
-        string m_ProgContimue = "PROG:STAT CONT";
+        string m_ProgContinue = "PROG:STAT CONT";
         #endregion
 
         #region 取得用メッセージリスト
@@ -124,10 +124,10 @@ namespace PCR
         /// <summary>
         /// PCR本体操作インスタンスの作成
         /// </summary>
-        /// <param name="rm">通信処理クラスのインスタンス</param>
-        public PcrControl(PCR.Interface.Interface rm)
+        /// <param name="visaInterface">通信処理クラスのインスタンス</param>
+        public PcrControl(PCR.Interface.Interface visaInterface)
         {
-            m_Interface = rm;
+            m_Interface = visaInterface;
         }
 
         #region パブリック関数
@@ -147,8 +147,7 @@ namespace PCR
         /// </summary>
         public int OutputOn()
         {
-            int ret = m_Interface.VisaWriteAsync(m_output_On);
-            return ret;
+            return m_Interface.VisaWriteAsync(m_output_On);
         }
 
         /// <summary>
@@ -156,8 +155,7 @@ namespace PCR
         /// </summary>
         public int OutputOff()
         {
-            int ret = m_Interface.VisaWriteAsync(m_output_Off);
-            return ret;
+            return m_Interface.VisaWriteAsync(m_output_Off);
         }
 
         /// <summary>
@@ -250,7 +248,7 @@ namespace PCR
         /// <exception cref="SystemErrorException">システムエラーが発生していた場合</exception>
         public int RaiseSystemErrorIfExists()
         {
-            if (!m_Interface._isSimratin)
+            if (!m_Interface._isSimulated)
             {
                 string str = GetSystemError();
                 // The device reports "no error" as a reply starting with "+0,". Any other reply is
@@ -278,7 +276,7 @@ namespace PCR
         /// <exception cref="SystemErrorException">システムエラーが発生していた場合</exception>
         public void RaiseSystemErrorIfExists(string pos)
         {
-            if (!m_Interface._isSimratin)
+            if (!m_Interface._isSimulated)
             {
                 string str = GetSystemError();
                 // pos is not used. It names the caller only for readers of the call site.
@@ -309,7 +307,7 @@ namespace PCR
         {
             // This differs from the other overloads only on a null reply: it returns -1 instead of
             // throwing. A real device error is still thrown.
-            if (!m_Interface._isSimratin)
+            if (!m_Interface._isSimulated)
             {
                 string str = GetSystemError();
                 if (str != null && str.StartsWith("+0,"))
@@ -333,8 +331,7 @@ namespace PCR
         /// </summary>
         public int ClearInterface()
         {
-            int ret = m_Interface.VisaWriteAsync(m_CLS);
-            return ret;
+            return m_Interface.VisaWriteAsync(m_CLS);
         }
 
         /// <summary>
@@ -342,8 +339,7 @@ namespace PCR
         /// </summary>
         public int AbortSequence()
         {
-            int ret = m_Interface.VisaWriteAsync(m_ABORT);
-            return ret;
+            return m_Interface.VisaWriteAsync(m_ABORT);
         }
 
         /// <summary>
@@ -368,8 +364,7 @@ namespace PCR
         /// <returns></returns>
         public int ClearStepData()
         {
-            int ret = m_Interface.VisaWriteAsync(m_CLSSTEP);
-            return ret;
+            return m_Interface.VisaWriteAsync(m_CLSSTEP);
         }
 
         /// <summary>
@@ -379,8 +374,7 @@ namespace PCR
         /// <returns></returns>
         public int ClearAlarm()
         {
-            int ret = m_Interface.VisaWriteAsync(m_CLSARM);
-            return ret;
+            return m_Interface.VisaWriteAsync(m_CLSARM);
         }
 
         /// <summary>
@@ -391,8 +385,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltageRange(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsvoltRange, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsvoltRange, out response);
         }
 
         /// <summary>
@@ -404,8 +397,7 @@ namespace PCR
         /// <returns></returns>
         public int IsMode(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsMode, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsMode, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -416,8 +408,7 @@ namespace PCR
         /// <returns></returns>
         public int IsAcVoltDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltDir, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -428,8 +419,7 @@ namespace PCR
         /// <returns></returns>
         public int IsAcLimCurrDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsCurrLimAcDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsCurrLimAcDir, out response);
         }
 
         /// <summary>
@@ -441,8 +431,7 @@ namespace PCR
         /// <returns></returns>
         public int IsDcLimCurrDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsCurrLimDcDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsCurrLimDcDir, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -451,10 +440,9 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定している電流ピークの緯度</param>
         /// <returns></returns>
-        public int IsCurrPeekUppDir(ref String response)
+        public int IsCurrPeakUppDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsCurrPeakUppDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsCurrPeakUppDir, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -463,10 +451,9 @@ namespace PCR
         /// </summary>
         /// <param name="response">サンプルデータの指定している電流トリップの緯度</param>
         /// <returns></returns>
-        public int IsCurrPeekLowDir(ref String response)
+        public int IsCurrPeakLowDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsCurrPeakLowDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsCurrPeakLowDir, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -477,8 +464,7 @@ namespace PCR
         /// <returns></returns>
         public int IsCurrTripDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsTrip, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsTrip, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -489,8 +475,7 @@ namespace PCR
         /// <returns></returns>
         public int IsCurrTripTimeDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsTripTime, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsTripTime, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -501,8 +486,7 @@ namespace PCR
         /// <returns></returns>
         public int IsFreqLimUppDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsFreqLimUpp, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsFreqLimUpp, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -513,8 +497,7 @@ namespace PCR
         /// <returns></returns>
         public int IsFreqLimLowDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsFreqLimLow, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsFreqLimLow, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -525,8 +508,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltLimAcUppDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltLimAcUpp, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltLimAcUpp, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -537,8 +519,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltLimAcLowDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltLimAcLow, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltLimAcLow, out response);
         }
 
         /// <summary>
@@ -550,8 +531,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltLimDcUppDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltLimDcUpp, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltLimDcUpp, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -562,8 +542,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltLimDcLowDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltLimDcLow, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltLimDcLow, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -574,8 +553,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltOvpAc(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltOvpAc, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltOvpAc, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -586,8 +564,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltUvpAc(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltUvpAc, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltUvpAc, out response);
         }
 
         /// <summary>
@@ -599,8 +576,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltOvpDc(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltOvpDc, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltOvpDc, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -611,8 +587,7 @@ namespace PCR
         /// <returns></returns>
         public int IsVoltUvpDc(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsVoltUvpDc, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsVoltUvpDc, out response);
         }
 
         /// <summary>
@@ -624,8 +599,7 @@ namespace PCR
         /// <returns></returns>
         public int IsCurrOcp2Time(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsCurrOcpTime, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsCurrOcpTime, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -636,8 +610,7 @@ namespace PCR
         /// <returns></returns>	
         public int IsDcVoltDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsDcVoltDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsDcVoltDir, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -648,8 +621,7 @@ namespace PCR
         /// <returns></returns>
         public int IsFreqDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsFreqDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsFreqDir, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -660,8 +632,7 @@ namespace PCR
         /// <returns></returns>
         public int IsUvPhaseDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsUvPhaseDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsUvPhaseDir, out response);
         }
         /// <summary>
         /// メッセージボードから、ユーザモードに導入した
@@ -672,8 +643,7 @@ namespace PCR
         /// <returns></returns>
         public int IsUwPhaseDir(ref String response)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsUwPhaseDir, out response);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsUwPhaseDir, out response);
         }
 
         #region レンジ設定・出力モード設定・インターロック設定・テスト実行・
@@ -741,9 +711,9 @@ namespace PCR
         /// 一時停止解除
         /// カラム［PROGL:STAT CONT］
         /// </summary>
-        public void StepProgContimue()
+        public void StepProgContinue()
         {
-            m_Interface.VisaWriteAsync(m_ProgContimue);
+            m_Interface.VisaWriteAsync(m_ProgContinue);
         }
 
         /// <summary>
@@ -793,8 +763,7 @@ namespace PCR
         /// </summary>
         public int IsOutPut(out String IsOutputData)
         {
-            int ret = m_Interface.VisaWriteSyncfarst(m_IsOutPut, out IsOutputData);
-            return ret;
+            return m_Interface.VisaWriteSyncfarst(m_IsOutPut, out IsOutputData);
         }
         #endregion
 
@@ -827,26 +796,26 @@ namespace PCR
             string powerW = null;
             string powerTotal = null;
 
-            int flag;
-            String resPonse;
+            int ret;
+            String response;
             do
             {
                 // Any Mode other than "DC", including null or unknown text, takes the AC path.
                 if (Mode != "DC") /// AC or (AC + DC)
                 {
-                    flag = m_Interface.VisaWriteSync(m_IsFreq, out frequency);
-                    if (flag == -1)
+                    ret = m_Interface.VisaWriteSync(m_IsFreq, out frequency);
+                    if (ret == -1)
                     {
                         return -1;
                     }
-                    flag = m_Interface.VisaWriteSync(m_IsVoltAC, out resPonse);
-                    if (flag == -1)
+                    ret = m_Interface.VisaWriteSync(m_IsVoltAC, out response);
+                    if (ret == -1)
                     {
                         return -1;
                     }
                     // The AC reply is comma-separated per phase, and empty fields are dropped.
                     // "230.1, 229.8 ,230.0" gives U, V and W in that order.
-                    var vltag = resPonse.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
+                    var vltag = response.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
 
                     if (vltag.Length > 0)
                     {
@@ -885,12 +854,12 @@ namespace PCR
                         dataW = "---";
                     }
 
-                    flag = m_Interface.VisaWriteSync(m_IsCurrAC, out resPonse);
-                    if (flag == -1)
+                    ret = m_Interface.VisaWriteSync(m_IsCurrAC, out response);
+                    if (ret == -1)
                     {
                         return -1;
                     }
-                    var currtag = resPonse.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
+                    var currtag = response.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
 
                     if (currtag.Length > 0)
                     {
@@ -927,12 +896,12 @@ namespace PCR
                         currW = "---";
                     }
 
-                    flag = m_Interface.VisaWriteSync(m_IsPowerAC, out resPonse);
-                    if (flag == -1)
+                    ret = m_Interface.VisaWriteSync(m_IsPowerAC, out response);
+                    if (ret == -1)
                     {
                         return -1;
                     }
-                    var powtag = resPonse.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
+                    var powtag = response.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
 
                     ///橈数のデータを導入
                     if (powtag.Length > 0)
@@ -974,12 +943,12 @@ namespace PCR
                     // as the total. If the total reply is empty, powerTotal stays null.
                     if (wiring == "3P")
                     {
-                        flag = m_Interface.VisaWriteSync(m_IsPowerTotalAC, out resPonse);
-                        if (flag == -1)
+                        ret = m_Interface.VisaWriteSync(m_IsPowerTotalAC, out response);
+                        if (ret == -1)
                         {
                             return -1;
                         }
-                        var totaltag = resPonse.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
+                        var totaltag = response.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
 
                         ///総計数のデータを導入
                         if (totaltag.Length > 0)
@@ -1004,17 +973,17 @@ namespace PCR
                     powerV = "---";
                     powerW = "---";
 
-                    flag = m_Interface.VisaWriteSync(m_IsVoltDC, out dataU);
-                    if (flag == -1)
+                    ret = m_Interface.VisaWriteSync(m_IsVoltDC, out dataU);
+                    if (ret == -1)
                     {
                         return -1;
                     }
-                    flag = m_Interface.VisaWriteSync(m_IsCurrDC, out resPonse);
-                    if (flag == -1)
+                    ret = m_Interface.VisaWriteSync(m_IsCurrDC, out response);
+                    if (ret == -1)
                     {
                         return -1;
                     }
-                    var currtag = resPonse.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
+                    var currtag = response.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
                     // If the DC current or power reply is empty, U current or U power is left null
                     // instead of "0", unlike the AC path.
                     if (currtag.Length > 0)
@@ -1022,12 +991,12 @@ namespace PCR
                         currU = currtag[0];
                     }
 
-                    flag = m_Interface.VisaWriteSync(m_IsPowerDC, out resPonse);
-                    if (flag == -1)
+                    ret = m_Interface.VisaWriteSync(m_IsPowerDC, out response);
+                    if (ret == -1)
                     {
                         return -1;
                     }
-                    var powtag = resPonse.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
+                    var powtag = response.Split(',').Select(s => s.Trim()).Where(s => !string.IsNullOrWhiteSpace(s)).ToArray();
 
                     ///橈数のデータを導入
                     if (powtag.Length > 0)
@@ -1667,8 +1636,7 @@ namespace PCR
         /// false : トリップ いいえ</param>
         public void SetCurrProtStat(bool isTrip)
         {
-            String isTripstr;
-            isTripstr = isTrip ? "ON" : "OFF";
+            String isTripstr = isTrip ? "ON" : "OFF";
             // The format has no culture, but it only inserts "ON" or "OFF", so locale does not
             // matter.
             m_Interface.VisaWriteAsync(String.Format("CURR:PROT:STAT {0}", isTripstr));
@@ -2096,13 +2064,13 @@ namespace PCR
             else
             {
                 // When jumping is disabled, the count is forced to 1 whatever jumpCount holds.
-                String outcom2 = String.Format(CultureInfo.InvariantCulture,
+                String outcom = String.Format(CultureInfo.InvariantCulture,
                                               "PROG:EDIT:JUMP {0},{1},{2},{3}",
                                               stepNumber,
                                               jumpEnable ? "ON" : "OFF", jumpStep,
                                               1);  //   ジャンプを実行したくない場合、ループの回数を 1 に設定お願いします。
 
-                m_Interface.VisaWriteAsync(outcom2);
+                m_Interface.VisaWriteAsync(outcom);
             }
         }
         #endregion
@@ -2112,12 +2080,12 @@ namespace PCR
         /// <summary>
         /// 任意波データをバンクに登録する。
         /// </summary>
-        /// <param name="arbitaryBlockData">波形データ配位</param>
-        public bool SetWaveEditUserData(int waveno, int bank, bool isNormal, int[] arbitaryBlockData)
+        /// <param name="arbitraryBlockData">波形データ配位</param>
+        public bool SetWaveEditUserData(int waveno, int bank, bool isNormal, int[] arbitraryBlockData)
         {
             // Format: WAVE<no>:GEN:USER:DATA <BankNo>,#<N><K><Data1><Data2><Data3>,<T>, 含まれている区切り文字を反映しなければならない
             // * <no>     = 波形ナンバー、1または2
-            // * <arbitaryBlockData>  = データ点数、1Kまたは2K
+            // * <arbitraryBlockData>  = データ点数、1Kまたは2K
             // * <Data>　= 波形データ、
             //   ノーマルのフォーマット = 14bits、ビットバスは0～13、波形データ位置=  bit0 ～ 13
             //   スワップフォーマット = 14bits、ビットバスは 2～15、波形データ位置=  bit2 ～ 15
@@ -2125,7 +2093,7 @@ namespace PCR
             // * <K>	= 波形データ数
 
             // Msg は、要求提出のバイト配位を送信する
-            int waveDataLen = 2 * arbitaryBlockData.Length; // 1波形データ = 2 バイト
+            int waveDataLen = 2 * arbitraryBlockData.Length; // 1波形データ = 2 バイト
             // Header digit count for the block length, e.g. 1024 points give 2048 bytes, so the
             // count is 4; an empty array gives 0 bytes and a count of 1.
             int waveDataLenLen = waveDataLen.ToString(CultureInfo.InvariantCulture).Length; // 波形データ長さの長さ
@@ -2157,14 +2125,14 @@ namespace PCR
 
             // The second byte's mask is the rest of the 14-bit field, so the two masks together
             // cover bits 0 to 13 with no overlap. Bits 14 and up of a point are never sent.
-            uint fieldMaskInv = (uint)0x3FFF - fieldMask;
+            uint fieldMaskInv = 0x3FFF - fieldMask;
             // With isNormal the shift is 0, so the low byte stays in place. Otherwise the shift is
             // 8, so bits 8 to 13 are moved down into one byte.
             int fieldShiftInv = 8 - fieldShift;
 
-            for (int i = 0; i < arbitaryBlockData.Length; i++)
+            for (int i = 0; i < arbitraryBlockData.Length; i++)
             {
-                uint oneDataPoint = (uint)arbitaryBlockData[i];
+                uint oneDataPoint = (uint)arbitraryBlockData[i];
 
                 // Each point takes two bytes placed straight after the ASCII header. Point i lands
                 // at header length plus 2i, so the buffer size must stay header plus 2 times the
@@ -2184,12 +2152,12 @@ namespace PCR
         /// <param name="waveno">波形データがロングナンバー</param>
         /// <param name="bank">波形データ</param>
         /// <param name="isNormal">現在、ノーマルフォーマットならtrueです。</param>
-        /// <param name="arbitaryBlockData">任意波形データの列挙</param>
-        public void SetWaveEditUserData(int waveno, int bank, bool isNormal, IEnumerable<int> arbitaryBlockData)
+        /// <param name="arbitraryBlockData">任意波形データの列挙</param>
+        public void SetWaveEditUserData(int waveno, int bank, bool isNormal, IEnumerable<int> arbitraryBlockData)
         {
             // The sequence is read into an array once, because the packing needs the length before
             // it writes the bytes.
-            SetWaveEditUserData(waveno, bank, isNormal, arbitaryBlockData.ToArray());
+            SetWaveEditUserData(waveno, bank, isNormal, arbitraryBlockData.ToArray());
         }
 
         /// <summary>
@@ -2197,24 +2165,24 @@ namespace PCR
         /// </summary>
         /// <param name="waveno">ステップ（番号）</param>
         /// <param name="bank">電圧</param>
-        /// <param name="arbitaryBlockData">任意波形データの配位</param>
-        public void SetWaveEditUserData(int waveno, int bank, int[] arbitaryBlockData)
+        /// <param name="arbitraryBlockData">任意波形データの配位</param>
+        public void SetWaveEditUserData(int waveno, int bank, int[] arbitraryBlockData)
         {
             var form = this.QueryWaveEditUserDataFormBord();
             // The byte order is asked of the device each time. Any reply other than "SWAP",
             // including null, selects normal packing.
-            this.SetWaveEditUserData(waveno, bank, form != "SWAP", arbitaryBlockData);
+            this.SetWaveEditUserData(waveno, bank, form != "SWAP", arbitraryBlockData);
         }
 
         /// <summary>
         /// 任意波データをバンクに登録する。
         /// </summary>
         /// <param name="bank">電圧</param>
-        /// <param name="arbitaryBlockData">任意波形データの配位</param>
-        public void SetWaveEditUserData(int bank, IEnumerable<int> arbitaryBlockData)
+        /// <param name="arbitraryBlockData">任意波形データの配位</param>
+        public void SetWaveEditUserData(int bank, IEnumerable<int> arbitraryBlockData)
         {
             // Wave number 0, as for single-phase wiring; the byte order is asked of the device.
-            this.SetWaveEditUserData(0, bank, arbitaryBlockData.ToArray());
+            this.SetWaveEditUserData(0, bank, arbitraryBlockData.ToArray());
         }
 
 #region クエリー
@@ -2430,10 +2398,10 @@ namespace PCR
 
             // The parsed integer is read as operation status flags. Only the Meas bit, value 16,
             // is tested.
-            StatusOperationRegister stop = (StatusOperationRegister)stat;
+            StatusOperationRegister operStatus = (StatusOperationRegister)stat;
             // The flag is rearmed only when Meas is clear. The next CallInitSeq3 then sends
             // INIT:SEQ3 again, while a measurement still in progress suppresses a repeat.
-            _isInitSeq3ed = (stop & StatusOperationRegister.Meas) == StatusOperationRegister.Meas;
+            _isInitSeq3ed = (operStatus & StatusOperationRegister.Meas) == StatusOperationRegister.Meas;
 
             if (!_isInitSeq3ed)
             {

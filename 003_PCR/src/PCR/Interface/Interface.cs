@@ -15,7 +15,7 @@ namespace PCR.Interface
         IMessage m_msg;
         bool m_IsConnect;
         string m_IsSysWirMeth = "SYST:CONF:WIR:METH?";
-        public bool _isSimratin;
+        public bool _isSimulated;
         private ResourceInformation _currentResource;
         string m_SystRem = "SYST:REM";
         #region スレッド同期用オブジェクト
@@ -25,7 +25,7 @@ namespace PCR.Interface
         private readonly object _accessLock = new object();
         #endregion
         //初期化
-        public int KIVisa_Initalise()
+        public int KIVisa_Initialise()
         {
             // Creates the VISA resource manager; every other method uses rm, so this must run first.
             rm = new ResourceManager();
@@ -35,8 +35,7 @@ namespace PCR.Interface
         public string[] FindRsrc()
         {
             // The "?*" pattern asks VISA for every resource it can find.
-            string[] s = rm.FindRsrc("?*");
-            return s;
+            return rm.FindRsrc("?*");
 
         }
         /// <summary>
@@ -65,9 +64,9 @@ namespace PCR.Interface
         /// <summary>
         /// シミュレーションを行うかどうかを取得・設定します
         /// </summary>
-        public bool IsSimrationed {
-            get { return this._isSimratin; }
-            set { this._isSimratin = value; }
+        public bool IsSimulated {
+            get { return this._isSimulated; }
+            set { this._isSimulated = value; }
         }
         
         /// <summary>
@@ -78,11 +77,10 @@ namespace PCR.Interface
         public int VisaOpen(string param)
         {
             // In simulation no session is opened and success is returned.
-            if (!_isSimratin)
+            if (!_isSimulated)
             {
                 try
                 {
-                    string adrr;
                     ISerial rs;
                     // 接続していた場合、閉じる
                     lock (_accessLock)
@@ -101,10 +99,10 @@ namespace PCR.Interface
                     m_msg = (IMessage)rm.Open(param, AccessMode.NO_LOCK, 0);
                     m_IsConnect = true;
                     Thread.Sleep(100);
-                    short visaNum = m_msg.HardwareInterfaceType;
+                    short interfaceType = m_msg.HardwareInterfaceType;
                     // Hardware interface type 4 is serial; these settings must match the supply's
-                    // serial port, and line 220 ends each write with the termination character.
-                    if (4 == visaNum) //RS232C
+                    // serial port, and EndOut ends each write with the termination character.
+                    if (4 == interfaceType) //RS232C
                     {
                         rs = (ISerial)m_msg;
                         rs.BaudRate = 19200;
@@ -223,7 +221,7 @@ namespace PCR.Interface
         public string VisaWriteSync(string data)
         {
             // In simulation every query answers "1" without touching the device.
-            if (!_isSimratin)
+            if (!_isSimulated)
             {
                 if (!m_IsConnect)
                 {
@@ -262,7 +260,7 @@ namespace PCR.Interface
         /// <returns>0:成功</returns>
         public int VisaWriteSync(string data,out string output)
         {
-            if (!_isSimratin)
+            if (!_isSimulated)
             {
                 try
                 {
@@ -340,7 +338,7 @@ namespace PCR.Interface
                 return -1;
             }
         }
-        private const int TRIFAZIERT = 1;
+        private const int THREE_PHASE = 1;
         private const int MONOPHASE = 2;
         private const int ERR = 0;
         /// <summary>
@@ -358,7 +356,7 @@ namespace PCR.Interface
             // comparing.
             if (wiremethod.Trim() == "\"3P3W\"")
             {
-                return TRIFAZIERT;
+                return THREE_PHASE;
             }
             if (wiremethod.Trim() == "\"1P3W\"")
             {

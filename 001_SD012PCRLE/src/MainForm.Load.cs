@@ -50,7 +50,7 @@ namespace SD012_PCR_LE
             _FromMinSize = this.MinimumSize;
             // The interface and controller must exist before the saved resource is assigned below;
             // if initialisation fails they stay null and the connection branch is skipped.
-            SD012_PCR_Initalise();
+            SD012_PCR_Initialise();
             if (m_PcrControl != null && FileIO.SaveDataType.Current.IsLoaded)
             {
                 // The saved resource name and phase count are restored only when a settings file
@@ -524,7 +524,7 @@ namespace SD012_PCR_LE
 
         #endregion
 
-        private void SD012_PCR_Initalise()
+        private void SD012_PCR_Initialise()
         {
             try
             {

@@ -41,13 +41,13 @@ namespace SD012_PCR_LE
                 if (this.chb_sim.Checked)
                 {
                     this.lbl_sim.Visible = true;
-                    _bindings.IsSimrationed = true;
+                    _bindings.IsSimulated = true;
                     m_Interface.IsSimulated = true;
                 }
                 else
                 {
                     this.lbl_sim.Visible = false;
-                    _bindings.IsSimrationed = false;
+                    _bindings.IsSimulated = false;
                     m_Interface.IsSimulated = false;
                 }
             }
@@ -617,13 +617,13 @@ namespace SD012_PCR_LE
             if (this.chb_sim.Checked)
             {
                 this.lbl_sim.Visible = true;
-                _bindings.IsSimrationed = true;
+                _bindings.IsSimulated = true;
                 m_Interface.IsSimulated = true;
             }
             else
             {
                 this.lbl_sim.Visible = false;
-                _bindings.IsSimrationed = false;
+                _bindings.IsSimulated = false;
                 m_Interface.IsSimulated = false;
             }
         }

@@ -147,7 +147,7 @@ namespace  SD012_PCR_LE
 
                 // In simulation no device is contacted. Otherwise a failed connection or identity
                 // check only shows a message, and the dialog still opens.
-                if (!_bindings._isSimlation)
+                if (!_bindings._isSimulated)
                 {
                     if (!_bindings.CheckConnect())
                     {
@@ -522,7 +522,7 @@ namespace  SD012_PCR_LE
             //focusがtextboxにあるときは値変更を適応
             this.ActiveControl = null;
 
-            if (!_bindings._isSimlation)
+            if (!_bindings._isSimulated)
             {
                 if (!_bindings.CheckConnect())
                 {
@@ -579,7 +579,7 @@ namespace  SD012_PCR_LE
 
         private void button_AlarmCls_Click(object sender, EventArgs e)
         {
-            if (!_bindings._isSimlation)
+            if (!_bindings._isSimulated)
             {
                 if (!_bindings.CheckConnect())
                 {
@@ -1830,7 +1830,7 @@ namespace  SD012_PCR_LE
         private void button_ST_OutPOff_Click(object sender, EventArgs e)
         {
             // In simulation this does nothing.
-            if (!_bindings._isSimlation) {
+            if (!_bindings._isSimulated) {
                 if (!_bindings.CheckConnect()) {
                     MessageBox.Show(this, Properties.Resources.RequestToSelectInterface, Properties.Resources.MessageBoxTitle,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);

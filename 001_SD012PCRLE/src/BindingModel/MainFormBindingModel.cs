@@ -107,7 +107,7 @@ namespace SD012_PCR_LE.BindingModel {
 		public int  _oldStepNumber = -1;
 		public bool _isTransStop = false;
 		public bool _isAgingStop = false;
-		public bool _isSimlation = false;						// Simulationフラグ
+		public bool _isSimulated = false;						// Simulationフラグ
 		public bool _isTestCancel = false;
 		public bool _isPause = false;
 		public bool _transferTrigOut = false;
@@ -420,10 +420,10 @@ namespace SD012_PCR_LE.BindingModel {
 			}
 		}
 
-		public bool IsSimrationed {
-			get { return _isSimlation; }
+		public bool IsSimulated {
+			get { return _isSimulated; }
 			set {
-				_isSimlation = value;
+				_isSimulated = value;
 			}
 		}
 		#endregion
@@ -851,7 +851,7 @@ namespace SD012_PCR_LE.BindingModel {
 
 				string strWiringmet;
 
-				if (!_isSimlation) 
+				if (!_isSimulated) 
 				{
                         if (_controller.IsOutputOn)
                         {
@@ -1319,7 +1319,7 @@ namespace SD012_PCR_LE.BindingModel {
 						sLoop[iStepNo] = step.Loop;
 						// In simulation, jumps are disabled for the total-time estimate because
 						// the simulated progress only walks steps linearly.
-						if (_isSimlation)
+						if (_isSimulated)
 						{
 							sJump[iStepNo] = -1;
 							sLoop[iStepNo] = 0;
@@ -1407,7 +1407,7 @@ namespace SD012_PCR_LE.BindingModel {
                         _main.Invoke(new TransferProgres(_main.ProgresTransfer) , iStepNo);
 						_controller.RaiseSystemErrorIfExists( );
 
-						if (_isSimlation)
+						if (_isSimulated)
 						{
 							this._stimeSm[_maxstepSm] = step.Time;
 							this._dUvoltSm[_maxstepSm] = step.AcVoltageU;
@@ -1451,8 +1451,8 @@ namespace SD012_PCR_LE.BindingModel {
 					if (SaveDataType.Current.ResourceSettings.IsStartTimerOn) {
 
 
-						if ((!_isSimlation && !_controller.IsOutputOn) ||
-							(_isSimlation && !_main.IsOutputButtonOn())) {
+						if ((!_isSimulated && !_controller.IsOutputOn) ||
+							(_isSimulated && !_main.IsOutputButtonOn())) {
 
 							using (Form form = new Form())
 							{
@@ -1493,7 +1493,7 @@ namespace SD012_PCR_LE.BindingModel {
 					//RUN ボタンを押した後から稼働中ステータスに変化するまでに
 					//若干のタイムラグがあるのでここで停止する
 
-					if (!_isSimlation)
+					if (!_isSimulated)
 					{
 						// The comment above explains this pause: the status takes a moment to
 						// change to running after RUN.
@@ -2082,7 +2082,7 @@ namespace SD012_PCR_LE.BindingModel {
 
 					string strstat = _controller.QueryProgExec();
   
-					if(_isSimlation)
+					if(_isSimulated)
 					{
 						strstat = GetSimurationExec();
 					}
@@ -2122,7 +2122,7 @@ namespace SD012_PCR_LE.BindingModel {
 					if (_oldStepNumber != nstepnumber)
 					{
 
-						if(_isSimlation)
+						if(_isSimulated)
 						{
 							_main.Invoke(new TransferControl(_main.RunOutputStatus), true);		
 						}
@@ -2248,7 +2248,7 @@ namespace SD012_PCR_LE.BindingModel {
 						string outmode = OutputMode ;
 						string wiring = (IsThreePhase) ? "3P" : "1P";
 
-						if(!_isSimlation)
+						if(!_isSimulated)
 						{
 							// Fills data as U, V, W, frequency, then currents and powers. A "---"
 							// or unparsable reading shows as "---" and is logged as 0.
@@ -2442,7 +2442,7 @@ namespace SD012_PCR_LE.BindingModel {
 		// QUESレジスタを確認して、結果を返す
 		private int CheckQuestionableRegister() {
 
-			if (_isSimlation == false)
+			if (_isSimulated == false)
 			{
 				string tempstat = _controller.QueryStatQues();
 				//進捗情報を取得できないのはエラー扱いにする
@@ -2530,7 +2530,7 @@ namespace SD012_PCR_LE.BindingModel {
 				{
 				}
 
-				if (_isSimlation == true)
+				if (_isSimulated == true)
 				{
 					int i;
 					// Finds the first step whose cumulative end time is still ahead. _curstepSm is
@@ -2742,7 +2742,7 @@ namespace SD012_PCR_LE.BindingModel {
 
 		internal StepListFormBindingModel CreateTestEditBinding() {
 			return new StepListFormBindingModel(_main, this._controller, CurrentStandard, CurrentRevision,
-												CurrentCategory1, CurrentCategory2, CurrentTest ,_isSimlation);
+												CurrentCategory1, CurrentCategory2, CurrentTest ,_isSimulated);
 		}
 
 		internal void UpdateTest(StepListFormBindingModel stepListBinding) {

@@ -57,7 +57,7 @@ namespace SD012_PCR_LE.BindingModel
         private string _powerTotal = "---";
         public string OutputMode = "--";
 
-        public bool _isSimlation = false;
+        public bool _isSimulated = false;
         public bool _isHndStop = false;
         public decimal _stimeSm = 0.3M;
         public decimal _dUvoltSm = 110.0M;
@@ -102,7 +102,7 @@ namespace SD012_PCR_LE.BindingModel
 
             //生テストデータを複製して設定用クラスに適用
 
-            this._isSimlation = isSim;
+            this._isSimulated = isSim;
 
             this._currentSteps = _currentTest.StepData.Select(data => new StepDataBindingModel(data)).ToArray();
 
@@ -331,10 +331,10 @@ namespace SD012_PCR_LE.BindingModel
         {
             // Simulation returns here. The simulation branches further down this method and in
             // TestImpl are therefore reached only with a real device.
-            if (this._isSimlation) { return; }
+            if (this._isSimulated) { return; }
 
             this._isHndStop = false;
-            if (!this._isSimlation)
+            if (!this._isSimulated)
             {
                 if (this._controller.BaseInterface == null || string.IsNullOrWhiteSpace(this._controller.BaseInterface.CurrentResourceName))
                 {
@@ -466,7 +466,7 @@ namespace SD012_PCR_LE.BindingModel
             var myForm = new System.Windows.Forms.Form();
             myForm.TopMost = true;
 
-            if (!this._isSimlation)
+            if (!this._isSimulated)
             {
                 if (this._controller.BaseInterface == null || string.IsNullOrWhiteSpace(this._controller.BaseInterface.CurrentResourceName))
                 {
@@ -489,7 +489,7 @@ namespace SD012_PCR_LE.BindingModel
                 {
                     string strMode = "";
 
-                    if (!this._isSimlation)
+                    if (!this._isSimulated)
                     {
                         //到達チェック処理
 
@@ -501,7 +501,7 @@ namespace SD012_PCR_LE.BindingModel
                         this._controller.RaiseSystemErrorIfExists("*CLS");
 
                         //配線方式取得
-                        if (!this._isSimlation)
+                        if (!this._isSimulated)
                         {
                             strMode = (this._controller.QuerySystConfWirMeth() ?? "").Trim().Replace("\"", "");
                             this._controller.RaiseSystemErrorIfExists("SYST:CONF:WIR:METH?");
@@ -906,7 +906,7 @@ namespace SD012_PCR_LE.BindingModel
 
                     // Simulation uploads nothing. The first entry of steps (not the first selected
                     // one) seeds the values that GetAcVoltageFreqSim reports.
-                    if (this._isSimlation)
+                    if (this._isSimulated)
                     {
                         //メズラセを続けるため
                         var step = steps[0];
@@ -1251,7 +1251,7 @@ namespace SD012_PCR_LE.BindingModel
 
             // The device is only checked and reconfigured when it is idle. During a program run,
             // TestImpl has already set it up and changing the mode would disturb the run.
-            if (!this._isSimlation && !this._executing)
+            if (!this._isSimulated && !this._executing)
             {
                 if (!this._controller.IsConnect())
                 {
@@ -1384,7 +1384,7 @@ namespace SD012_PCR_LE.BindingModel
         internal void StopTest()
         {
             this._isHndStop = true;
-            if (!this._isSimlation)
+            if (!this._isSimulated)
             {
                 this._controller.StepProgStop();
             }
@@ -1401,7 +1401,7 @@ namespace SD012_PCR_LE.BindingModel
         /// </summary>
         private void TimerElapsed(object sender, ElapsedEventArgs e)
         {
-            if (!this._isSimlation)
+            if (!this._isSimulated)
             {
                 if (this._controller.BaseInterface == null || string.IsNullOrWhiteSpace(this._controller.BaseInterface.CurrentResourceName))
                 {
@@ -1466,7 +1466,7 @@ namespace SD012_PCR_LE.BindingModel
                         string strwiring = this.IsThreePhase ? "3P" : "1P";
 
                         //計測値を取得
-                        if (!_isSimlation)
+                        if (!_isSimulated)
                         {
                             nRt = this._controller.GetAcVoltageFreq(ref dMeasureVol, strMode, strwiring, ref dMeasurecurr,ref dMeasurePower);                            
                         }
@@ -1559,7 +1559,7 @@ namespace SD012_PCR_LE.BindingModel
                 // Run-state polling happens only while TestImpl waits on _stopEvent. Any lost
                 // reply, error or non-run state sets the event, so the waiting thread always gets
                 // released.
-                if (this._executing && !this._isSimlation)
+                if (this._executing && !this._isSimulated)
                 {
                     //プログラムの実行状態を確認する
                     string proConfState = this._controller.QueryProgExec();
